@@ -1,0 +1,626 @@
+using Microsoft.Office.Interop.Excel;
+using Microsoft.Win32;
+using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swconst;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using DraveTraLibrary;
+using DraveTraLibrary.Interface;
+using BomPropertyResolver;
+
+namespace DraveTra.RenriMex.Kernel
+{
+    public partial class BomExporter
+    {
+        public class CTableData
+        {
+            public class CViewData
+            {
+                public string ViewRefConfig;
+
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                public CViewData(string sViewRefConfig)
+                {
+                    ViewRefConfig = sViewRefConfig;
+                }
+            }
+
+            public enum SumInfoField_e
+            {
+                SumInfoTitle,
+                SumInfoSubject,
+                SumInfoAuthor,
+                SumInfoKeywords,
+                SumInfoComment,
+                SumInfoSavedBy,
+                SumInfoCreateDate,
+                SumInfoSaveDate,
+                SumInfoCreateDate2,
+                SumInfoSaveDate2
+            }
+
+            public class cProperties
+            {
+                private Dictionary<string, string> propertyMap;
+
+                public Dictionary<string, string> Properties => propertyMap;
+
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                public string GetProperty(string propertyName)
+                {
+                    IEnumerable<KeyValuePair<string, string>> enumerable = from x in propertyMap
+                                                                           where x.Key.ToLower().Equals(propertyName.ToLower())
+                                                                           select x;
+                    if (enumerable.Any())
+                    {
+                        return enumerable.First().Value;
+                    }
+                    return "";
+                }
+
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                public cProperties()
+                {
+                    propertyMap = new Dictionary<string, string>();
+                }
+            }
+
+            private string sheetFormat;
+
+            private string modelPath;
+
+            private string modelActiveConfig;
+
+            public string sModelWeight;
+
+            private Dictionary<int, string> summaryInfos;
+
+            private cProperties customProperties;
+
+            private Dictionary<string, cProperties> configProperties;
+
+            private string refModelPath;
+
+            private string refModelActiveConfigName;
+
+            public string sRefModelWeight;
+
+            private Dictionary<int, string> refDocSummaryInfos;
+
+            private cProperties refDocCustomProperties;
+
+            private Dictionary<string, cProperties> refDocConfigProperties;
+
+            private Dictionary<string, string> bomBalloons;
+
+            private List<string> components;
+
+            private List<string> sheets;
+
+            public List<string> Sheets
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return sheets;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    sheets = value;
+                }
+            }
+
+            public List<string> Components
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return components;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    components = value;
+                }
+            }
+
+            public string ModelPath
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return modelPath;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    modelPath = value;
+                }
+            }
+
+            public string ModelActiveConfig
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return modelActiveConfig;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    modelActiveConfig = value;
+                }
+            }
+
+            public string SheetFormat
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return sheetFormat;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    sheetFormat = value;
+                }
+            }
+
+            public string RefModelPath
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return refModelPath;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    refModelPath = value;
+                }
+            }
+
+            public string RefModelActiveConfigName
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return refModelActiveConfigName;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    refModelActiveConfigName = value;
+                }
+            }
+
+            public Dictionary<int, string> SummaryInfos
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return summaryInfos;
+                }
+            }
+
+            public Dictionary<int, string> RefDocSummaryInfos
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return refDocSummaryInfos;
+                }
+            }
+
+            public cProperties CustomProperties
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return customProperties;
+                }
+            }
+
+            public Dictionary<string, cProperties> ConfigProperties
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return configProperties;
+                }
+            }
+
+            public cProperties RefDocCustomProperties
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return refDocCustomProperties;
+                }
+            }
+
+            public Dictionary<string, cProperties> RefDocConfigProperties
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return refDocConfigProperties;
+                }
+            }
+
+            public Dictionary<string, string> BomBalloons
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return bomBalloons;
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public string GetSummaryInfo(int summaryInfo)
+            {
+                if (summaryInfos.ContainsKey(summaryInfo))
+                {
+                    return summaryInfos[summaryInfo];
+                }
+
+                return "";
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public string GetRefDocSummaryInfo(int summaryInfo)
+            {
+                if (refDocSummaryInfos.ContainsKey(summaryInfo))
+                {
+                    return refDocSummaryInfos[summaryInfo];
+                }
+
+                return "";
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public static CTableData Copy(CTableData other)
+            {
+                CTableData cTableData = new CTableData();
+                cTableData.bomBalloons = other.bomBalloons;
+                cTableData.components = other.components;
+                cTableData.configProperties = other.configProperties;
+                cTableData.customProperties = other.customProperties;
+                cTableData.refDocConfigProperties = other.refDocConfigProperties;
+                cTableData.refDocCustomProperties = other.refDocCustomProperties;
+                cTableData.refDocSummaryInfos = other.refDocSummaryInfos;
+                cTableData.sheets = other.sheets;
+                cTableData.modelActiveConfig = other.modelActiveConfig;
+                cTableData.modelPath = other.modelPath;
+                cTableData.sModelWeight = other.sModelWeight;
+                cTableData.refModelActiveConfigName = other.refModelActiveConfigName;
+                cTableData.refModelPath = other.refModelPath;
+                cTableData.sRefModelWeight = other.sRefModelWeight;
+                cTableData.sheetFormat = other.sheetFormat;
+                cTableData.summaryInfos = other.summaryInfos;
+                return cTableData;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public CTableData()
+            {
+                sheetFormat = "";
+                modelPath = "";
+                modelActiveConfig = "";
+                sModelWeight = "N/A";
+                summaryInfos = new Dictionary<int, string>();
+                customProperties = new cProperties();
+                configProperties = new Dictionary<string, cProperties>();
+                refModelPath = "";
+                refModelActiveConfigName = "";
+                sRefModelWeight = "N/A";
+                refDocSummaryInfos = new Dictionary<int, string>();
+                refDocCustomProperties = new cProperties();
+                refDocConfigProperties = new Dictionary<string, cProperties>();
+                bomBalloons = new Dictionary<string, string>();
+                components = new List<string>();
+                sheets = new List<string>();
+            }
+        }
+
+        public partial class CTable
+        {
+            public BomExporter renriMex;
+
+            private CTableData tableData;
+
+            private ArrayList listSummaryInfos;
+
+            private bool bFirst;
+
+            public Dictionary<string, TableData2> dictTableData2;
+
+            private string currentTableName;
+
+            public CTableData TableData
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return tableData;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    tableData = value;
+                }
+            }
+
+            public string TableName
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return currentTableName;
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public CTable(BomExporter renriMex)
+            {
+                listSummaryInfos = new ArrayList();
+                bFirst = true;
+                dictTableData2 = new Dictionary<string, TableData2>();
+                this.renriMex = renriMex;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public static CTable Copy(CTable other)
+            {
+                CTable cTable = new CTable(other.renriMex);
+                cTable.tableData = other.tableData;
+                cTable.listSummaryInfos = other.listSummaryInfos;
+                cTable.bFirst = other.bFirst;
+                cTable.dictTableData2 = other.dictTableData2;
+                cTable.currentTableName = other.currentTableName;
+                return cTable;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Bitmap ResizeImage(Image image, int width, int height)
+        {
+            System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(0, 0, width, height);
+            Bitmap bitmap = new Bitmap(width, height);
+            bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.CompositingMode = CompositingMode.SourceCopy;
+                graphics.CompositingQuality = CompositingQuality.HighSpeed;
+                graphics.InterpolationMode = InterpolationMode.Low;
+                graphics.SmoothingMode = SmoothingMode.HighSpeed;
+                graphics.PixelOffsetMode = PixelOffsetMode.HighSpeed;
+                using (ImageAttributes imageAttributes = new ImageAttributes())
+                {
+                    imageAttributes.SetWrapMode(WrapMode.TileFlipXY);
+                    graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                }
+            }
+
+            return bitmap;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool SelectTablesAndConfigs(ref Dictionary<string, CTable> dictBomTables, bool bShowDialog, ref bool showDialogFirstTime, string sCurDoc = "")
+        {
+            if (bShowDialog && showDialogFirstTime)
+            {
+                foreach (ConfigExportItem item in config)
+                {
+                    if (item.Export)
+                    {
+                        foreach (KeyValuePair<string, CTable> dictBomTable in dictBomTables)
+                        {
+                            if (dictBomTable.Value.Active && !item.BomTables.ContainsKey(dictBomTable.Value.TableName))
+                            {
+                                item.BomTables.Add(dictBomTable.Value.TableName, CTable.Copy(dictBomTable.Value));
+                            }
+                        }
+                    }
+                }
+
+                frmConfig frmConfig = new frmConfig(this, sCurDoc);
+                frmConfig.ShowDialog();
+                showDialogFirstTime = false;
+                if (frmConfig.DialogResult == DialogResult.OK)
+                {
+                    return true;
+                }
+
+                return false;
+            }
+
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ShowSettings()
+        {
+            try
+            {
+                System.Windows.Forms.Application.EnableVisualStyles();
+                System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(defaultValue: false);
+            }
+            catch
+            {
+            }
+
+            frmSettings2 frmSettings = new frmSettings2(this);
+            frmSettings.ShowDialog();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool TryFormatTableName(string s1, CTableData tableData, out string sOutput)
+        {
+            sOutput = "";
+            if (s1.Length == 0)
+            {
+                return true;
+            }
+
+            PropertyTemplate parser = new PropertyTemplate(0, 0, "");
+            if (!parser.ParseTemplate(s1))
+            {
+                return false;
+            }
+
+            string sOutput2 = "";
+            if (!parser.ResolveFromModel(tableData, out sOutput2))
+            {
+                return false;
+            }
+
+            sOutput = sOutput2;
+            if (sOutput == "")
+            {
+                sOutput = s1;
+            }
+
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string GetDrawingPaperSize(ModelDoc2 pModelDoc)
+        {
+            if (((IModelDoc2)pModelDoc).GetType() == 3)
+            {
+                string result = "";
+                DrawingDoc drawingDoc = (DrawingDoc)pModelDoc;
+                Sheet sheet = (Sheet)drawingDoc.GetCurrentSheet();
+                dynamic paperSize = sheet.GetProperties();
+                switch ((swDwgPaperSizes_e)paperSize[0])
+                {
+                    case swDwgPaperSizes_e.swDwgPaperA0size:
+                        result = "A0";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperA1size:
+                        result = "A1";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperA2size:
+                        result = "A2";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperA3size:
+                        result = "A3";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperA4size:
+                    case swDwgPaperSizes_e.swDwgPaperA4sizeVertical:
+                        result = "A4";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperAsize:
+                    case swDwgPaperSizes_e.swDwgPaperAsizeVertical:
+                        result = "A";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperBsize:
+                        result = "B";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperCsize:
+                        result = "C";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperDsize:
+                        result = "D";
+                        break;
+                    case swDwgPaperSizes_e.swDwgPaperEsize:
+                        result = "E";
+                        break;
+                }
+
+                return result;
+            }
+
+            return "";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool TrySetWorksheetName(string sText, string sDefText, CTableData tableData, Worksheet newSheet, int nSheetIdx = 0)
+        {
+            if (sDefText.Length == 0)
+            {
+                return true;
+            }
+
+            string s = sDefText;
+            s = sDefText.Replace("[FORMAT]", tableData.SheetFormat);
+            s = s.Replace("[FILENAME]", Path.GetFileNameWithoutExtension(tableData.ModelPath));
+            PropertyTemplate parser = new PropertyTemplate(0, 0, "");
+            if (!parser.ParseTemplate(s))
+            {
+                return false;
+            }
+
+            string sOutput = "";
+            if (!parser.ResolveFromModel(tableData, out sOutput))
+            {
+                return false;
+            }
+
+            if (sOutput == "")
+            {
+                sOutput = s;
+            }
+
+            if (sOutput.Length > 31)
+            {
+                sOutput = sOutput.Substring(0, 31);
+            }
+
+            char[] invalidFileNameChars = Path.GetInvalidFileNameChars();
+            foreach (char c in invalidFileNameChars)
+            {
+                sOutput = sOutput.Replace(c, '_');
+            }
+
+            try
+            {
+                if (nSheetIdx > 0)
+                {
+                    newSheet.Name = $"{sOutput} ({nSheetIdx})";
+                }
+                else
+                {
+                    newSheet.Name = sOutput;
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void WriteLog(string sLine, bool bDate = true, bool bAppend = true)
+        {
+            string DataPath = "";
+            DraveTraLib.GetDataPath("RenriMex\\Kernel", ref DataPath);
+            if (Directory.Exists(RVal.logPath) && RVal.logPath != string.Empty)
+            {
+                DataPath = RVal.logPath;
+            }
+            if (!Directory.Exists(DataPath))
+            {
+                DataPath = Path.GetTempPath();
+            }
+            using (StreamWriter streamWriter = new StreamWriter(Path.Combine(DataPath, "PWLog.txt"), bAppend))
+            {
+                streamWriter.WriteLine((bDate ? ("[" + DateTime.Now.ToString() + "]: ") : "") + sLine);
+            }
+        }
+    }
+}

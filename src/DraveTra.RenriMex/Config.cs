@@ -1,0 +1,394 @@
+using GlobalVars;
+using IniParser;
+using IniParser.Model;
+using DraveTra.RenriMex.Kernel;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace DraveTra.RenriMex
+{
+    public class Config : IEnumerable<ConfigExportItem>
+    {
+        #region private parametres
+        private string sPath = "";
+        private Boolean bShowDialog = false;
+        private Boolean bShowExcel = false;
+        private Boolean bRebuild = false;
+        private BomExporter mRenriMex;
+        private IniData cfg;
+        #endregion
+
+        #region private functions
+
+        #region public functions
+
+        public Config(BomExporter renriMex, string path)
+        {
+            sPath = "";
+            mRenriMex = renriMex;
+            sPath = path;
+            listConfigExportItems = new Dictionary<string, ConfigExportItem>();
+        }
+        public void WriteLog(string sLine, bool bDate = true, bool bAppend = true)
+        {
+            string sLogPath = "";
+            mRenriMex.DraveTraLib.GetDataPath((int)GlobalVars.TypeFile.taskServer, ref sLogPath);
+
+            if (!Directory.Exists(sLogPath))
+                sLogPath = Path.GetTempPath();
+
+            using (StreamWriter sw = new StreamWriter(Path.Combine(sLogPath, "RenriMex.log"), bAppend))
+            {
+                sw.WriteLine((bDate ? @"[" + DateTime.Now.ToString() + @"]" : "") + sLine);
+            }
+        }
+        public bool Init()
+        {
+            string s = string.Empty;
+            if (!File.Exists(sPath))
+            {
+                s = string.Format("Конфигурационный файл {0} не найден. Продолжение невозможно.", sPath);
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            FileIniDataParser parser = new FileIniDataParser();
+
+            parser.Parser.Configuration.AssigmentSpacer = "";
+            parser.Parser.Configuration.CommentRegex = new Regex(@"^;.*$");
+            parser.Parser.Configuration.CaseInsensitive = true;
+            Encoding encodingInParser;
+
+            try
+            {
+                encodingInParser = Encoding.GetEncoding(1251);
+                cfg = parser.ReadFile(sPath, encodingInParser);
+            }
+            catch 
+            {
+                try
+                {
+                    encodingInParser = Encoding.Unicode;
+                    cfg = parser.ReadFile(sPath, encodingInParser);
+                }
+                catch { }
+            }
+            if (cfg == null)
+            {
+                s = string.Format("Конфигурационный файл {0} имеет неправильный формат. Продолжение невозможно.", sPath);
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            if (!cfg.Sections.ContainsSection("common"))
+            {
+                s = "Не найден общий раздел конфигурационного файла. Продолжение невозможно.";
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            int i = (cfg.Sections["common"].GetKeyData("showDialog")?.Value == string.Empty) ? 1 : Convert.ToInt16(cfg.Sections["common"].GetKeyData("showDialog")?.Value);
+            if (cfg.Sections["common"].GetKeyData("showDialog")==null)
+            {
+                s = "В конфигурационном файле не найден параметр ShowDialog. Продолжение невозможно.";
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            bShowDialog = (i != 0) ? true : false;
+
+            i = (cfg.Sections["common"].GetKeyData("showExcel")?.Value == string.Empty) ? 1 : Convert.ToInt16(cfg.Sections["common"].GetKeyData("showExcel")?.Value);
+            if (cfg.Sections["common"].GetKeyData("showExcel") == null)
+            {
+                s = "В конфигурационном файле не найден параметр showExcel. Продолжение невозможно.";
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            bShowExcel = (i != 0) ? true : false;
+
+            i = (cfg.Sections["common"].GetKeyData("rebuild")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections["common"].GetKeyData("rebuild")?.Value);
+            bRebuild = (i != 0) ? true : false;
+
+            if (cfg.Sections["common"].GetKeyData("exportItems") == null)
+            {
+                s = "В конфигурационном файле не найден параметр exportItems. Продолжение невозможно.";
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            string[] sectionsRequired = cfg.Sections.Where(x=>x.SectionName!= "common").Select(x=>x.SectionName).ToArray();
+
+            foreach (string sec in sectionsRequired)
+            {
+                ConfigExportItem currSection = null;
+                string path = "";
+                mRenriMex.DraveTraLib.GetDataPath((int)GlobalVars.TypeFile.taskServer, ref path);
+                if (ReadRenriMexConfigSection(cfg, sec, path, out currSection))
+                {
+                    try
+                    {
+                        listConfigExportItems.Add(currSection.Name, currSection);
+                    }
+                    catch 
+                    {
+                        s = string.Format("В конфигурационном файле присутствует дублирование секции {0}. Продолжение невозможно.", sec);
+                        WriteLog(s);
+                        if (mRenriMex.Mode == TypeProgram.RenriMex)
+                            MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return false;
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        private bool ReadRenriMexConfigSection(IniData c, string sec, string path, out ConfigExportItem configSection)
+        {
+            string sTemplatePath = "";
+            string sDefaultbomPath = "";
+            string sTeamcenterPath = "";
+            string sFormatFileName = "";
+            string sTeamcenterFileName = "";
+            Boolean bTeamcenterAuto = false;
+            string sFormatFileId = "";
+            string sAuthorName = "";
+            string sSignature = "";
+            string sExcelFileName = "";
+            Boolean bSaveFormatFile = false;
+            string sExtraParameter1 = "";
+            string sExtraParameter2 = "";
+            string pathLibrary = "";
+            int curBomSheetIndex = 0;
+            Boolean bReadIDFile = false;
+            Boolean bExportCombined = false;
+            Boolean bCompareOperation = false;
+            Boolean bMBOMonly = false;
+            Boolean bReport = false;
+            String compareReportGridSystem = "TC";
+            String compareReportCompareSystem = "EBOM";
+            string sUpdateSNScript = "";
+            Boolean bWriteLog = false;
+            string sExtraParameter3 = "";
+            string sExtraParameter4 = "";
+            configSection = null;
+            string s = string.Empty;
+
+            // read templatePath
+            sTemplatePath = cfg.Sections[sec].GetKeyData("templatePath")?.Value;
+
+            if (cfg.Sections[sec].GetKeyData("templatePath") == null)
+            {
+                sTemplatePath = string.Format("В конфигурационном файле не найден путь к шаблону для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sTemplatePath);
+                return false;
+            }
+            sTemplatePath = sTemplatePath.Replace("<RENRIMEX_PATH>", path).Replace(@"<RENRIMEX>\", "");
+
+            if (sTemplatePath.Length == 0)
+            {
+                sTemplatePath = string.Format("В конфигурационном файле не задан обязательный параметр templatePath для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sTemplatePath);
+                return false;
+            }
+            if (!File.Exists(sTemplatePath))
+            {
+                sTemplatePath = string.Format("По заданному в конфигурационном файле пути для шаблона BOM не найден файл {0}. Продолжение невозможно.", sTemplatePath);
+                WriteLog(sTemplatePath);
+                return false;
+            }
+
+            //read defaultbomPath
+            sDefaultbomPath = cfg.Sections[sec].GetKeyData("defaultbomPath")?.Value;
+            if (cfg.Sections[sec].GetKeyData("defaultbomPath") == null)
+            {
+                sDefaultbomPath = string.Format("В конфигурационном файле не найден путь к выгружаемому файлу для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sDefaultbomPath);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(sDefaultbomPath, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            ///EBOMALL Путь выгрузки Teamcenter
+            sTeamcenterPath = cfg.Sections[sec].GetKeyData("teamcenterPath")?.Value;
+
+            sFormatFileName = cfg.Sections[sec].GetKeyData("formatFileName")?.Value;
+            if (cfg.Sections[sec].GetKeyData("formatFileName") == null)
+            {
+                sFormatFileName = string.Format("В конфигурационном файле не найдено имя формат-файла для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sFormatFileName);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(sFormatFileName, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            ///EBOMALL Файл выгрузки Teamcenter
+            sTeamcenterFileName = cfg.Sections[sec].GetKeyData("teamcenterFileName")?.Value;
+            if (cfg.Sections[sec].GetKeyData("teamcenterFileName") == null)
+            {
+                sTeamcenterFileName = "";
+            }
+
+            ///EBOMALL Признак автовыгрузки Teamcenter
+            int iTmp = (cfg.Sections[sec].GetKeyData("teamcenterAuto")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("teamcenterAuto")?.Value);
+            if (cfg.Sections[sec].GetKeyData("teamcenterAuto") == null)
+            {
+                s = string.Format("В конфигурационном файле не найден индикатор автоматической выгрузки в Teamcenter для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(s);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            bTeamcenterAuto = iTmp != 0;
+
+            bExportCombined = ((cfg.Sections[sec].GetKeyData("exportCombined")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("exportCombined")?.Value)) != 0;
+            bWriteLog = ((cfg.Sections[sec].GetKeyData("writeLog")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("writeLog")?.Value)) != 0;
+            bSaveFormatFile = ((cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value)) != 0;
+            bReadIDFile = ((cfg.Sections[sec].GetKeyData("readIDFile")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("readIDFile")?.Value)) != 0;
+            bCompareOperation = ((cfg.Sections[sec].GetKeyData("compareOperation")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("compareOperation")?.Value)) != 0;
+            bMBOMonly = ((cfg.Sections[sec].GetKeyData("mbomOnly")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("mbomOnly")?.Value)) != 0;
+            bReport = ((cfg.Sections[sec].GetKeyData("report")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("report")?.Value)) != 0;
+
+            compareReportGridSystem = cfg.Sections[sec].GetKeyData("compareReportGridSystem")?.Value;
+            if (cfg.Sections[sec].GetKeyData("compareReportGridSystem") == null)
+                compareReportGridSystem = "TC";
+            compareReportCompareSystem = cfg.Sections[sec].GetKeyData("compareReportCompareSystem")?.Value;
+            if (cfg.Sections[sec].GetKeyData("compareReportCompareSystem") == null)
+                compareReportCompareSystem = "EBOM";
+
+            sUpdateSNScript = cfg.Sections[sec].GetKeyData("updateSNScript")?.Value;
+            if (cfg.Sections[sec].GetKeyData("updateSNScript") == null)
+            {
+                sUpdateSNScript = "";
+            }
+
+            sFormatFileId = cfg.Sections[sec].GetKeyData("formatFileId")?.Value;
+            if (cfg.Sections[sec].GetKeyData("formatFileId") == null)
+            {
+                sFormatFileId = "";
+            }
+            sFormatFileId = sFormatFileId.Trim();
+
+            sAuthorName = cfg.Sections[sec].GetKeyData("authorName")?.Value;
+            if (cfg.Sections[sec].GetKeyData("authorName") == null)
+            {
+                sAuthorName = "";
+            }
+            sAuthorName = sAuthorName.Trim();
+
+            sExcelFileName = cfg.Sections[sec].GetKeyData("excelFileName")?.Value;
+            if (cfg.Sections[sec].GetKeyData("excelFileName") == null)
+            {
+                sExcelFileName = "";
+            }
+            sExcelFileName = sExcelFileName.Trim();
+
+            sSignature = cfg.Sections[sec].GetKeyData("signature")?.Value;
+            if (cfg.Sections[sec].GetKeyData("signature") == null)
+            {
+                sSignature = "";
+            }
+            sSignature = sSignature.Trim();
+
+            sExtraParameter1 = cfg.Sections[sec].GetKeyData("extraParameter1")?.Value;
+            sExtraParameter2 = cfg.Sections[sec].GetKeyData("extraParameter2")?.Value;
+
+            pathLibrary = cfg.Sections[sec].GetKeyData("pathlibrary")?.Value;
+            if (string.IsNullOrEmpty(pathLibrary))
+                pathLibrary = string.Empty;
+
+            iTmp = (cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value);
+            curBomSheetIndex = iTmp;
+
+            sExtraParameter3 = cfg.Sections[sec].GetKeyData("extraParameter3")?.Value;
+            sExtraParameter4 = cfg.Sections[sec].GetKeyData("extraParameter4")?.Value;
+
+            var currconfigSection = new ConfigExportItem(sec, sTemplatePath, sDefaultbomPath, sTeamcenterPath,
+                sFormatFileName, sTeamcenterFileName, bTeamcenterAuto, sFormatFileId, sAuthorName, sSignature,
+                sExcelFileName, bSaveFormatFile, sExtraParameter1, sExtraParameter2, pathLibrary, bReadIDFile,
+                bExportCombined, bCompareOperation, bMBOMonly, bReport, compareReportGridSystem, compareReportCompareSystem,
+                sUpdateSNScript, bWriteLog, sExtraParameter3, sExtraParameter4, curBomSheetIndex);
+
+            if (currconfigSection == null)
+            {
+                sTeamcenterPath = string.Format("Ошибка чтения настроек для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sTeamcenterPath);
+                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                    MessageBox.Show(sTeamcenterPath, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            configSection = currconfigSection;
+            return true;
+        }
+
+        public bool ShowDialog
+        {
+            get
+            {
+                return bShowDialog;
+            }
+            set
+            {
+                bShowDialog = value;
+            }
+        }
+        public bool ShowExcel
+        {
+            get
+            {
+                return bShowExcel;
+            }
+
+            set
+            {
+                bShowExcel = value;
+            }
+        }
+
+        public bool Rebuild
+        {
+            get
+            {
+                return bRebuild;
+            }
+
+            set
+            {
+                bRebuild = value;
+            }
+        }
+
+        public IEnumerator<ConfigExportItem> GetEnumerator()
+        {
+            foreach (ConfigExportItem item in listConfigExportItems.Values)
+                yield return item;
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            throw new Exception("yield nod supported in this context");
+        }
+        #endregion
+
+        public Dictionary<string, ConfigExportItem> listConfigExportItems;
+        #endregion
+    }
+}

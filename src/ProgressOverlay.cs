@@ -1,0 +1,86 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DraveTraLibrary;
+using SolidWorks.Interop.sldworks;
+using StringTable;
+
+namespace SplashProgress
+{
+	internal class ProgressOverlay : Form
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal ProgressOverlay(int minimum, int maximum, SldWorks application)
+		{
+			this.InitializeComponent();
+			base.StartPosition = FormStartPosition.Manual;
+			base.TopLevel = true;
+			base.TopMost = true;
+			this.progressBar.Visible = true;
+			base.Height = 60;
+			object obj = application.Frame();
+			Frame frame = (Frame)obj;
+			this.hostScreen = null;
+			try
+			{
+				this.hostScreen = Screen.FromHandle(new IntPtr(frame.GetHWnd()));
+			}
+			catch (Exception)
+			{
+			}
+			if (this.hostScreen == null)
+			{
+				throw new Exception(StringLookup.vaTkO3KpbS(7432));
+			}
+			this.CenterOnScreen();
+			this.progressBar.Minimum = minimum;
+			this.progressBar.Maximum = maximum;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void CenterOnScreen()
+		{
+			base.SetBounds(this.hostScreen.Bounds.Left + this.hostScreen.WorkingArea.Width / 2 - base.Width / 2, this.hostScreen.Bounds.Bottom / 3 - base.Height / 2, base.Width, base.Height);
+		}
+
+		internal int Progress
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.progressBar.Value;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.progressBar.Value = value;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void InitializeComponent()
+		{
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ProgressOverlay));
+			this.progressBar = new System.Windows.Forms.ProgressBar();
+			this.SuspendLayout();
+			componentResourceManager.ApplyResources(this.progressBar, StringLookup.vaTkO3KpbS(7494));
+			this.progressBar.Name = StringLookup.vaTkO3KpbS(7494);
+			this.progressBar.Style = ProgressBarStyle.Continuous;
+			componentResourceManager.ApplyResources(this, StringLookup.vaTkO3KpbS(7522));
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ControlBox = false;
+			base.Controls.Add(this.progressBar);
+			this.FormBorderStyle = FormBorderStyle.FixedSingle;
+			this.MaximizeBox = false;
+			base.Name = StringLookup.vaTkO3KpbS(7536);
+			this.ShowInTaskbar = false;
+			base.ResumeLayout(false);
+		}
+
+		private ProgressBar progressBar;
+
+		private Screen hostScreen;
+	}
+}

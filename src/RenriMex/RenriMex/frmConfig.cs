@@ -1,0 +1,551 @@
+using DraveTra.RenriMex.Kernel;
+using DraveTraLibrary;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace DraveTra.RenriMex
+{
+    public class frmConfig : Form
+    {
+        private BomExporter oRenriMex;
+
+        private bool bToggleInAllExports = false;
+
+        private bool jb_JigTree;
+
+        private IContainer icomp;
+
+        private Button btnClose;
+
+        private Button btnSave;
+
+        private Button btnSelectAll;
+
+        private Button btnUnselectAll;
+
+        private GroupBox grpB_BuildOptions;
+
+        private CheckBox cb_ExportToFolder;
+
+        private Button btnSelectExportFolder;
+
+        private TextBox tbExportFolder;
+
+        private PictureBox lnk_logo;
+
+        internal Panel bannerPanel;
+
+        internal Panel bannerInnerPanel;
+
+        internal Panel titlePanel;
+
+        internal Label titleLabel;
+
+        internal Label subtitleLabel;
+
+        internal Panel separatorPanel;
+
+        internal Panel bodyPanel;
+
+        private GroupBox panService;
+
+        private NoClickTree tvConfigurations;
+
+        private Label lbPartName;
+
+        private TextBox tbModelPath;
+
+        private Label lbCustomConfigure;
+
+        private CheckBox cbFlatten;
+
+        private ToolTip tp_FlattenGroup;
+
+        private CheckBox cbMultilinePreExport;
+
+        private TableLayoutPanel tableLayoutPanel1;
+
+        private CheckBox cbExcelGroupFiles;
+
+        public frmConfig(BomExporter renriMex, string sCurDoc = "")
+        {
+            InitializeComponent();
+            oRenriMex = renriMex;
+            foreach (ConfigExportItem config in renriMex.config)
+            {
+                tvConfigurations.Nodes.Add(config.Name).Checked = config.Export;
+            }
+            tbModelPath.Text = sCurDoc;
+            tbModelPath.SelectionStart = tbModelPath.Text.Length;
+            tbModelPath.SelectionLength = 0;
+            renriMex.LoadRegValues();
+            bToggleInAllExports = renriMex.RVal.toggleInAllExports;
+            cbFlatten.Checked = bToggleInAllExports;
+            cbMultilinePreExport.Checked = renriMex.RVal.editTableData;
+            cbExcelGroupFiles.Checked = renriMex.RVal.mergeExcelSheets;
+            UpdateExportFolderControls();
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode node in tvConfigurations.Nodes)
+            {
+                ConfigExportItem configExportItem = oRenriMex.config.listConfigExportItems[node.Text];
+                configExportItem.Export = node.Checked;
+                if (node.Checked && node.Nodes.Count > 0)
+                {
+                    if (cb_ExportToFolder.Checked && Directory.Exists(tbExportFolder.Text))
+                    {
+                        configExportItem.ExportFolder = tbExportFolder.Text;
+                    }
+                    foreach (TreeNode node2 in node.Nodes)
+                    {
+                        configExportItem.BomTables[node2.Text].Active = node2.Checked;
+                    }
+                }
+                else
+                {
+                    if (!node.Checked)
+                    {
+                        foreach (KeyValuePair<string, BomExporter.CTable> bomTable in configExportItem.BomTables)
+                        {
+                            bomTable.Value.Active = false;
+                        }
+                    }
+                }
+            }
+            if (!tvConfigurations.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
+            {
+                base.DialogResult = DialogResult.Cancel;
+            }
+            else
+            {
+                base.DialogResult = DialogResult.OK;
+            }
+            Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            base.DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
+        private void btnSelectAll_Click(object sender, EventArgs e)
+        {
+            tvConfigurations.Nodes.Cast<TreeNode>().ToList().ForEach(delegate (TreeNode x)
+            {
+                x.Checked = true;
+            });
+        }
+
+        private void btnUnselectAll_Click(object sender, EventArgs e)
+        {
+            tvConfigurations.Nodes.Cast<TreeNode>().ToList().ForEach(delegate (TreeNode x)
+            {
+                x.Checked = false;
+            });
+        }
+
+        private void cb_ExportToFolder_CheckedChanged(object sender, EventArgs e)
+        {
+            UpdateExportFolderControls();
+        }
+
+        private void UpdateExportFolderControls()
+        {
+            if (cb_ExportToFolder.Checked)
+            {
+                tbExportFolder.Enabled = true;
+                btnSelectExportFolder.Enabled = true;
+                if (Directory.Exists(tbExportFolder.Text))
+                {
+                    btnSave.Enabled = true;
+                }
+                else
+                {
+                    btnSave.Enabled = false;
+                }
+            }
+            else
+            {
+                tbExportFolder.Enabled = false;
+                btnSelectExportFolder.Enabled = false;
+                btnSave.Enabled = true;
+            }
+        }
+
+        private void btnSelectExportFolder_Click(object sender, EventArgs e)
+        {
+            cDialog_FolderSelect cDialog_FolderSelect = new cDialog_FolderSelect();
+            cDialog_FolderSelect.Title = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xX9Lyc6.Vhg2PozTOT3RlFTLq3Mw==";
+            cDialog_FolderSelect.InitialDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "i18n:BBVNHV95j6ZAYtepLWG9FSkHV5OlfkDsEKKzMKnGrKyE2A==");
+            cDialog_FolderSelect.ShowDialog();
+            if (Directory.Exists(cDialog_FolderSelect.FileName))
+            {
+                tbExportFolder.Text = cDialog_FolderSelect.FileName;
+            }
+            else
+            {
+                tbExportFolder.Text = "";
+            }
+        }
+
+        private void tbExportFolder_TextChanged(object sender, EventArgs e)
+        {
+            UpdateExportFolderControls();
+        }
+
+        private void lnk_logo_MouseClick(object sender, MouseEventArgs e)
+        {
+            string text = string.Empty;
+            try
+            {
+                text = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xX4JOiX.mPcruie3w=";
+            }
+            catch
+            {
+            }
+            if (File.Exists(text))
+            {
+                System.Diagnostics.Process.Start(text);
+            }
+        }
+
+        private void tvConfigurations_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            if (jb_JigTree)
+            {
+                return;
+            }
+            if (e.Node.Level == 0)
+            {
+                if (e.Node.Checked)
+                {
+                    using (Dictionary<string, BomExporter.CTable>.Enumerator enumerator = oRenriMex.config.listConfigExportItems[e.Node.Text].BomTables.GetEnumerator())
+                    {
+                        while (enumerator.MoveNext())
+                        {
+                            KeyValuePair<string, BomExporter.CTable> current = enumerator.Current;
+                            if (current.Value.Active)
+                            {
+                                TreeNode treeNode = new TreeNode(current.Value.TableName);
+                                if (!e.Node.Nodes.Cast<TreeNode>().Where((TreeNode x) => x.Text.Equals(current.Value.TableName)).Any())
+                                {
+                                    e.Node.Nodes.Add(treeNode);
+                                }
+                            }
+                        }
+                    }
+                    if (e.Node.Nodes.Count == 0)
+                    {
+                        jb_JigTree = true;
+                        e.Node.Checked = false;
+                        jb_JigTree = false;
+                    }
+                    jb_JigTree = true;
+                    e.Node.Nodes.Cast<TreeNode>().ToList().ForEach(delegate (TreeNode x)
+                    {
+                        x.Checked = true;
+                    });
+                    jb_JigTree = false;
+                    return;
+                }
+                jb_JigTree = true;
+                e.Node.Nodes.Cast<TreeNode>().ToList().ForEach(delegate (TreeNode x)
+                {
+                    x.Checked = false;
+                });
+                jb_JigTree = false;
+                return;
+            }
+            if (e.Node.Level == 1)
+            {
+                if (bToggleInAllExports)
+                {
+                    foreach (TreeNode item in tvConfigurations.Nodes.Cast<TreeNode>().ToList().ToList())
+                    {
+                        foreach (TreeNode node in item.Nodes)
+                        {
+                            if (node.Text == e.Node.Text)
+                            {
+                                jb_JigTree = true;
+                                node.Checked = e.Node.Checked;
+                                jb_JigTree = false;
+                            }
+                            if (!node.Checked)
+                            {
+                                if (!item.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
+                                {
+                                    item.Checked = false;
+                                }
+                            }
+                            else if (!item.Checked && item.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
+                            {
+                                jb_JigTree = true;
+                                item.Checked = true;
+                                jb_JigTree = false;
+                            }
+                        }
+                    }
+                    return;
+                }
+                if (!e.Node.Checked)
+                {
+                    if (!e.Node.Parent.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
+                    {
+                        e.Node.Parent.Checked = false;
+                    }
+                }
+                else if (!e.Node.Parent.Checked && e.Node.Parent.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
+                {
+                    jb_JigTree = true;
+                    e.Node.Parent.Checked = true;
+                    jb_JigTree = false;
+                }
+            }
+        }
+
+        private void tvConfigurations_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && icomp != null)
+            {
+                icomp.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            icomp = new Container();
+            System.ComponentModel.ComponentResourceManager resources = new ComponentResourceManager(typeof(frmConfig));
+            btnClose = new Button();
+            btnSave = new Button();
+            btnSelectAll = new Button();
+            btnUnselectAll = new Button();
+            grpB_BuildOptions = new GroupBox();
+            cbExcelGroupFiles = new CheckBox();
+            btnSelectExportFolder = new Button();
+            cb_ExportToFolder = new CheckBox();
+            tbExportFolder = new TextBox();
+            lnk_logo = new PictureBox();
+            bannerPanel = new Panel();
+            bannerInnerPanel = new Panel();
+            titlePanel = new Panel();
+            titleLabel = new Label();
+            subtitleLabel = new Label();
+            separatorPanel = new Panel();
+            bodyPanel = new Panel();
+            tableLayoutPanel1 = new TableLayoutPanel();
+            panService = new GroupBox();
+            cbMultilinePreExport = new CheckBox();
+            cbFlatten = new CheckBox();
+            lbCustomConfigure = new Label();
+            tbModelPath = new TextBox();
+            lbPartName = new Label();
+            tvConfigurations = new NoClickTree();
+            tp_FlattenGroup = new ToolTip(icomp);
+            grpB_BuildOptions.SuspendLayout();
+            ((ISupportInitialize)lnk_logo).BeginInit();
+            bannerPanel.SuspendLayout();
+            titlePanel.SuspendLayout();
+            bodyPanel.SuspendLayout();
+            tableLayoutPanel1.SuspendLayout();
+            panService.SuspendLayout();
+            SuspendLayout();
+            resources.ApplyResources(btnClose, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICzJWcNlCa5CANIPi3degPEA==");
+            btnClose.DialogResult = DialogResult.Cancel;
+            btnClose.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICzJWcNlCa5CANIPi3degPEA==";
+            btnClose.UseVisualStyleBackColor = true;
+            btnClose.Click += new EventHandler(btnCancel_Click);
+            resources.ApplyResources(btnSave, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGOolqJDJ9h2m2PBAnrMx2tw==");
+            btnSave.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGOolqJDJ9h2m2PBAnrMx2tw==";
+            btnSave.UseVisualStyleBackColor = true;
+            btnSave.Click += new EventHandler(btnSave_Click);
+            resources.ApplyResources(btnSelectAll, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIwddftU2Il13NNxoY7rMbVMrNdcSr1cw==");
+            btnSelectAll.BackColor = Color.WhiteSmoke;
+            btnSelectAll.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIwddftU2Il13NNxoY7rMbVMrNdcSr1cw==";
+            btnSelectAll.UseVisualStyleBackColor = false;
+            btnSelectAll.Click += new EventHandler(btnSelectAll_Click);
+            resources.ApplyResources(btnUnselectAll, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIURYHLSC1r0Eg89DzFx+wP7YpGgYplrVXz5WrrxKA");
+            btnUnselectAll.BackColor = Color.WhiteSmoke;
+            btnUnselectAll.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIURYHLSC1r0Eg89DzFx+wP7YpGgYplrVXz5WrrxKA";
+            btnUnselectAll.UseVisualStyleBackColor = false;
+            btnUnselectAll.Click += new EventHandler(btnUnselectAll_Click);
+            grpB_BuildOptions.BackColor = Color.WhiteSmoke;
+            grpB_BuildOptions.Controls.Add(cbExcelGroupFiles);
+            grpB_BuildOptions.Controls.Add(btnSelectExportFolder);
+            grpB_BuildOptions.Controls.Add(cb_ExportToFolder);
+            grpB_BuildOptions.Controls.Add(tbExportFolder);
+            resources.ApplyResources(grpB_BuildOptions, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIiV2IZtyNb31dEq73vzJTnuaEm+jgaznq");
+            grpB_BuildOptions.FlatStyle = FlatStyle.System;
+            grpB_BuildOptions.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIiV2IZtyNb31dEq73vzJTnuaEm+jgaznq";
+            grpB_BuildOptions.TabStop = false;
+            resources.ApplyResources(cbExcelGroupFiles, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICCpuVDJSLcDYO45NoydIRQYTrFOiKKILJC4FcHEVbdYity6ThrccoODnSWkvJsZm");
+            cbExcelGroupFiles.BackColor = Color.WhiteSmoke;
+            cbExcelGroupFiles.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICCpuVDJSLcDYO45NoydIRQYTrFOiKKILJC4FcHEVbdYity6ThrccoODnSWkvJsZm";
+            tp_FlattenGroup.SetToolTip(cbExcelGroupFiles, resources.GetString("cbExcelGroupFiles.ToolTip"));
+            cbExcelGroupFiles.UseVisualStyleBackColor = false;
+            cbExcelGroupFiles.CheckedChanged += new EventHandler(cbExcelGroupFiles_CheckedChanged);
+            resources.ApplyResources(btnSelectExportFolder, "btnSelectExportFolder");
+            btnSelectExportFolder.Name = "btnSelectExportFolder";
+            btnSelectExportFolder.UseVisualStyleBackColor = true;
+            btnSelectExportFolder.Click += new EventHandler(btnSelectExportFolder_Click);
+            resources.ApplyResources(cb_ExportToFolder, "cb_ExportToFolder");
+            cb_ExportToFolder.BackColor = Color.WhiteSmoke;
+            cb_ExportToFolder.Name = "cb_ExportToFolder";
+            cb_ExportToFolder.UseVisualStyleBackColor = false;
+            cb_ExportToFolder.CheckedChanged += new EventHandler(cb_ExportToFolder_CheckedChanged);
+            resources.ApplyResources(tbExportFolder, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIEBZd6Z2wjl0mfCe+KSchqg==");
+            tbExportFolder.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIEBZd6Z2wjl0mfCe+KSchqg==";
+            tbExportFolder.TextChanged += new EventHandler(tbExportFolder_TextChanged);
+            resources.ApplyResources(lnk_logo, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIlz8+5feUSh4bh3wvqQeAz6OfR0wWh9szLSC2qsJMTxHhtRVWBJMn4ijwG5sW1p50");
+            lnk_logo.BackColor = Color.Transparent;
+            lnk_logo.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIlz8+5feUSh4bh3wvqQeAz6OfR0wWh9szLSC2qsJMTxHhtRVWBJMn4ijwG5sW1p50";
+            lnk_logo.TabStop = false;
+            lnk_logo.MouseClick += new MouseEventHandler(lnk_logo_MouseClick);
+            resources.ApplyResources(bannerPanel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xItJOucv0GfvdssUf8hYuIIA==");
+            bannerPanel.Controls.Add(bannerInnerPanel);
+            bannerPanel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xItJOucv0GfvdssUf8hYuIIA==";
+            resources.ApplyResources(bannerInnerPanel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIqyeE7gRaLylO5nRyLFqBpQ==");
+            bannerInnerPanel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIqyeE7gRaLylO5nRyLFqBpQ==";
+            resources.ApplyResources(titlePanel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xITKAwuml99VGcbEwdxh1G2Kg==");
+            titlePanel.Controls.Add(titleLabel);
+            titlePanel.Controls.Add(subtitleLabel);
+            titlePanel.Controls.Add(separatorPanel);
+            titlePanel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xITKAwuml99VGcbEwdxh1G2Kg==";
+            resources.ApplyResources(titleLabel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIxm0qpyD6Fy5K4U2aV3JljZsOGXjmjj4A=");
+            titleLabel.BackColor = Color.Transparent;
+            titleLabel.ForeColor = Color.FromArgb(140, 140, 140);
+            titleLabel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIxm0qpyD6Fy5K4U2aV3JljZsOGXjmjj4A=";
+            resources.ApplyResources(subtitleLabel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIvKSXf1dvjZn8JwRgiFFSZ8D2Sa63Zn6sOwdvbiCa");
+            subtitleLabel.BackColor = Color.WhiteSmoke;
+            subtitleLabel.FlatStyle = FlatStyle.System;
+            subtitleLabel.ForeColor = Color.FromArgb(140, 140, 140);
+            subtitleLabel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIvKSXf1dvjZn8JwRgiFFSZ8D2Sa63Zn6sOwdvbiCa";
+            resources.ApplyResources(separatorPanel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIuPMps4y6pFXe7GcOep9R0JY07zN3lw94");
+            separatorPanel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIuPMps4y6pFXe7GcOep9R0JY07zN3lw94";
+            bodyPanel.BackColor = Color.WhiteSmoke;
+            resources.ApplyResources(bodyPanel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI0L3q8fJs2W3kljo5Xvm9zddAi3x81WV26CP4VukGzZllb0M=");
+            bodyPanel.Controls.Add(tableLayoutPanel1);
+            bodyPanel.Controls.Add(lnk_logo);
+            bodyPanel.Controls.Add(btnClose);
+            bodyPanel.Controls.Add(btnSave);
+            bodyPanel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI0L3q8fJs2W3kljo5Xvm9zddAi3x81WV26CP4VukGzZllb0M=";
+            resources.ApplyResources(tableLayoutPanel1, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIctBPDDY8XmdHNyjjeCg8QuVCJG3H4YQed+Cwc6iKYem3fDnKbw==");
+            tableLayoutPanel1.BackColor = Color.WhiteSmoke;
+            tableLayoutPanel1.Controls.Add(panService, 0, 0);
+            tableLayoutPanel1.Controls.Add(grpB_BuildOptions, 0, 1);
+            tableLayoutPanel1.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIctBPDDY8XmdHNyjjeCg8QuVCJG3H4YQed+Cwc6iKYem3fDnKbw==";
+            panService.BackColor = Color.WhiteSmoke;
+            panService.Controls.Add(cbMultilinePreExport);
+            panService.Controls.Add(cbFlatten);
+            panService.Controls.Add(lbCustomConfigure);
+            panService.Controls.Add(tbModelPath);
+            panService.Controls.Add(btnSelectAll);
+            panService.Controls.Add(btnUnselectAll);
+            panService.Controls.Add(lbPartName);
+            panService.Controls.Add(tvConfigurations);
+            resources.ApplyResources(panService, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI57xlmLkms1aYN2h89DaktKrvL2miTZqc");
+            panService.FlatStyle = FlatStyle.System;
+            panService.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI57xlmLkms1aYN2h89DaktKrvL2miTZqc";
+            panService.TabStop = false;
+            resources.ApplyResources(cbMultilinePreExport, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIfz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR");
+            cbMultilinePreExport.BackColor = Color.WhiteSmoke;
+            cbMultilinePreExport.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIfz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR";
+            tp_FlattenGroup.SetToolTip(cbMultilinePreExport, resources.GetString("i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGvRC09+qY/FLW84CtmR7+SX6YrJXmbPw1ZA="));
+            cbMultilinePreExport.UseVisualStyleBackColor = false;
+            cbMultilinePreExport.CheckedChanged += new EventHandler(cbMultilinePreExport_CheckedChanged);
+            resources.ApplyResources(cbFlatten, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIB/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH");
+            cbFlatten.BackColor = Color.WhiteSmoke;
+            cbFlatten.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIB/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH";
+            tp_FlattenGroup.SetToolTip(cbFlatten, resources.GetString("i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI58X/WCyxGG1JjmSOU/4CxHH2fk0mBB9fvYjEDSyJDtQpznE0PVtwwRdUMF/Qo7wzx"));
+            cbFlatten.UseVisualStyleBackColor = false;
+            cbFlatten.CheckedChanged += new EventHandler(cbFlatten_CheckedChanged);
+            resources.ApplyResources(lbCustomConfigure, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIJyqXLtxLRmIHaEfPvlVoVR6A2Tz+LwAXJkqfXvvwY=");
+            lbCustomConfigure.BackColor = Color.WhiteSmoke;
+            lbCustomConfigure.FlatStyle = FlatStyle.System;
+            lbCustomConfigure.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIJyqXLtxLRmIHaEfPvlVoVR6A2Tz+LwAXJkqfXvvwY=";
+            resources.ApplyResources(tbModelPath, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIyW7nMx3aqF9a+QToREUcOOw==");
+            tbModelPath.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIyW7nMx3aqF9a+QToREUcOOw==";
+            tbModelPath.ReadOnly = true;
+            resources.ApplyResources(lbPartName, "lbPartName");
+            lbPartName.BackColor = Color.WhiteSmoke;
+            lbPartName.FlatStyle = FlatStyle.System;
+            lbPartName.Name = "lbPartName";
+            resources.ApplyResources(tvConfigurations, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xInudc00glx3Gk4ALCOZK + EA==");
+            tvConfigurations.CheckBoxes = true;
+            tvConfigurations.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xInudc00glx3Gk4ALCOZK + EA==";
+            tvConfigurations.AfterCheck += new TreeViewEventHandler(tvConfigurations_AfterCheck);
+            tvConfigurations.NodeMouseClick += new TreeNodeMouseClickEventHandler(tvConfigurations_NodeMouseClick);
+            AcceptButton = btnSave;
+            resources.ApplyResources(this, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xItxHyrzrwf5A2wffFRhjrykfJkJzrHO8jr7MyT03uag==");
+            AutoScaleMode = AutoScaleMode.Font;
+            CancelButton = btnClose;
+            Controls.Add(bodyPanel);
+            Controls.Add(titlePanel);
+            Controls.Add(bannerPanel);
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xItHIbqqCzHPJ4gS38DzGdntBtn6oONguX6n5EoQBJUaU=";
+            Load += new EventHandler(Form1_Load);
+            grpB_BuildOptions.ResumeLayout(false);
+            grpB_BuildOptions.PerformLayout();
+            ((ISupportInitialize)lnk_logo).EndInit();
+            bannerPanel.ResumeLayout(false);
+            titlePanel.ResumeLayout(false);
+            titlePanel.PerformLayout();
+            bodyPanel.ResumeLayout(false);
+            bodyPanel.PerformLayout();
+            tableLayoutPanel1.ResumeLayout(false);
+            panService.ResumeLayout(false);
+            panService.PerformLayout();
+            ResumeLayout(false);
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            string text = string.Empty;
+            try
+            {
+                text = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xX4JOiX.mPcruie3w=";
+            }
+            catch
+            {
+            }
+            if (!File.Exists(text) || !(text != string.Empty))
+            {
+                lnk_logo.Visible = false;
+            }
+        }
+
+        private void cbFlatten_CheckedChanged(object sender, EventArgs e)
+        {
+            bToggleInAllExports = cbFlatten.Checked;
+            oRenriMex.RVal.toggleInAllExports = bToggleInAllExports;
+            oRenriMex.SaveRegValues();
+        }
+
+        private void cbMultilinePreExport_CheckedChanged(object sender, EventArgs e)
+        {
+            oRenriMex.RVal.editTableData = cbMultilinePreExport.Checked;
+            oRenriMex.SaveRegValues();
+        }
+
+        private void cbExcelGroupFiles_CheckedChanged(object sender, EventArgs e)
+        {
+            oRenriMex.RVal.mergeExcelSheets = cbExcelGroupFiles.Checked;
+            oRenriMex.SaveRegValues();
+        }
+    }
+}

@@ -1,0 +1,584 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace DraveTra.RenriMex
+{
+	public class frmCheckTableData : Form
+	{
+		public object[,] data;
+
+		private object[] columnNames;
+
+		public TableData2 tableData;
+
+		private int columnDataSta;
+
+		private int columnSelect;
+
+		private int columnPartNumber;
+
+		private frmCheckTableData.RowNode rootNode;
+
+		private bool hasLoadHasData;
+
+		private IContainer components;
+
+		private DataGridView resultTable;
+
+		private CheckBox viewPartNumber;
+
+		private CheckBox mergeData;
+
+		private Button btnOK;
+
+		private Button btnCancel;
+
+		internal Panel headerPanel;
+
+		internal Label titleLabel;
+
+		internal Label noteLabel;
+
+		internal Panel labelPanel;
+
+		internal Panel middlePanel;
+
+		internal Panel innerPanel;
+
+		internal Panel buttonPanel;
+
+		private CheckBox viewConfiguration;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public frmCheckTableData(TableData2 tableData)
+		{
+			this.columnDataSta = 1;
+			this.columnSelect = -1;
+			this.columnPartNumber = -1;
+			this.InitializeComponent();
+			this.tableData = tableData;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void Form1_Load(object sender, EventArgs e)
+		{
+			base.BringToFront();
+			this.updateTable();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void updateTable()
+		{
+			base.DialogResult = DialogResult.None;
+			if (this.tableData != null)
+			{
+				frmCheckTableData frmCheckTableDatum = this;
+				object[] columnNameArray = this.tableData.ColumnNames.ToArray<object>();
+				frmCheckTableDatum.columnNames = columnNameArray;
+				this.resultTable.Columns.Clear();
+				this.resultTable.Rows.Clear();
+				this.resultTable.ColumnCount = this.columnNames.Count<object>() + this.columnDataSta;
+				this.resultTable.Columns[0].HeaderText = "ชิ้นส่วน";
+				this.resultTable.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+				this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
+				this.resultTable.Columns[0].DefaultCellStyle.BackColor = Color.LightGoldenrodYellow;
+				for (int i = this.columnDataSta; i < this.resultTable.ColumnCount; i++)
+				{
+					if (this.columnNames.Length >= i)
+					{
+						this.resultTable.Columns[i].HeaderText = this.columnNames[i - this.columnDataSta].ToString();
+					}
+				}
+				if (this.columnSelect == -1)
+				{
+					IEnumerable<DataGridViewColumn> dataGridViewColumns = 
+						from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
+						where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("Qty")
+						select x;
+					if (dataGridViewColumns.Any<DataGridViewColumn>())
+					{
+						this.columnSelect = dataGridViewColumns.First<DataGridViewColumn>().Index;
+					}
+				}
+				else if (this.resultTable.SelectedColumns.Count > 0)
+				{
+					this.columnSelect = this.resultTable.SelectedColumns[0].Index;
+				}
+				if (this.columnPartNumber == -1)
+				{
+					IEnumerable<DataGridViewColumn> dataGridViewColumns1 = 
+						from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
+						where x.HeaderText.Equals("Item Number") || x.HeaderText.Equals("👍")
+						select x;
+					if (dataGridViewColumns1.Any<DataGridViewColumn>())
+					{
+						this.columnPartNumber = dataGridViewColumns1.First<DataGridViewColumn>().Index;
+					}
+				}
+				this.rootNode = new frmCheckTableData.RowNode("", "all", null);
+				for (int j = 0; j < this.tableData.RowCount; j++)
+				{
+					DataGridViewRow row = new DataGridViewRow();
+					row.CreateCells(this.resultTable);
+					if (!this.viewConfiguration.Checked)
+					{
+						row.Cells[0].Value = (this.tableData.TableDataRows[j].ModelDocPath ?? "");
+					}
+					else
+					{
+						row.Cells[0].Value = string.Concat(this.tableData.TableDataRows[j].ModelDocPath, "|", this.tableData.TableDataRows[j].ModelDocConfiguration);
+					}
+					for (int k = this.columnDataSta; k < this.resultTable.ColumnCount; k++)
+					{
+						row.Cells[k].Value = this.tableData.TableDataRows[j].CellValueDict[this.resultTable.Columns[k].HeaderText];
+					}
+					this.resultTable.Rows.Add(row);
+					if (this.columnSelect != -1)
+					{
+						string[] str = row.Cells[1].Value.ToString().Split(new char[] { '.' });
+						frmCheckTableData.RowNode rowNode = new frmCheckTableData.RowNode(row.Cells[1].Value.ToString(), row.Cells[this.columnSelect].Value.ToString(), row);
+						string str1 = string.Join(".", ((IEnumerable<string>)str).Take<string>(str.Length - 1).ToArray<string>());
+						if (str1 == string.Empty)
+						{
+							rowNode.Parent = this.rootNode;
+							this.rootNode.Children.Add(rowNode);
+						}
+						else
+						{
+							frmCheckTableData.RowNode parentNode = frmCheckTableData.RowNode.FindNodeByText(this.rootNode, str1);
+							if (parentNode != null)
+							{
+								rowNode.Parent = parentNode;
+								parentNode.Children.Add(rowNode);
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				base.Close();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void frmCheckTableData_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (base.DialogResult == DialogResult.OK)
+			{
+				this.tableData.TableDataRows.Clear();
+				for (int i = 0; i < this.resultTable.Rows.Count; i++)
+				{
+					if (!this.resultTable.Rows[i].IsNewRow)
+					{
+						TableDataRow tableDataRow = new TableDataRow(this.resultTable.Columns.Cast<DataGridViewColumn>().Select<DataGridViewColumn, string>((DataGridViewColumn x) => x.HeaderText).ToList<string>());
+						string[] strArrays = this.resultTable.Rows[i].Cells[0].Value.ToString().Split(new char[] { '|' });
+						if (strArrays.Length >= 1)
+						{
+							tableDataRow.ModelDocPath = strArrays[0];
+						}
+						if (strArrays.Length >= 2)
+						{
+							tableDataRow.ModelDocConfiguration = strArrays[1];
+						}
+						for (int j = this.columnDataSta; j < this.resultTable.Columns.Count; j++)
+						{
+							tableDataRow.setCell(this.resultTable.Columns[j].HeaderText, this.resultTable.Rows[i].Cells[j].Value.ToString());
+						}
+						this.tableData.AddTableDataRow(tableDataRow);
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void Cells_ValueChanged(int currentRow)
+		{
+			if (this.hasLoadHasData)
+			{
+				return;
+			}
+			if (currentRow == -1)
+			{
+				return;
+			}
+			frmCheckTableData.RowNode currentNode = frmCheckTableData.RowNode.FindNodeByRowIndex(this.rootNode, currentRow);
+			if (currentNode == null)
+			{
+				return;
+			}
+			if (currentNode.Row == null)
+			{
+				return;
+			}
+			if (currentNode.Row.Cells[this.columnSelect].Value == null)
+			{
+				this.CanCalcQtyParent(currentNode);
+			}
+			int num = -1;
+			int.TryParse(currentNode.Row.Cells[this.columnSelect].Value.ToString(), out num);
+			if (num == -1)
+			{
+				return;
+			}
+			this.QtyCalcChildren(currentNode, num);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void CanCalcQtyParent(frmCheckTableData.RowNode rowNode)
+		{
+			if (rowNode == null)
+			{
+				return;
+			}
+			if (rowNode.Row == null)
+			{
+				return;
+			}
+			this.hasLoadHasData = true;
+			rowNode.Row.Cells[this.columnSelect].Value = rowNode.Value.ToString();
+			rowNode.Row.Cells[this.columnSelect].ReadOnly = false;
+			rowNode.Row.Cells[this.columnSelect].Style.BackColor = this.resultTable.DefaultCellStyle.BackColor;
+			this.hasLoadHasData = false;
+			if (rowNode.Children.Count > 0)
+			{
+				foreach (frmCheckTableData.RowNode childNode in rowNode.Children)
+				{
+					this.CanCalcQtyParent(childNode);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void QtyCalcChildren(frmCheckTableData.RowNode rowNode, int qtyParent)
+		{
+			if (rowNode.Children.Count > 0)
+			{
+				foreach (frmCheckTableData.RowNode childNode in rowNode.Children)
+				{
+					int num = -1;
+					int.TryParse(childNode.Value, out num);
+					if (qtyParent != -1 && num != -1)
+					{
+						this.hasLoadHasData = true;
+						childNode.Row.Cells[this.columnSelect].Value = Convert.ToString(qtyParent * num);
+						childNode.Row.Cells[this.columnSelect].ReadOnly = true;
+						childNode.Row.Cells[this.columnSelect].Style.BackColor = Color.LightYellow;
+						this.hasLoadHasData = false;
+					}
+					this.QtyCalcChildren(childNode, qtyParent);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ConfigKey_CheckedChanged(object sender, EventArgs e)
+		{
+			if (this.columnSelect == -1)
+			{
+				IEnumerable<DataGridViewColumn> dataGridViewColumns = 
+					from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
+					where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("Qty")
+					select x;
+				if (dataGridViewColumns.Any<DataGridViewColumn>())
+				{
+					this.columnSelect = dataGridViewColumns.First<DataGridViewColumn>().Index;
+				}
+			}
+			else if (this.resultTable.SelectedColumns.Count > 0)
+			{
+				this.columnSelect = this.resultTable.SelectedColumns[0].Index;
+			}
+			if (this.mergeData.Checked)
+			{
+				if (this.columnSelect == -1 && this.resultTable.SelectedColumns.Count == 0)
+				{
+					MessageBox.Show("เลือกเเละตรวจสอบค่าทีเพิ่มลงในคอลัมน์คอมเเละดับเบิ้ลคลิกเพื่อทำการคำนวณ" + Environment.NewLine + "กรณีให้บวกยอดเมื่อรวมชิ้นส่วน\r\n");
+					return;
+				}
+				List<KeyValuePair<string, DataGridViewRow[]>> list = (
+					from DataGridViewRow r in this.resultTable.Rows
+					where !r.IsNewRow
+					group r by r.Cells[0].Value.ToString()).Select<IGrouping<string, DataGridViewRow>, KeyValuePair<string, DataGridViewRow[]>>((IGrouping<string, DataGridViewRow> g) => new KeyValuePair<string, DataGridViewRow[]>(g.Key, g.ToArray<DataGridViewRow>())).ToList<KeyValuePair<string, DataGridViewRow[]>>();
+				List<string> strs = new List<string>();
+				this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
+				foreach (DataGridViewRow rows in this.resultTable.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>())
+				{
+					if (!rows.IsNewRow)
+					{
+						if (!strs.Contains(rows.Cells[0].Value.ToString()))
+						{
+							foreach (KeyValuePair<string, DataGridViewRow[]> list1 in list)
+							{
+								if (!rows.Cells[0].Value.ToString().Equals(list1.Key))
+								{
+									continue;
+								}
+								for (int i = this.columnDataSta; i < this.resultTable.Columns.Count; i++)
+								{
+									if (i == this.columnSelect && list1.Value.Count<DataGridViewRow>() > 1)
+									{
+										rows.Cells[i].Value = list1.Value.Where<DataGridViewRow>((DataGridViewRow c) => c.Cells[this.columnSelect].Value != null).Sum<DataGridViewRow>((DataGridViewRow c) => Convert.ToInt32(c.Cells[this.columnSelect].Value)).ToString();
+									}
+									if (list1.Value.Count<DataGridViewRow>() <= 1)
+									{
+										rows.Cells[i].Style.BackColor = this.resultTable.DefaultCellStyle.BackColor;
+									}
+									else
+									{
+										rows.Cells[i].Style.BackColor = Color.LightGray;
+									}
+								}
+								strs.Add(rows.Cells[0].Value.ToString());
+								break;
+							}
+						}
+						else
+						{
+							this.resultTable.Rows.Remove(rows);
+						}
+					}
+				}
+			}
+			else
+			{
+				this.updateTable();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void viewPartNumber_CheckedChanged(object sender, EventArgs e)
+		{
+			this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnCancel_Click(object sender, EventArgs e)
+		{
+			base.Close();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			base.Close();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void viewConfiguration_CheckedChanged(object sender, EventArgs e)
+		{
+			this.updateTable();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void resultTable_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		{
+			this.Cells_ValueChanged(e.RowIndex);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void InitializeComponent()
+		{
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmCheckTableData));
+			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+			this.resultTable = new DataGridView();
+			this.viewPartNumber = new CheckBox();
+			this.mergeData = new CheckBox();
+			this.btnOK = new Button();
+			this.btnCancel = new Button();
+			this.headerPanel = new Panel();
+			this.titleLabel = new Label();
+			this.noteLabel = new Label();
+			this.labelPanel = new Panel();
+			this.middlePanel = new Panel();
+			this.innerPanel = new Panel();
+			this.buttonPanel = new Panel();
+			this.viewConfiguration = new CheckBox();
+			((ISupportInitialize)this.resultTable).BeginInit();
+			this.headerPanel.SuspendLayout();
+			this.middlePanel.SuspendLayout();
+			this.buttonPanel.SuspendLayout();
+			base.SuspendLayout();
+			this.resultTable.AllowUserToAddRows = false;
+			this.resultTable.AllowUserToOrderColumns = true;
+			this.resultTable.AllowUserToResizeRows = false;
+			componentResourceManager.ApplyResources(this.resultTable, "resultTable");
+			this.resultTable.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.DisplayedCellsExceptHeaders;
+			this.resultTable.BackgroundColor = SystemColors.Control;
+			this.resultTable.BorderStyle = BorderStyle.None;
+			this.resultTable.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+			dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+			dataGridViewCellStyle.BackColor = SystemColors.ControlLight;
+			dataGridViewCellStyle.Font = new Font("Microsoft Sans Serif", 8.25f);
+			dataGridViewCellStyle.ForeColor = SystemColors.WindowText;
+			dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
+			dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
+			dataGridViewCellStyle.WrapMode = DataGridViewTriState.True;
+			this.resultTable.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
+			this.resultTable.GridColor = SystemColors.ControlLight;
+			this.resultTable.Name = "resultTable";
+			this.resultTable.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+			this.resultTable.CellValueChanged += new DataGridViewCellEventHandler(this.resultTable_CellValueChanged);
+			componentResourceManager.ApplyResources(this.viewPartNumber, "viewPartNumber");
+			this.viewPartNumber.BackColor = Color.Transparent;
+			this.viewPartNumber.Name = "viewPartNumber";
+			this.viewPartNumber.UseVisualStyleBackColor = false;
+			this.viewPartNumber.CheckedChanged += new EventHandler(this.viewPartNumber_CheckedChanged);
+			componentResourceManager.ApplyResources(this.mergeData, "mergeData");
+			this.mergeData.BackColor = Color.Transparent;
+			this.mergeData.Name = "mergeData";
+			this.mergeData.UseVisualStyleBackColor = false;
+			this.mergeData.CheckedChanged += new EventHandler(this.ConfigKey_CheckedChanged);
+			componentResourceManager.ApplyResources(this.btnOK, "btnOK");
+			this.btnOK.DialogResult = DialogResult.OK;
+			this.btnOK.Name = "btnOK";
+			this.btnOK.UseVisualStyleBackColor = true;
+			this.btnOK.Click += new EventHandler(this.btnOK_Click);
+			componentResourceManager.ApplyResources(this.btnCancel, "btnCancel");
+			this.btnCancel.DialogResult = DialogResult.Cancel;
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.UseVisualStyleBackColor = true;
+			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+			componentResourceManager.ApplyResources(this.headerPanel, "Panel_TitleFunc");
+			this.headerPanel.Controls.Add(this.titleLabel);
+			this.headerPanel.Controls.Add(this.noteLabel);
+			this.headerPanel.Controls.Add(this.labelPanel);
+			this.headerPanel.Name = "Panel_TitleFunc";
+			componentResourceManager.ApplyResources(this.titleLabel, "lb_title");
+			this.titleLabel.BackColor = Color.Transparent;
+			this.titleLabel.ForeColor = Color.FromArgb(140, 140, 140);
+			this.titleLabel.Name = "lb_title";
+			componentResourceManager.ApplyResources(this.noteLabel, "lb_titleFillColor");
+			this.noteLabel.BackColor = Color.WhiteSmoke;
+			this.noteLabel.FlatStyle = FlatStyle.System;
+			this.noteLabel.ForeColor = Color.FromArgb(140, 140, 140);
+			this.noteLabel.Name = "lb_titleFillColor";
+			componentResourceManager.ApplyResources(this.labelPanel, "Panel5");
+			this.labelPanel.Name = "Panel5";
+			componentResourceManager.ApplyResources(this.middlePanel, "Panel1");
+			this.middlePanel.Controls.Add(this.innerPanel);
+			this.middlePanel.Name = "Panel1";
+			componentResourceManager.ApplyResources(this.innerPanel, "Panel2");
+			this.innerPanel.Name = "Panel2";
+			this.buttonPanel.BackColor = Color.WhiteSmoke;
+			componentResourceManager.ApplyResources(this.buttonPanel, "Panel6");
+			this.buttonPanel.Controls.Add(this.viewConfiguration);
+			this.buttonPanel.Controls.Add(this.btnCancel);
+			this.buttonPanel.Controls.Add(this.btnOK);
+			this.buttonPanel.Controls.Add(this.resultTable);
+			this.buttonPanel.Controls.Add(this.mergeData);
+			this.buttonPanel.Controls.Add(this.viewPartNumber);
+			this.buttonPanel.Name = "Panel6";
+			componentResourceManager.ApplyResources(this.viewConfiguration, "viewConfiguration");
+			this.viewConfiguration.BackColor = Color.Transparent;
+			this.viewConfiguration.Checked = true;
+			this.viewConfiguration.CheckState = CheckState.Checked;
+			this.viewConfiguration.Name = "viewConfiguration";
+			this.viewConfiguration.UseVisualStyleBackColor = false;
+			this.viewConfiguration.CheckedChanged += new EventHandler(this.viewConfiguration_CheckedChanged);
+			componentResourceManager.ApplyResources(this, "$this");
+			base.AutoScaleMode = AutoScaleMode.Font;
+			this.BackColor = Color.WhiteSmoke;
+			base.Controls.Add(this.buttonPanel);
+			base.Controls.Add(this.middlePanel);
+			base.Controls.Add(this.headerPanel);
+			base.Name = "frmCheckTableData";
+			base.TopMost = true;
+			base.FormClosing += new FormClosingEventHandler(this.frmCheckTableData_FormClosing);
+			base.Load += new EventHandler(this.Form1_Load);
+			((ISupportInitialize)this.resultTable).EndInit();
+			this.headerPanel.ResumeLayout(false);
+			this.headerPanel.PerformLayout();
+			this.middlePanel.ResumeLayout(false);
+			this.buttonPanel.ResumeLayout(false);
+			this.buttonPanel.PerformLayout();
+			base.ResumeLayout(false);
+		}
+
+		private class RowNode
+		{
+			public string Key;
+
+			public string Value;
+
+			public DataGridViewRow Row;
+
+			public List<frmCheckTableData.RowNode> Children;
+
+			public frmCheckTableData.RowNode Parent;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public RowNode(string itemNumber, string itemValue, DataGridViewRow a)
+			{
+				this.Children = new List<frmCheckTableData.RowNode>();
+				this.Key = itemNumber;
+				this.Value = itemValue;
+				this.Row = a;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public static frmCheckTableData.RowNode FindNodeByText(frmCheckTableData.RowNode rootNode2, string ReferCompare01)
+			{
+				if (rootNode2.Children.Count > 0)
+				{
+					foreach (frmCheckTableData.RowNode rowNode in rootNode2.Children)
+					{
+						if (rowNode.Key == ReferCompare01)
+						{
+							return rowNode;
+						}
+						if (rowNode.Children.Count > 0)
+						{
+							frmCheckTableData.RowNode found = frmCheckTableData.RowNode.FindNodeByText(rowNode, ReferCompare01);
+							if (found != null)
+							{
+								return found;
+							}
+						}
+					}
+				}
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public static frmCheckTableData.RowNode FindNodeByRowIndex(frmCheckTableData.RowNode RootNode2, int rowIndex)
+			{
+				if (RootNode2.Children.Count > 0)
+				{
+					foreach (frmCheckTableData.RowNode rowNode in RootNode2.Children)
+					{
+						if (rowNode.Row.Index == rowIndex)
+						{
+							return rowNode;
+						}
+						if (rowNode.Children.Count > 0)
+						{
+							frmCheckTableData.RowNode found = frmCheckTableData.RowNode.FindNodeByRowIndex(rowNode, rowIndex);
+							if (found != null)
+							{
+								return found;
+							}
+						}
+					}
+				}
+				return null;
+			}
+		}
+	}
+}

@@ -1,0 +1,401 @@
+using EdmLib;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace DraveTra.RenriMex;
+
+public class frmTransitions : Form
+{
+	public class Transition
+	{
+		public IEdmTransition9 Item { get; set; }
+
+		public string Name { get; set; }
+
+		public int ID { get; set; }
+
+		public string Workflow { get; set; }
+
+		public string FromStateName { get; set; }
+
+		public string ToStateName { get; set; }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Transition(IEdmTransition9 item, string workflow, string fromStateName, string toStateName)
+		{
+			Item = item;
+			Name = item.Name;
+			ID = item.ID;
+			Workflow = workflow;
+			FromStateName = fromStateName;
+			ToStateName = toStateName;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToString()
+		{
+			return $"{ID}, {Name}, {FromStateName}, {ToStateName}";
+		}
+	}
+
+	public struct TVITEM
+	{
+		public int mask;
+
+		public IntPtr hItem;
+
+		public int state;
+
+		public int stateMask;
+
+		[MarshalAs(UnmanagedType.LPTStr)]
+		public string lpszText;
+
+		public int cchTextMax;
+
+		public int iImage;
+
+		public int iSelectedImage;
+
+		public int cChildren;
+
+		public IntPtr lParam;
+	}
+
+	private IEdmVault11 vault;
+
+	public const int TVIF_STATE = 8;
+
+	public const int TVIS_STATEIMAGEMASK = 61440;
+
+	public const int TV_FIRST = 4352;
+
+	public const int TVM_SETITEM = 4415;
+
+	public List<Transition> watchingTransitions;
+
+	private List<int> selectedTransitionIds;
+
+	private IContainer components;
+
+	private ComboBox vaultComboBox;
+
+	private OpenFileDialog openFileDialog;
+
+	private Label vaultLabel;
+
+	private Button okButton;
+
+	internal Panel topPanel;
+
+	internal Label descriptionLabel;
+
+	internal Panel iconPanel;
+
+	private Label transitionsLabel;
+
+	internal Panel bottomPanel;
+
+	internal Panel treeHostPanel;
+
+	internal Panel mainPanel;
+
+	private TreeView transitionTree;
+
+	private Label hintLabel;
+
+	[DllImport("user32.dll", EntryPoint = "SendMessage")]
+	private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void HideParentCheckBoxes(TreeView tree)
+	{
+		List<TreeNode> list = new List<TreeNode>();
+		foreach (TreeNode node in tree.Nodes)
+		{
+			if (node.Nodes.Count > 0)
+			{
+				list.AddRange(GetParentNodes(node));
+			}
+		}
+		foreach (TreeNode item in list)
+		{
+			TVITEM structure = default(TVITEM);
+			structure.hItem = item.Handle;
+			structure.mask = 8;
+			structure.stateMask = 61440;
+			structure.state = 0;
+			IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(structure));
+			try
+			{
+				Marshal.StructureToPtr(structure, intPtr, fDeleteOld: false);
+				SendMessage(transitionTree.Handle, 4415u, IntPtr.Zero, intPtr);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(intPtr);
+			}
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private List<TreeNode> GetParentNodes(TreeNode parent)
+	{
+		List<TreeNode> list = new List<TreeNode>();
+		if (parent.Nodes.Count > 0)
+		{
+			list.Add(parent);
+		}
+		foreach (TreeNode node in parent.Nodes)
+		{
+			if (parent.Nodes.Count > 0)
+			{
+				list.AddRange(GetParentNodes(node));
+			}
+		}
+		return list;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public frmTransitions(string curTransitions)
+	{
+		watchingTransitions = new List<Transition>();
+		selectedTransitionIds = new List<int>();
+		InitializeComponent();
+		if (!(curTransitions != string.Empty))
+		{
+			return;
+		}
+		string[] array = curTransitions.Split(new char[1] { ',' });
+		foreach (string text in array)
+		{
+			if (!(text == string.Empty))
+			{
+				try
+				{
+					selectedTransitionIds.Add(Convert.ToInt32(text));
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void frmTransitions_Load(object sender, EventArgs e)
+	{
+		try
+		{
+			EdmVault5 edmVault = new EdmVault5();
+			vault = (IEdmVault11)(object)edmVault;
+			EdmViewInfo[] ppoViews = null;
+			vault.GetVaultViews(out ppoViews, bAllViews: false);
+			vaultComboBox.Items.Clear();
+			EdmViewInfo[] array = ppoViews;
+			foreach (EdmViewInfo edmViewInfo in array)
+			{
+				vaultComboBox.Items.Add(edmViewInfo.mbsVaultName);
+			}
+			if (vaultComboBox.Items.Count > 0)
+			{
+				vaultComboBox.Text = (string)vaultComboBox.Items[0];
+			}
+		}
+		catch (COMException ex)
+		{
+			MessageBox.Show("Error trying to login to PDMW [" + ex.ErrorCode.ToString("X") + "] " + ex.Message);
+		}
+		catch (Exception ex2)
+		{
+			MessageBox.Show(ex2.Message);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void LoadTransitions()
+	{
+		EdmVault5 edmVault = new EdmVault5();
+		vault = (IEdmVault11)(object)edmVault;
+		if (!vault.IsLoggedIn)
+		{
+			vault.LoginAuto(vaultComboBox.Text, Handle.ToInt32());
+		}
+		try
+		{
+			transitionTree.Nodes.Clear();
+			IEdmWorkflowMgr6 edmWorkflowMgr = (IEdmWorkflowMgr6)vault.CreateUtility(EdmUtility.EdmUtil_WorkflowMgr);
+			IEdmPos5 workflowPosition = edmWorkflowMgr.GetFirstWorkflowPosition();
+			while (!workflowPosition.IsNull)
+			{
+				IEdmWorkflow6 workflow = edmWorkflowMgr.GetNextWorkflow(workflowPosition);
+				IEdmPos5 transitionPosition = workflow.GetFirstTransitionPosition();
+				while (!transitionPosition.IsNull)
+				{
+					IEdmTransition6 nextTransition = workflow.GetNextTransition(transitionPosition);
+					TreeNode treeNode = null;
+					treeNode = ((!Enumerable.Cast<TreeNode>((IEnumerable)transitionTree.Nodes).Where((TreeNode x) => x.Text.Equals(workflow.Name)).Any())
+						? transitionTree.Nodes.Add(workflow.Name)
+						: Enumerable.Cast<TreeNode>((IEnumerable)transitionTree.Nodes).Where((TreeNode x) => x.Text.Equals(workflow.Name)).ToList().First());
+					if (treeNode != null)
+					{
+						Transition transition = new Transition(nextTransition as IEdmTransition9, workflow.Name, (nextTransition.FromState != null) ? nextTransition.FromState.Name : "", (nextTransition.ToState != null) ? nextTransition.ToState.Name : "");
+						TreeNode treeNode2 = treeNode.Nodes.Add(transition.ToString());
+						treeNode2.Tag = transition;
+						if (selectedTransitionIds.Contains(nextTransition.ID))
+						{
+							treeNode2.Checked = true;
+						}
+					}
+				}
+			}
+			HideParentCheckBoxes(transitionTree);
+		}
+		catch (COMException ex)
+		{
+			MessageBox.Show("Error trying to login to PDMW [" + ex.ErrorCode.ToString("X") + "] " + ex.Message);
+		}
+		catch (Exception ex2)
+		{
+			MessageBox.Show(ex2.Message);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void vaultComboBox_SelectedIndexChanged(object sender, EventArgs e)
+	{
+		LoadTransitions();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void okButton_Click(object sender, EventArgs e)
+	{
+		watchingTransitions.Clear();
+		Enumerable.Cast<TreeNode>((IEnumerable)transitionTree.Nodes).ToList().ForEach((TreeNode x) => CollectCheckedTransitions(x, ref watchingTransitions));
+		Close();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void CollectCheckedTransitions(TreeNode parent, ref List<Transition> transitions)
+	{
+		if (parent.Nodes.Count <= 0)
+		{
+			return;
+		}
+		foreach (TreeNode node in parent.Nodes)
+		{
+			if (node.Checked)
+			{
+				transitions.Add((Transition)node.Tag);
+			}
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void transitionTree_AfterCheck(object sender, TreeViewEventArgs e)
+	{
+		e.Node.Parent.Expand();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void InitializeComponent()
+	{
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DraveTra.RenriMex.frmTransitions));
+		this.vaultComboBox = new System.Windows.Forms.ComboBox();
+		this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+		this.vaultLabel = new System.Windows.Forms.Label();
+		this.okButton = new System.Windows.Forms.Button();
+		this.topPanel = new System.Windows.Forms.Panel();
+		this.descriptionLabel = new System.Windows.Forms.Label();
+		this.iconPanel = new System.Windows.Forms.Panel();
+		this.transitionsLabel = new System.Windows.Forms.Label();
+		this.bottomPanel = new System.Windows.Forms.Panel();
+		this.treeHostPanel = new System.Windows.Forms.Panel();
+		this.mainPanel = new System.Windows.Forms.Panel();
+		this.hintLabel = new System.Windows.Forms.Label();
+		this.transitionTree = new System.Windows.Forms.TreeView();
+		this.topPanel.SuspendLayout();
+		this.bottomPanel.SuspendLayout();
+		this.mainPanel.SuspendLayout();
+		base.SuspendLayout();
+		resources.ApplyResources(this.vaultComboBox, "DDMfM1isW4");
+		this.vaultComboBox.FormattingEnabled = true;
+		this.vaultComboBox.Name = "DDMfM1isW4";
+		this.vaultComboBox.SelectedIndexChanged += new System.EventHandler(vaultComboBox_SelectedIndexChanged);
+		this.openFileDialog.FileName = "openFileDialog1";
+		resources.ApplyResources(this.vaultLabel, "fjxfNBjbPY");
+		this.vaultLabel.BackColor = System.Drawing.Color.WhiteSmoke;
+		this.vaultLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+		this.vaultLabel.Name = "fjxfNBjbPY";
+		resources.ApplyResources(this.okButton, "BKIfCpRIC6");
+		this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+		this.okButton.Name = "BKIfCpRIC6";
+		this.okButton.UseVisualStyleBackColor = true;
+		this.okButton.Click += new System.EventHandler(okButton_Click);
+		resources.ApplyResources(this.topPanel, "VXtfuSmmOl");
+		this.topPanel.Controls.Add(this.descriptionLabel);
+		this.topPanel.Controls.Add(this.iconPanel);
+		this.topPanel.Name = "VXtfuSmmOl";
+		resources.ApplyResources(this.descriptionLabel, "QSUfcH4eI4");
+		this.descriptionLabel.BackColor = System.Drawing.Color.WhiteSmoke;
+		this.descriptionLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+		this.descriptionLabel.ForeColor = System.Drawing.Color.FromArgb(140, 140, 140);
+		this.descriptionLabel.Name = "QSUfcH4eI4";
+		resources.ApplyResources(this.iconPanel, "xIrfB7IyVJ");
+		this.iconPanel.Name = "xIrfB7IyVJ";
+		resources.ApplyResources(this.transitionsLabel, "GsrfOT6jeB");
+		this.transitionsLabel.BackColor = System.Drawing.Color.WhiteSmoke;
+		this.transitionsLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+		this.transitionsLabel.Name = "GsrfOT6jeB";
+		resources.ApplyResources(this.bottomPanel, "zv7fv4UONQ");
+		this.bottomPanel.Controls.Add(this.treeHostPanel);
+		this.bottomPanel.Name = "zv7fv4UONQ";
+		resources.ApplyResources(this.treeHostPanel, "MVnfjrHUvw");
+		this.treeHostPanel.Name = "MVnfjrHUvw";
+		resources.ApplyResources(this.mainPanel, "QrhfLgTls6");
+		this.mainPanel.Controls.Add(this.hintLabel);
+		this.mainPanel.Controls.Add(this.transitionTree);
+		this.mainPanel.Controls.Add(this.transitionsLabel);
+		this.mainPanel.Controls.Add(this.vaultComboBox);
+		this.mainPanel.Controls.Add(this.vaultLabel);
+		this.mainPanel.Controls.Add(this.okButton);
+		this.mainPanel.Name = "QrhfLgTls6";
+		resources.ApplyResources(this.hintLabel, "A9kfTQtsjW");
+		this.hintLabel.BackColor = System.Drawing.Color.WhiteSmoke;
+		this.hintLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+		this.hintLabel.Name = "A9kfTQtsjW";
+		resources.ApplyResources(this.transitionTree, "FBVfF8Iy6w");
+		this.transitionTree.CheckBoxes = true;
+		this.transitionTree.Name = "FBVfF8Iy6w";
+		this.transitionTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(transitionTree_AfterCheck);
+		resources.ApplyResources(this, "$this");
+		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		base.Controls.Add(this.mainPanel);
+		base.Controls.Add(this.bottomPanel);
+		base.Controls.Add(this.topPanel);
+		base.Name = "frmTransitions";
+		base.Load += new System.EventHandler(frmTransitions_Load);
+		this.topPanel.ResumeLayout(false);
+		this.topPanel.PerformLayout();
+		this.bottomPanel.ResumeLayout(false);
+		this.mainPanel.ResumeLayout(false);
+		this.mainPanel.PerformLayout();
+		base.ResumeLayout(false);
+	}
+}

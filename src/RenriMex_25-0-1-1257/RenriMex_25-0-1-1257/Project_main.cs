@@ -1,0 +1,56 @@
+namespace App.Profiles {
+    internal class UserProfile {
+        public bool IsActive;
+        public bool IsVerified;
+        public bool IsLocked;
+        public string FirstName;
+        public string LastName;
+        public string Email;
+        public string Phone;
+        public string Street;
+        public string City;
+        public bool IsSubscribed;
+        public string PostalCode;
+        public string Country;
+        public string Region;
+        public string Nickname;
+        public bool IsPublic;
+        public string Website;
+        public string Biography;
+        public string AvatarUrl;
+        public int LoginCount;
+        public bool IsAdmin;
+        public bool IsDeleted;
+        public bool IsNotified;
+        public string Title;
+        public string Locale;
+        public bool IsTwoFactorEnabled;
+        public bool IsGuest;
+        public bool IsReadOnly;
+        public string TimeZone;
+        public string Department;
+        public string Role;
+        public string Notes;
+        public UserProfile() {
+            FirstName = "";
+            LastName = "";
+            Email = "";
+            Phone = "";
+            Street = "";
+            City = "";
+            PostalCode = "";
+            Country = "";
+            Region = "";
+            Nickname = "";
+            Website = "";
+            Biography = "";
+            AvatarUrl = "";
+            Title = "";
+            Locale = "";
+            TimeZone = "";
+            Department = "";
+            Role = "";
+            Notes = "";
+        }
+    }
+}
