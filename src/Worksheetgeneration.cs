@@ -138,7 +138,7 @@ namespace Rendering
                             for (int row = 0; row < this.tableData.RowCount; row++)
                             {
                                 string amount;
-                                this.tableData.TableDataRows[row].GetItemByFieldName(this.tableData.ColumnNames[col], out amount);
+                                this.tableData.TableDataRows[row].TryGetCellValue(this.tableData.ColumnNames[col], out amount);
                                 if (IsNumeric(amount)) nCntRows += Convert.ToInt32(amount);
                                 else nCntRows++;
                             }
@@ -888,7 +888,7 @@ namespace Rendering
                                     String status = "";
                                     try
                                     {
-                                        swClassFactory = (SwDMClassFactory)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("{52BD75D4-F7C8-11D5-B3A8-00010296D050}")));
+                                        swClassFactory = new SwDMClassFactory();
                                         DraveTraLibrary.SwDocumentMgr.GetSWDocMgr(true, swClassFactory, ref swDMApp, ref status);
                                     }
                                     catch (System.Exception ex)

@@ -210,7 +210,7 @@ namespace DraveTra.RenriMex
 
                 if (!fInfo.Exists || sharedIni == null)
                 {
-                    if (RenriMex.Mode == SwAddinBase.SwAddinMode.Client)
+                    if (RenriMex.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
                     {
                         System.Windows.Forms.MessageBox.Show(
                         string.Format(StringLookup.Get(276), sIni),
@@ -234,7 +234,7 @@ namespace DraveTra.RenriMex
             }
             catch
             {
-                if (RenriMex.Mode == SwAddinBase.SwAddinMode.Client)
+                if (RenriMex.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
                 {
                     System.Windows.Forms.MessageBox.Show(
                     string.Format(@"Fehler in USBDrive: {0}.
@@ -251,7 +251,7 @@ Bitte {0} überprüfen!", sIni),
                 Config config = new Config(RenriMex, sIni);
                 if (!config.Init())
                 {
-                    if (RenriMex.Mode == SwAddinBase.SwAddinMode.Client)
+                    if (RenriMex.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
                     {
                         System.Windows.Forms.MessageBox.Show(
 

@@ -15,6 +15,8 @@ namespace DraveTra.RenriMex
 {
     public class Config : IEnumerable<ConfigExportItem>
     {
+        public static string DefaultConfigFileName = "RenriMex.ini";
+
         #region private parametres
         private string sPath = "";
         private Boolean bShowDialog = false;
@@ -55,7 +57,7 @@ namespace DraveTra.RenriMex
             {
                 s = string.Format("Конфигурационный файл {0} не найден. Продолжение невозможно.", sPath);
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -85,7 +87,7 @@ namespace DraveTra.RenriMex
             {
                 s = string.Format("Конфигурационный файл {0} имеет неправильный формат. Продолжение невозможно.", sPath);
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -94,7 +96,7 @@ namespace DraveTra.RenriMex
             {
                 s = "Не найден общий раздел конфигурационного файла. Продолжение невозможно.";
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -104,7 +106,7 @@ namespace DraveTra.RenriMex
             {
                 s = "В конфигурационном файле не найден параметр ShowDialog. Продолжение невозможно.";
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -115,7 +117,7 @@ namespace DraveTra.RenriMex
             {
                 s = "В конфигурационном файле не найден параметр showExcel. Продолжение невозможно.";
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -128,7 +130,7 @@ namespace DraveTra.RenriMex
             {
                 s = "В конфигурационном файле не найден параметр exportItems. Продолжение невозможно.";
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -150,7 +152,7 @@ namespace DraveTra.RenriMex
                     {
                         s = string.Format("В конфигурационном файле присутствует дублирование секции {0}. Продолжение невозможно.", sec);
                         WriteLog(s);
-                        if (mRenriMex.Mode == TypeProgram.RenriMex)
+                        if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                             MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
@@ -221,7 +223,7 @@ namespace DraveTra.RenriMex
             {
                 sDefaultbomPath = string.Format("В конфигурационном файле не найден путь к выгружаемому файлу для данного формата {0}. Продолжение невозможно.", sec);
                 WriteLog(sDefaultbomPath);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(sDefaultbomPath, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -234,7 +236,7 @@ namespace DraveTra.RenriMex
             {
                 sFormatFileName = string.Format("В конфигурационном файле не найдено имя формат-файла для данного формата {0}. Продолжение невозможно.", sec);
                 WriteLog(sFormatFileName);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(sFormatFileName, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -252,7 +254,7 @@ namespace DraveTra.RenriMex
             {
                 s = string.Format("В конфигурационном файле не найден индикатор автоматической выгрузки в Teamcenter для данного формата {0}. Продолжение невозможно.", sec);
                 WriteLog(s);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -330,7 +332,7 @@ namespace DraveTra.RenriMex
             {
                 sTeamcenterPath = string.Format("Ошибка чтения настроек для данного формата {0}. Продолжение невозможно.", sec);
                 WriteLog(sTeamcenterPath);
-                if (mRenriMex.Mode == TypeProgram.RenriMex)
+                if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
                     MessageBox.Show(sTeamcenterPath, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }

@@ -9,18 +9,9 @@ using Microsoft.Win32;
 using DraveTraLibrary.Interface;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using SOLIDWORKS.Interop.swcommands;
 using SolidWorks.Interop.swdocumentmgr;
-using SolidWorksTools;
-using static DraveTra.RenriMex.Kernel.DocumentPropertyHandling;
-using SolidworksHelper;
-using System.Runtime.InteropServices.ComTypes;
-using static DraveTra.RenriMex.Kernel.Config;
 using System.Threading;
 using Application = System.Windows.Forms.Application;
-using static DraveTra.RenriMexInterface.RenriMexMaxDetails;
-using System.CodeDom;
-using static System.Net.Mime.MediaTypeNames;
 
 namespace DraveTra.RenriMex.Kernel
 {
@@ -104,13 +95,13 @@ namespace DraveTra.RenriMex.Kernel
             SwApp = (SldWorks)swxapp;
             
 
+            string sError = "";
+            InitializeLicensing(out sError);
+
             if (Mode == VisibilityMode.CONSOLE)
             {
                 DraveTraLib.ChangeCurrentLanguage();
             }
-
-            string sError = "";
-            InitializeLicensing(out sError);
 
             if (SwApp != null && !string.IsNullOrEmpty(sError) && Mode == VisibilityMode.CONSOLE)
             {
@@ -279,6 +270,7 @@ namespace DraveTra.RenriMex.Kernel
             draveTraLibrary.GetDataPath(SharedConstants.RENRIMEX_CONST, ref sModuleDataPath);
 
             RVal.logPath = (string)oKEY.GetValue("LOG_PATH", "");
+            RVal.FileNameConfigName = (string)oKEY.GetValue("FILENAME_CONFIGNAME", "ConfigName");
 
             string[] sValueNames = oKEY.GetValueNames();
             if (Array.IndexOf(sValueNames, "INIFILENAME") == -1)

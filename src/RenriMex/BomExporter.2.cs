@@ -15,19 +15,20 @@ namespace DraveTra.RenriMex.Kernel
             public bool toggleInAllExports;
             public bool editTableData;
             public bool mergeExcelSheets;
+            public string FileNameConfigName;
         }
         
         public partial class CTable
         {
             public ArrayList TableHiddenColumns
             {
-                get { return zlIaEingSO; }
+                get { return listSummaryInfos; }
             }
 
             public bool Active
             {
-                get { return vaBaleb4yr; }
-                set { vaBaleb4yr = value; }
+                get { return bFirst; }
+                set { bFirst = value; }
             }
         }
 

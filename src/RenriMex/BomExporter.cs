@@ -181,7 +181,7 @@ namespace DraveTra.RenriMex.Kernel
                     newSheet = xlWorkBook.Sheets[iWorkSheetCount];
                     newSheet.Activate();
                     TableData2 tInstanceData = bomTable.dictTableData2[portALl.Name];
-                    if (RVal.editTableData && Mode == VisibilityMode.Active)
+                    if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
                     {
                         frmCheckTableData frm = new frmCheckTableData(tInstanceData);
                         frm.ShowDialog();
@@ -299,7 +299,7 @@ namespace DraveTra.RenriMex.Kernel
 
             if (!TrySetWorksheetName(bomTable.TableData.RefModelPath, sheetname, bomTable.TableData, sheetHarness, x))
             {
-                if (Mode == VisibilityMode.Active)
+                if (Mode == VisibilityMode.USERINTERFACE)
                 {
                     SwApp.SendMsgToUser("Error setting Excel worksheet name to ");
                 }
@@ -350,7 +350,7 @@ namespace DraveTra.RenriMex.Kernel
 
             Worksheet sheetHarness = xlWorkBook.ActiveSheet;
             TableData2 tInstanceData = BomTable.dictTableData2[exprtItem.Name];
-            if (RVal.editTableData && Mode == VisibilityMode.Active)
+            if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
             {
                 frmCheckTableData frm = new frmCheckTableData(tInstanceData);
                 frm.ShowDialog();

@@ -189,7 +189,7 @@ namespace DraveTra.RenriMex
 						}
 						for (int j = this.columnDataSta; j < this.resultTable.Columns.Count; j++)
 						{
-							tableDataRow.setCell(this.resultTable.Columns[j].HeaderText, this.resultTable.Rows[i].Cells[j].Value.ToString());
+							tableDataRow.SetCellValue(this.resultTable.Columns[j].HeaderText, this.resultTable.Rows[i].Cells[j].Value.ToString());
 						}
 						this.tableData.AddTableDataRow(tableDataRow);
 					}

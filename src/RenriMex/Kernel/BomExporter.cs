@@ -1,13 +1,4 @@
-using Microsoft.Office.Interop.Excel;
-using DraveTra.Helpers.BatchSW;
-using DraveTra.Helpers.ExcelInterop;
-using DraveTra.Helpers.Logging;
-using DraveTra.Helpers.Miscellaneous;
-using DraveTra.Helpers.PWDocumentProperties;
-using DraveTra.RenriMex.Properties;
-using DraveTra.RenriMex.UI.ConfigTypeSelection;
 using System.Windows.Forms;
-using mm = DraveTra.Helpers.Miscellaneous;
 
 namespace DraveTra.RenriMex.Kernel
 {

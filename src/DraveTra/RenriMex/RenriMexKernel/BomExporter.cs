@@ -33,10 +33,7 @@ namespace DraveTra.RenriMex.Kernel
             {
                 try
                 {
-                    c =
-                        (Microsoft.Office.Interop.Excel.Application)
-                            Activator.CreateInstance(
-                                Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                    c = new Excel.Application();
                 }
                 catch
                 {
@@ -188,7 +185,7 @@ namespace DraveTra.RenriMex.Kernel
                         {
                             if (iVersion >= 12)
                             {
-                                if (ssss.Where(c1 => c1.Value.OverwriteModifiedValue).Any())
+                                if (ssss.Where(c1 => c1.Value.Extension == ".xlsm").Any())
                                 {
                                     xlDocument2.SaveAs(sFileName,
                                                  Excel.XlFileFormat.xlOpenXMLWorkbookMacroEnabled,
@@ -229,7 +226,7 @@ namespace DraveTra.RenriMex.Kernel
                     catch (Exception ex)
                     {
                         this.WriteLog(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message,
-                            log: true);
+                            bDate: true);
                         c.Visible = true;
                         return true;
                     }
@@ -365,7 +362,7 @@ namespace DraveTra.RenriMex.Kernel
                             {
                                 string[] splittedsearchreplace = searchreplace.Split('|');
                                 sFilePath = sFilePath.Replace(splittedsearchreplace[0], splittedsearchreplace[1]);
-                                this.WriteLog("Replacing " + searchreplace + " to: >" + sFilePath, log: true);
+                                this.WriteLog("Replacing " + searchreplace + " to: >" + sFilePath, bDate: true);
                             }
                         }
                     }
@@ -460,7 +457,7 @@ namespace DraveTra.RenriMex.Kernel
             }
             catch (Exception ex)
             {
-                this.WriteLog(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message, log: true);
+                this.WriteLog(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message, bDate: true);
                 c.Visible = true;
                 return null;
             }

@@ -11,7 +11,6 @@ using System.Security.Permissions;
 using System.Runtime.CompilerServices;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using SolidWorks.Interop.swpublished;
 
 namespace DraveTra.RenriMex.Kernel
 {

@@ -420,22 +420,22 @@ namespace DraveTra.RenriMex.Kernel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SelectTablesAndConfigs(ref Dictionary<string, CTable> dictBomTables, bool bShowDialog, ref bool showDialogFirstTime, string sCurDoc = "")
         {
-            if (bShowDialog && showDialogFirstTime)
+            foreach (ConfigExportItem item in config)
             {
-                foreach (ConfigExportItem item in config)
+                if (item.Export)
                 {
-                    if (item.Export)
+                    foreach (KeyValuePair<string, CTable> dictBomTable in dictBomTables)
                     {
-                        foreach (KeyValuePair<string, CTable> dictBomTable in dictBomTables)
+                        if (dictBomTable.Value.Active && !item.BomTables.ContainsKey(dictBomTable.Value.TableName))
                         {
-                            if (dictBomTable.Value.Active && !item.BomTables.ContainsKey(dictBomTable.Value.TableName))
-                            {
-                                item.BomTables.Add(dictBomTable.Value.TableName, CTable.Copy(dictBomTable.Value));
-                            }
+                            item.BomTables.Add(dictBomTable.Value.TableName, CTable.Copy(dictBomTable.Value));
                         }
                     }
                 }
+            }
 
+            if (bShowDialog && showDialogFirstTime)
+            {
                 frmConfig frmConfig = new frmConfig(this, sCurDoc);
                 frmConfig.ShowDialog();
                 showDialogFirstTime = false;

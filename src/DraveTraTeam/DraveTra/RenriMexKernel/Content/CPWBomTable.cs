@@ -252,7 +252,7 @@ namespace DraveTra.RenriMex.Kernel
             /// <param name="filterType"></param> FilterType - 1 = should only contain SLDPRT / 2 = may only contain SLDASM 
             ///     otherwise everything is possible - also drw and etc... .
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private void LoadTableDataRow(List<object[]> rows, TableData2 tableData2, int rowIndex, List<string> columnNames, object[] components = null, int filterType = 0)
+            private void AddTableDataRow(List<object[]> rows, TableData2 tableData2, int rowIndex, List<string> columnNames, object[] components = null, int filterType = 0)
             {
                 TableDataRow tableDataRow = tableData2.GetEmptyTableDataRow();
                 if (components == null)
@@ -318,7 +318,7 @@ namespace DraveTra.RenriMex.Kernel
 
                 for (int i = 0; i < columnNames.Count; i++)
                 {
-                    tableDataRow.SetValue(columnNames[i], rows[rowIndex][i].ToString());
+                    tableDataRow.SetCellValue(columnNames[i], rows[rowIndex][i].ToString());
                 }
                 /////      til sidst smides den til _TableDataList
                 tableData2.AddTableDataRow(tableDataRow);
