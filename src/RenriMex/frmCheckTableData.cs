@@ -272,7 +272,7 @@ namespace DraveTra.RenriMex
 						childNode.Row.Cells[this.columnSelect].Style.BackColor = Color.LightYellow;
 						this.hasLoadHasData = false;
 					}
-					this.QtyCalcChildren(childNode, qtyParent);
+					this.QtyCalcChildren(childNode, qtyParent * num);
 				}
 			}
 		}
