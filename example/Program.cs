@@ -70,6 +70,10 @@ namespace DraveTra.RenriMex.Example
                 return 1;
             }
 
+            // As InitWithSOLIDWORKS does it: no dialogs in the console mode
+            if (!ui)
+                renriMex.RenriMex.config.ShowDialog = false;
+
             string[] lines = File.ReadAllLines(csv).Where(x => x.Trim().Length > 0).ToArray();
             DataTable dataTable = new DataTable(Path.GetFileNameWithoutExtension(csv));
             foreach (string title in lines[0].Split(','))

@@ -12,6 +12,7 @@ using SolidWorks.Interop.swconst;
 using SolidWorks.Interop.swdocumentmgr;
 using System.Threading;
 using Application = System.Windows.Forms.Application;
+using View = SolidWorks.Interop.sldworks.View;
 
 namespace DraveTra.RenriMex.Kernel
 {
@@ -424,6 +425,150 @@ namespace DraveTra.RenriMex.Kernel
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Liest die Stücklisten (BOM, Schweißteilliste) des aktiven SOLIDWORKS Dokuments und exportiert sie
+        /// </summary>
+        /// <param name="sLog">Eine Zeile je exportierter Datei</param>
+        /// <param name="sBomNames">Stücklistennamen (Komma getrennt) - leer: alle</param>
+        /// <returns>True, wenn kein Fehler aufgetreten ist</returns>
+        public bool ExportFromSOLIDWORKS(out string sLog, ref List<string> Errors, out string sStatus, string sBomNames, bool bClearLog)
+        {
+            sLog = "";
+            sStatus = "";
+            int iErrors = Errors.Count;
+
+            if (bClearLog)
+            {
+                WriteLog("ExportFromSOLIDWORKS", true, false);
+            }
+
+            if (config.Rebuild)
+            {
+                SwModel.ForceRebuild3(false);
+            }
+
+            string[] bomNames = sBomNames.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).ToArray();
+            List<Feature> features = new List<Feature>();
+            for (Feature feat = (Feature)SwModel.FirstFeature(); feat != null; feat = (Feature)feat.GetNextFeature())
+            {
+                if ((feat.GetTypeName2() == "BomFeat" || feat.GetTypeName2() == "WeldmentCutListFeat") && (bomNames.Length == 0 || bomNames.Contains(feat.Name)))
+                {
+                    features.Add(feat);
+                }
+            }
+
+            SplashProgress.ProgressOverlay progress = null;
+            if (Mode == VisibilityMode.USERINTERFACE && features.Count > 0)
+            {
+                progress = new SplashProgress.ProgressOverlay(0, features.Count, SwApp);
+                progress.Show();
+            }
+
+            Dictionary<string, CTable> dictBomTables = new Dictionary<string, CTable>();
+            try
+            {
+                foreach (Feature feat in features)
+                {
+                    CTable cTable = new CTable(this);
+                    cTable.TableData = new CTableData();
+                    cTable.TableData.ModelPath = SwModel.GetPathName();
+                    cTable.TableData.ModelActiveConfig = SwModel.ConfigurationManager.ActiveConfiguration?.Name ?? "";
+                    cTable.TableData.SheetFormat = GetDrawingPaperSize(SwModel);
+                    ReadDocumentProperties(SwModel, cTable.TableData.CustomProperties, cTable.TableData.ConfigProperties, cTable.TableData.SummaryInfos);
+
+                    // Referenziertes Modell der Stückliste (Baugruppe: das Dokument selbst)
+                    ModelDoc2 refModel = SwModel;
+                    if (((IModelDoc2)SwModel).GetType() == (int)swDocumentTypes_e.swDocDRAWING)
+                    {
+                        string sRefModel = feat.GetTypeName2() == "BomFeat" ? ((BomFeature)feat.GetSpecificFeature2()).GetReferencedModelName() : "";
+                        if (sRefModel == "")
+                        {
+                            View view = (View)SwDrawing.GetFirstView();
+                            while (view != null && sRefModel == "")
+                            {
+                                sRefModel = view.GetReferencedModelName() ?? "";
+                                view = (View)view.GetNextView();
+                            }
+                        }
+                        refModel = (ModelDoc2)SwApp.GetOpenDocumentByName(sRefModel);
+                        for (View view = (View)SwDrawing.GetFirstView(); view != null; view = (View)view.GetNextView())
+                        {
+                            for (Note note = (Note)view.GetFirstNote(); note != null; note = (Note)note.GetNext())
+                            {
+                                if (note.IsBomBalloon())
+                                {
+                                    cTable.TableData.BomBalloons[view.Name + "/" + cTable.TableData.BomBalloons.Count] = note.GetText();
+                                }
+                            }
+                        }
+                    }
+                    if (refModel != null)
+                    {
+                        cTable.TableData.RefModelPath = refModel.GetPathName();
+                        cTable.TableData.RefModelActiveConfigName = refModel.ConfigurationManager.ActiveConfiguration?.Name ?? "";
+                        ReadDocumentProperties(refModel, cTable.TableData.RefDocCustomProperties, cTable.TableData.RefDocConfigProperties, cTable.TableData.RefDocSummaryInfos);
+                    }
+                    else
+                    {
+                        cTable.TableData.RefModelPath = SwModel.GetPathName();
+                    }
+
+                    cTable.LoadIntoDataTable(feat, ref Errors);
+                    cTable.Active = true;
+                    dictBomTables[cTable.TableName] = cTable;
+
+                    if (progress != null)
+                    {
+                        progress.Progress = dictBomTables.Count;
+                    }
+                }
+            }
+            finally
+            {
+                progress?.Close();
+            }
+
+            if (dictBomTables.Count == 0)
+            {
+                return Errors.Count == iErrors;
+            }
+
+            string sFiles;
+            List<string> lExportErrors;
+            ExportFromAPI(dictBomTables, out sFiles, out lExportErrors, out sStatus, SwModel.GetPathName());
+            Errors.AddRange(lExportErrors);
+            sLog = string.Join("\r\n", sFiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
+
+            return Errors.Count == iErrors;
+        }
+
+        /// <summary>
+        /// Liest die benutzerdefinierten, konfigurationsspezifischen Eigenschaften und die Dateiinfos eines Modells
+        /// </summary>
+        private static void ReadDocumentProperties(ModelDoc2 model, CTableData.cProperties customProperties, Dictionary<string, CTableData.cProperties> configProperties, Dictionary<int, string> summaryInfos)
+        {
+            foreach (string sConfig in new[] { "" }.Concat((string[])model.GetConfigurationNames()))
+            {
+                CTableData.cProperties properties = sConfig == "" ? customProperties : new CTableData.cProperties();
+                CustomPropertyManager manager = model.Extension.get_CustomPropertyManager(sConfig);
+                foreach (string sName in (string[])manager.GetNames() ?? new string[0])
+                {
+                    string sValue, sResolved;
+                    manager.Get4(sName, false, out sValue, out sResolved);
+                    properties.Properties[sName] = sResolved;
+                }
+                if (sConfig != "")
+                {
+                    configProperties[sConfig] = properties;
+                }
+            }
+
+            foreach (int iField in Enum.GetValues(typeof(CTableData.SumInfoField_e)))
+            {
+                summaryInfos[iField] = model.get_SummaryInfo(iField);
+            }
         }
 
         /// <summary>

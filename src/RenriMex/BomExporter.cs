@@ -250,7 +250,7 @@ namespace DraveTra.RenriMex.Kernel
                 if ((sxp != null) && (xlWorkBook != null))
                 {
                     if (!config.ShowExcel) ((_Workbook)xlWorkBook).Close(false, Type.Missing, Type.Missing);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(xlWorkBook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
                     xlWorkBook = null;
                     GC.Collect();
                     GC.Collect();
@@ -415,7 +415,7 @@ namespace DraveTra.RenriMex.Kernel
                 if ((sxp != null) && (xlWorkBook != null))
                 {
                     if (!config.ShowExcel) ((_Workbook)xlWorkBook).Close(false, Type.Missing, Type.Missing);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(xlWorkBook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
                     xlWorkBook = null;
                     GC.Collect();
                     GC.Collect();

@@ -238,7 +238,7 @@ namespace DraveTra.RenriMex.Kernel
                             {
                                 if (!this.config.ShowExcel)
                                     xlDocument2.Close(false);
-                                Marshal.ReleaseComObject(xlDocument2);
+                                if (Marshal.IsComObject(xlDocument2)) Marshal.ReleaseComObject(xlDocument2);
                                 xlDocument2 = null;
                                 GC.Collect();
                                 GC.Collect();
@@ -265,7 +265,7 @@ namespace DraveTra.RenriMex.Kernel
                     if (!doNotQuitExcel && !this.config.ShowExcel)
                     {
                         c.Quit();
-                        Marshal.ReleaseComObject(c);
+                        if (Marshal.IsComObject(c)) Marshal.ReleaseComObject(c);
                         c = null;
                     }
 
