@@ -194,7 +194,7 @@ namespace Rendering
 
                         nCntPages = rn2.Rows.Count;
 
-                        var address = "G" + ((nCntPages * i0) + 1).ToString();
+                        var address = "A" + ((nCntPages * i0) + 1).ToString();
                         Microsoft.Office.Interop.Excel.Range rn3 = this.worksheet.Range[address];
 
                         rn2.Copy(rn3);
