@@ -99,7 +99,7 @@ namespace DraveTra.RenriMex
 				{
 					IEnumerable<DataGridViewColumn> dataGridViewColumns = 
 						from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
-						where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("Qty")
+						where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("qty.")
 						select x;
 					if (dataGridViewColumns.Any<DataGridViewColumn>())
 					{
@@ -284,7 +284,7 @@ namespace DraveTra.RenriMex
 			{
 				IEnumerable<DataGridViewColumn> dataGridViewColumns = 
 					from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
-					where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("Qty")
+					where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("qty.")
 					select x;
 				if (dataGridViewColumns.Any<DataGridViewColumn>())
 				{
