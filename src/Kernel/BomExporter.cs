@@ -438,6 +438,7 @@ namespace DraveTra.RenriMex.Kernel
             sLog = "";
             sStatus = "";
             int iErrors = Errors.Count;
+            ModelDoc2 swModel = SwModel;   // bleibt das Dokument, auch wenn ein Referenzmodell geöffnet wird
 
             if (bClearLog)
             {
@@ -446,12 +447,12 @@ namespace DraveTra.RenriMex.Kernel
 
             if (config.Rebuild)
             {
-                SwModel.ForceRebuild3(false);
+                swModel.ForceRebuild3(false);
             }
 
             string[] bomNames = sBomNames.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).ToArray();
             List<Feature> features = new List<Feature>();
-            for (Feature feat = (Feature)SwModel.FirstFeature(); feat != null; feat = (Feature)feat.GetNextFeature())
+            for (Feature feat = (Feature)swModel.FirstFeature(); feat != null; feat = (Feature)feat.GetNextFeature())
             {
                 if ((feat.GetTypeName2() == "BomFeat" || feat.GetTypeName2() == "WeldmentCutListFeat") && (bomNames.Length == 0 || bomNames.Contains(feat.Name)))
                 {
@@ -473,33 +474,37 @@ namespace DraveTra.RenriMex.Kernel
                 {
                     CTable cTable = new CTable(this);
                     cTable.TableData = new CTableData();
-                    cTable.TableData.ModelPath = SwModel.GetPathName();
-                    cTable.TableData.ModelActiveConfig = SwModel.ConfigurationManager.ActiveConfiguration?.Name ?? "";
-                    cTable.TableData.SheetFormat = GetDrawingPaperSize(SwModel);
-                    ReadDocumentProperties(SwModel, cTable.TableData.CustomProperties, cTable.TableData.ConfigProperties, cTable.TableData.SummaryInfos);
+                    cTable.TableData.ModelPath = swModel.GetPathName();
+                    cTable.TableData.ModelActiveConfig = swModel.ConfigurationManager.ActiveConfiguration?.Name ?? "";
+                    cTable.TableData.SheetFormat = GetDrawingPaperSize(swModel);
+                    ReadDocumentProperties(swModel, cTable.TableData.CustomProperties, cTable.TableData.ConfigProperties, cTable.TableData.SummaryInfos);
 
                     // Referenziertes Modell der Stückliste (Baugruppe: das Dokument selbst)
-                    ModelDoc2 refModel = SwModel;
-                    if (((IModelDoc2)SwModel).GetType() == (int)swDocumentTypes_e.swDocDRAWING)
+                    ModelDoc2 refModel = swModel;
+                    if (((IModelDoc2)swModel).GetType() == (int)swDocumentTypes_e.swDocDRAWING)
                     {
                         string sRefModel = feat.GetTypeName2() == "BomFeat" ? ((BomFeature)feat.GetSpecificFeature2()).GetReferencedModelName() : "";
                         if (sRefModel == "")
                         {
-                            View view = (View)SwDrawing.GetFirstView();
+                            View view = (View)((DrawingDoc)swModel).GetFirstView();
                             while (view != null && sRefModel == "")
                             {
                                 sRefModel = view.GetReferencedModelName() ?? "";
                                 view = (View)view.GetNextView();
                             }
                         }
-                        refModel = (ModelDoc2)SwApp.GetOpenDocumentByName(sRefModel);
-                        for (View view = (View)SwDrawing.GetFirstView(); view != null; view = (View)view.GetNextView())
+                        refModel = cTable.GetReferencedModel(sRefModel);
+                        for (View view = (View)((DrawingDoc)swModel).GetFirstView(); view != null; view = (View)view.GetNextView())
                         {
                             for (Note note = (Note)view.GetFirstNote(); note != null; note = (Note)note.GetNext())
                             {
                                 if (note.IsBomBalloon())
                                 {
-                                    cTable.TableData.BomBalloons[view.Name + "/" + cTable.TableData.BomBalloons.Count] = note.GetText();
+                                    // Key: die Komponente an der Silhouettenkante der Position, sonst der Name der Annotation
+                                    Annotation annotation = (Annotation)note.GetAnnotation();
+                                    Component2 component = ((object[])annotation.GetAttachedEntities3() ?? new object[0]).OfType<SilhouetteEdge>()
+                                        .Select(edge => FindMatchingComponent(annotation, edge)).FirstOrDefault(c => c != null);
+                                    cTable.TableData.BomBalloons[component != null ? component.GetPathName() + "|" + component.ReferencedConfiguration : annotation.GetName()] = note.GetText();
                                 }
                             }
                         }
@@ -512,7 +517,7 @@ namespace DraveTra.RenriMex.Kernel
                     }
                     else
                     {
-                        cTable.TableData.RefModelPath = SwModel.GetPathName();
+                        cTable.TableData.RefModelPath = swModel.GetPathName();
                     }
 
                     cTable.LoadIntoDataTable(feat, ref Errors);
@@ -537,7 +542,7 @@ namespace DraveTra.RenriMex.Kernel
 
             string sFiles;
             List<string> lExportErrors;
-            ExportFromAPI(dictBomTables, out sFiles, out lExportErrors, out sStatus, SwModel.GetPathName());
+            ExportFromAPI(dictBomTables, out sFiles, out lExportErrors, out sStatus, swModel.GetPathName());
             Errors.AddRange(lExportErrors);
             sLog = string.Join("\r\n", sFiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
 
@@ -549,7 +554,7 @@ namespace DraveTra.RenriMex.Kernel
         /// </summary>
         private static void ReadDocumentProperties(ModelDoc2 model, CTableData.cProperties customProperties, Dictionary<string, CTableData.cProperties> configProperties, Dictionary<int, string> summaryInfos)
         {
-            foreach (string sConfig in new[] { "" }.Concat((string[])model.GetConfigurationNames()))
+            foreach (string sConfig in new[] { "" }.Concat((string[])model.GetConfigurationNames() ?? new string[0]))
             {
                 CTableData.cProperties properties = sConfig == "" ? customProperties : new CTableData.cProperties();
                 CustomPropertyManager manager = model.Extension.get_CustomPropertyManager(sConfig);
@@ -568,6 +573,21 @@ namespace DraveTra.RenriMex.Kernel
             foreach (int iField in Enum.GetValues(typeof(CTableData.SumInfoField_e)))
             {
                 summaryInfos[iField] = model.get_SummaryInfo(iField);
+            }
+        }
+
+        public partial class CTable
+        {
+            /// <summary>
+            /// Das referenzierte Modell der Stückliste - eine noch nicht geladene Baugruppe wird geöffnet
+            /// </summary>
+            internal ModelDoc2 GetReferencedModel(string sPath)
+            {
+                if (!string.IsNullOrEmpty(sPath) && renriMex.SwApp.GetOpenDocumentByName(sPath) == null && Path.GetExtension(sPath).ToLower() == ".sldasm")
+                {
+                    OpenAssemblyDoc(sPath);
+                }
+                return (ModelDoc2)renriMex.SwApp.GetOpenDocumentByName(sPath);
             }
         }
 
