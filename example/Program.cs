@@ -41,7 +41,9 @@ namespace DraveTra.RenriMex.Example
         {
             SldWorks swApp = new SldWorks();
             int errors = 0, warnings = 0;
-            swApp.OpenDoc6(Path.GetFullPath(document), (int)swDocumentTypes_e.swDocDRAWING, (int)swOpenDocOptions_e.swOpenDocOptions_Silent, "", ref errors, ref warnings);
+            string extension = Path.GetExtension(document).ToLower();
+            swDocumentTypes_e type = extension == ".sldasm" ? swDocumentTypes_e.swDocASSEMBLY : extension == ".sldprt" ? swDocumentTypes_e.swDocPART : swDocumentTypes_e.swDocDRAWING;
+            swApp.OpenDoc6(Path.GetFullPath(document), (int)type, (int)swOpenDocOptions_e.swOpenDocOptions_Silent, "", ref errors, ref warnings);
             if (errors != 0)
                 Console.WriteLine("OpenDoc6 error " + errors);
 

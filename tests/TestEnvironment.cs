@@ -33,6 +33,12 @@ namespace DraveTra.RenriMex.Tests
             return "[" + name + "]\n" + string.Join("\n", values.Select(x => x.Key + "=" + x.Value)) + "\n";
         }
 
+        static TestEnvironment()
+        {
+            // the data folder of the tests is not left behind for the next run of the add-in
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\DraveTra\DataPaths").DeleteValue(SharedConstants.RENRIMEX_CONST, false);
+        }
+
         public TestEnvironment(params string[] sections)
         {
             Directory.CreateDirectory(Folder);
