@@ -92,7 +92,7 @@ namespace DraveTra.RenriMex
                 return false;
             }
 
-            if (!cfg.Sections.ContainsSection("common"))
+            if (!cfg.Sections.ContainsSection("Settings"))
             {
                 s = "Не найден общий раздел конфигурационного файла. Продолжение невозможно.";
                 WriteLog(s);
@@ -101,8 +101,8 @@ namespace DraveTra.RenriMex
                 return false;
             }
 
-            int i = (cfg.Sections["common"].GetKeyData("showDialog")?.Value == string.Empty) ? 1 : Convert.ToInt16(cfg.Sections["common"].GetKeyData("showDialog")?.Value);
-            if (cfg.Sections["common"].GetKeyData("showDialog")==null)
+            int i = (cfg.Sections["Settings"].GetKeyData("showDialog")?.Value == string.Empty) ? 1 : Convert.ToInt16(cfg.Sections["Settings"].GetKeyData("showDialog")?.Value);
+            if (cfg.Sections["Settings"].GetKeyData("showDialog")==null)
             {
                 s = "В конфигурационном файле не найден параметр ShowDialog. Продолжение невозможно.";
                 WriteLog(s);
@@ -112,8 +112,8 @@ namespace DraveTra.RenriMex
             }
             bShowDialog = (i != 0) ? true : false;
 
-            i = (cfg.Sections["common"].GetKeyData("showExcel")?.Value == string.Empty) ? 1 : Convert.ToInt16(cfg.Sections["common"].GetKeyData("showExcel")?.Value);
-            if (cfg.Sections["common"].GetKeyData("showExcel") == null)
+            i = (cfg.Sections["Settings"].GetKeyData("showExcel")?.Value == string.Empty) ? 1 : Convert.ToInt16(cfg.Sections["Settings"].GetKeyData("showExcel")?.Value);
+            if (cfg.Sections["Settings"].GetKeyData("showExcel") == null)
             {
                 s = "В конфигурационном файле не найден параметр showExcel. Продолжение невозможно.";
                 WriteLog(s);
@@ -123,10 +123,10 @@ namespace DraveTra.RenriMex
             }
             bShowExcel = (i != 0) ? true : false;
 
-            i = (cfg.Sections["common"].GetKeyData("rebuild")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections["common"].GetKeyData("rebuild")?.Value);
+            i = (cfg.Sections["Settings"].GetKeyData("rebuild")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections["Settings"].GetKeyData("rebuild")?.Value);
             bRebuild = (i != 0) ? true : false;
 
-            if (cfg.Sections["common"].GetKeyData("exportItems") == null)
+            if (cfg.Sections["Settings"].GetKeyData("exportItems") == null)
             {
                 s = "В конфигурационном файле не найден параметр exportItems. Продолжение невозможно.";
                 WriteLog(s);
@@ -135,7 +135,7 @@ namespace DraveTra.RenriMex
                 return false;
             }
 
-            string[] sectionsRequired = cfg.Sections.Where(x=>x.SectionName!= "common").Select(x=>x.SectionName).ToArray();
+            string[] sectionsRequired = cfg.Sections.Where(x=>x.SectionName!= "Settings").Select(x=>x.SectionName).ToArray();
 
             foreach (string sec in sectionsRequired)
             {
