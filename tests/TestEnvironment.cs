@@ -36,7 +36,7 @@ namespace DraveTra.RenriMex.Tests
         public TestEnvironment(params string[] sections)
         {
             Directory.CreateDirectory(Folder);
-            File.WriteAllText(Path.Combine(Folder, "RenriMex.ini"), "[common]\nshowDialog=0\nshowExcel=0\nrebuild=0\nexportItems=\n" + string.Concat(sections));
+            File.WriteAllText(Path.Combine(Folder, "RenriMex.ini"), "[Settings]\nshowDialog=0\nshowExcel=0\nrebuild=0\nexportItems=\n" + string.Concat(sections));
             new cDraveTraLibrary(null, true, "", "", "", "", "").SetDataPath(SharedConstants.RENRIMEX_CONST, Folder);
             Exporter = new BomExporter();
             Exporter.RVal.logPath = Folder;
