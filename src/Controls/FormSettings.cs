@@ -1025,6 +1025,8 @@ Bitte {0} überprüfen!", sIni),
             Configurations.Add(item);
             listBoxExport.Items.Add(sName);
 
+            Save4RowDataChanges();
+            _OldKitID = -1;
             FillDetailsTable(sName);
             PartiallyEnableControls();
             listBoxExport.SelectedIndex = listBoxExport.Items.Count - 1;
@@ -1256,11 +1258,11 @@ Bitte {0} überprüfen!", sIni),
             string sErrText = StringLookup.Get(10728);
             string sDataPath = textBox1.Text;
             FileInfo fInfo = new FileInfo(sDataPath);
-            sDataPath = fInfo.Directory.FullName + @"\";
+            sDataPath = fInfo.FullName + Path.DirectorySeparatorChar;
 
             if (textBoxTemplateFile.Text != "")
             {
-                if (!File.Exists(textBoxTemplateFile.Text.Replace(StringLookup.Get(1572), sDataPath).Replace(StringLookup.Get(1606), @"\")))
+                if (!File.Exists(textBoxTemplateFile.Text.Replace(StringLookup.Get(1572), sDataPath).Replace(StringLookup.Get(1606), Path.DirectorySeparatorChar.ToString())))
                 {
                     result = false;
                     sErrText += StringLookup.Get(10820);
