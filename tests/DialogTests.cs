@@ -113,7 +113,7 @@ namespace DraveTra.RenriMex.Tests
                     Get<CheckBox>(f, EditData).Checked = false;
                 act(f);
             }, () => env.Export(null, env.Table("Table1", TestEnvironment.Rows(2))));
-            return Directory.GetFiles(env.Folder, "*.xlsx").Select(Path.GetFileName).ToArray();
+            return Directory.GetFiles(env.Folder, "*_*.xlsx").Select(Path.GetFileName).ToArray();
         }
 
         /// <summary>Runs act once on each form of type T that shows while run runs.</summary>

@@ -89,7 +89,7 @@ namespace DraveTra.RenriMex.Tests
             Assert.False(ShowBomTable(env, "", out status, out swApp, "unsaved.slddrw", "saved: no\n" + Drawing));
             Assert.Contains("nicht gespeichert", status);
             Assert.False(ShowBomTable(env, "", out status, out swApp, "missing.slddrw"));
-            Assert.Equal(2, Directory.GetFiles(env.Folder, "*.xlsx").Length);
+            Assert.Equal(2, Directory.GetFiles(env.Folder, "*_*.xlsx").Length);
         }
 
         [Fact]
@@ -101,7 +101,7 @@ namespace DraveTra.RenriMex.Tests
             SldWorks swApp;
 
             Assert.False(ShowBomTable(env, "", out status, out swApp, "frame.slddrw", Drawing, "frame.sldasm", Assembly));
-            Assert.Empty(Directory.GetFiles(env.Folder, "*.xlsx"));
+            Assert.Empty(Directory.GetFiles(env.Folder, "*_*.xlsx"));
         }
     }
 }

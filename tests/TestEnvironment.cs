@@ -43,6 +43,7 @@ namespace DraveTra.RenriMex.Tests
         {
             Directory.CreateDirectory(Folder);
             File.WriteAllText(Path.Combine(Folder, "RenriMex.ini"), "[Settings]\nshowDialog=0\nshowExcel=0\nrebuild=0\nexportItems=\n" + string.Concat(sections));
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(BomExporter).Assembly.Location), "Data", "BomTemplate.xlsx"), Path.Combine(Folder, "BomTemplate.xlsx"));
             new cDraveTraLibrary(null, true, "", "", "", "", "").SetDataPath(SharedConstants.RENRIMEX_CONST, Folder);
             Exporter = new BomExporter();
             Exporter.RVal.logPath = Folder;

@@ -37,6 +37,11 @@ namespace DraveTra.RenriMex
             sPath = path;
             listConfigExportItems = new Dictionary<string, ConfigExportItem>();
         }
+        /// <summary>A yes/no flag of an export section: set for "yes" (the settings dialog writes yes/no) or a non-zero number.</summary>
+        private static int ToFlag(string sValue)
+        {
+            return sValue == "yes" ? 1 : sValue == "no" ? 0 : Convert.ToInt16(sValue);
+        }
         public void WriteLog(string sLine, bool bDate = true, bool bAppend = true)
         {
             string sLogPath = "";
@@ -249,7 +254,7 @@ namespace DraveTra.RenriMex
             }
 
             ///EBOMALL Признак автовыгрузки Teamcenter
-            int iTmp = (cfg.Sections[sec].GetKeyData("teamcenterAuto")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("teamcenterAuto")?.Value);
+            int iTmp = (cfg.Sections[sec].GetKeyData("teamcenterAuto")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("teamcenterAuto")?.Value);
             if (cfg.Sections[sec].GetKeyData("teamcenterAuto") == null)
             {
                 s = string.Format("В конфигурационном файле не найден индикатор автоматической выгрузки в Teamcenter для данного формата {0}. Продолжение невозможно.", sec);
@@ -260,12 +265,12 @@ namespace DraveTra.RenriMex
             }
             bTeamcenterAuto = iTmp != 0;
 
-            bExportCombined = ((cfg.Sections[sec].GetKeyData("exportCombined")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("exportCombined")?.Value)) != 0;
-            bWriteLog = ((cfg.Sections[sec].GetKeyData("writeLog")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("writeLog")?.Value)) != 0;
-            bSaveFormatFile = ((cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value)) != 0;
-            bReadIDFile = ((cfg.Sections[sec].GetKeyData("readIDFile")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("readIDFile")?.Value)) != 0;
-            bCompareOperation = ((cfg.Sections[sec].GetKeyData("compareOperation")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("compareOperation")?.Value)) != 0;
-            bMBOMonly = ((cfg.Sections[sec].GetKeyData("mbomOnly")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("mbomOnly")?.Value)) != 0;
+            bExportCombined = ((cfg.Sections[sec].GetKeyData("exportCombined")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("exportCombined")?.Value)) != 0;
+            bWriteLog = ((cfg.Sections[sec].GetKeyData("writeLog")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("writeLog")?.Value)) != 0;
+            bSaveFormatFile = ((cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value)) != 0;
+            bReadIDFile = ((cfg.Sections[sec].GetKeyData("readIDFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("readIDFile")?.Value)) != 0;
+            bCompareOperation = ((cfg.Sections[sec].GetKeyData("compareOperation")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("compareOperation")?.Value)) != 0;
+            bMBOMonly = ((cfg.Sections[sec].GetKeyData("mbomOnly")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("mbomOnly")?.Value)) != 0;
             bReport = ((cfg.Sections[sec].GetKeyData("report")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("report")?.Value)) != 0;
 
             compareReportGridSystem = cfg.Sections[sec].GetKeyData("compareReportGridSystem")?.Value;

@@ -164,7 +164,7 @@ namespace DraveTra.RenriMex.Kernel
 
                                 if (emptyRow)
                                 {
-                                    if (oConfigExportItem.ExportfilterLogicalConnection == "AND")
+                                    if (oConfigExportItem.ExportfilterLogicalConnection == "AND" || oConfigExportItem.ExportfilterLogicalConnection == "all")
                                     {
                                         if (!tempFilterresults.Contains(false))
                                         {
