@@ -80,6 +80,12 @@ namespace DraveTra.RenriMex.Tests
             Assert.Equal(Path.Combine(folder, "Table1_Standard.xlsx"), first);
             Assert.Equal(Path.Combine(folder, "Table1_Standard_0.xlsx"), second);
             Assert.True(File.Exists(second));
+
+            // the next free name is taken by a folder: SaveAs fails, and the export says so
+            Directory.CreateDirectory(Path.Combine(folder, "Table1_Standard_1.xlsx"));
+            List<string> errors = new List<string>();
+            Assert.Empty(env.Export(errors, table));
+            Assert.Contains(errors, e => e.StartsWith("Excel export failed!"));
         }
 
         [Fact]
@@ -92,6 +98,12 @@ namespace DraveTra.RenriMex.Tests
 
             using (XLWorkbook merged = new XLWorkbook(Path.Combine(env.Folder, "Table1_First-0.xlsx")))
                 Assert.Equal(new[] { "Table1", "Second" }, merged.Worksheets.Select(s => s.Name));
+
+            // the merged file's name is taken by a folder: saving the merge fails, and the export says so
+            Directory.CreateDirectory(Path.Combine(env.Folder, "Table1_First-1.xlsx"));
+            List<string> errors = new List<string>();
+            env.Export(errors, env.Table("Table1", TestEnvironment.Rows(2)));
+            Assert.Contains(errors, e => e.StartsWith("my Sorry, process abort."));
         }
 
         [Fact]

@@ -101,6 +101,7 @@ namespace DraveTra.RenriMex.Tests
             SldWorks swApp;
 
             Assert.False(ShowBomTable(env, "", out status, out swApp, "frame.slddrw", Drawing, "frame.sldasm", Assembly));
+            Assert.EndsWith("Fehler in der INI-Datei/Error in INI-File:", status);   // the INI's error, no export without a configuration
             Assert.Empty(Directory.GetFiles(env.Folder, "*_*.xlsx"));
         }
     }

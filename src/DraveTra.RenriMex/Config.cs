@@ -271,7 +271,7 @@ namespace DraveTra.RenriMex
             bReadIDFile = ((cfg.Sections[sec].GetKeyData("readIDFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("readIDFile")?.Value)) != 0;
             bCompareOperation = ((cfg.Sections[sec].GetKeyData("compareOperation")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("compareOperation")?.Value)) != 0;
             bMBOMonly = ((cfg.Sections[sec].GetKeyData("mbomOnly")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("mbomOnly")?.Value)) != 0;
-            bReport = ((cfg.Sections[sec].GetKeyData("report")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("report")?.Value)) != 0;
+            bReport = ((cfg.Sections[sec].GetKeyData("report")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("report")?.Value)) != 0;
 
             compareReportGridSystem = cfg.Sections[sec].GetKeyData("compareReportGridSystem")?.Value;
             if (cfg.Sections[sec].GetKeyData("compareReportGridSystem") == null)

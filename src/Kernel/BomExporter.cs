@@ -293,6 +293,7 @@ namespace DraveTra.RenriMex.Kernel
             if (Array.IndexOf(sValueNames, "MERGE_EXCEL_SHEETS") == -1)
                 RVal.mergeExcelSheets = false;
             oKEY.SetValue("MERGE_EXCEL_SHEETS", Convert.ToInt16(RVal.mergeExcelSheets));
+            oKEY.Close();
         }
         /// <summary>
         /// Speichert die Werte wieder ab
@@ -306,6 +307,7 @@ namespace DraveTra.RenriMex.Kernel
             oKEY.SetValue("TOGGLE_IN_ALL_XLSX_EXPORTS", Convert.ToInt16(RVal.toggleInAllExports));
             oKEY.SetValue("EDIT_TABLE_DATA", Convert.ToInt16(RVal.editTableData));
             oKEY.SetValue("MERGE_EXCEL_SHEETS", Convert.ToInt16(RVal.mergeExcelSheets));
+            oKEY.Close();
         }
         #endregion
 
@@ -624,7 +626,11 @@ namespace DraveTra.RenriMex.Kernel
                 }
 
                 // Konfiguration lesen
-                ReadConfig(out sStatus, sINIPath);
+                if (!ReadConfig(out sStatus, sINIPath))
+                {
+                    Errors.Add(sStatus);
+                    return;
+                }
 
                 if (this.Mode == VisibilityMode.CONSOLE)
                 {

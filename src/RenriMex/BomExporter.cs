@@ -127,9 +127,10 @@ namespace DraveTra.RenriMex.Kernel
                         WriteLog("Exceeded character limit at: " + saExportPath);
                         return null;
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
-
+                        WriteLog("Export path can not be built: " + ex.Message);
+                        return null;
                     }
 
                     sxp.Visible = true;
@@ -165,6 +166,7 @@ namespace DraveTra.RenriMex.Kernel
                 sheet1.Copy(sxp.Worksheets[i]);
             }
             string sSavedFile = "";
+            bool bFilled = true;
             int iWorkSheetCount = 1;
             foreach (KeyValuePair<string, CTable> kv in portALl.BomTables)
             {
@@ -180,7 +182,8 @@ namespace DraveTra.RenriMex.Kernel
                     WriteLog("Write table " + bomTable.TableName + " to worksheet " + portALl.Name + ".");
                     newSheet = xlWorkBook.Sheets[iWorkSheetCount];
                     newSheet.Activate();
-                    TableData2 tInstanceData = bomTable.dictTableData2[portALl.Name];
+                    TableData2 tInstanceData;
+                    bomTable.dictTableData2.TryGetValue(portALl.Name, out tInstanceData);
                     if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
                     {
                         frmCheckTableData frm = new frmCheckTableData(tInstanceData);
@@ -189,11 +192,12 @@ namespace DraveTra.RenriMex.Kernel
                     BomSheetWriter ExcelHelper = new BomSheetWriter(this, sxp, newSheet, tInstanceData, config, portALl, true);
                     try
                     {
-                        FillWorksheet(sxp, newSheet, ExcelHelper, bomTable, portALl, false, ref Errors, iWorkSheetCount);
+                        bFilled &= FillWorksheet(sxp, newSheet, ExcelHelper, bomTable, portALl, false, ref Errors, iWorkSheetCount);
                     }
                     catch (System.Exception ex)
                     {
                         WriteLog("Exception in CPWBom.Export: " + ex.Message.ToString(), true);
+                        bFilled = false;
                     }
                     iWorkSheetCount++;
                 }
@@ -201,6 +205,7 @@ namespace DraveTra.RenriMex.Kernel
 
             try
             {
+                if (!bFilled) return false;
                 int iVersion = System.Convert.ToInt32(sxp.Version.Split('.')[0]);
                 if ((sFile.Length > 259) || (Path.GetDirectoryName(sFile).Length > 247))
                 {
@@ -242,11 +247,13 @@ namespace DraveTra.RenriMex.Kernel
             catch (System.Exception ex)
             {
                 WriteLog(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile), true);
+                Errors.Add(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile));
                 sxp.Visible = true;
-                return true;
+                return false;
             }
             finally
             {
+                sxp.Calculation = saveCalc;
                 if ((sxp != null) && (xlWorkBook != null))
                 {
                     if (!config.ShowExcel) ((_Workbook)xlWorkBook).Close(false, Type.Missing, Type.Missing);
@@ -349,7 +356,8 @@ namespace DraveTra.RenriMex.Kernel
             if (xlWorkBook == null) return false;
 
             Worksheet sheetHarness = xlWorkBook.ActiveSheet;
-            TableData2 tInstanceData = BomTable.dictTableData2[exprtItem.Name];
+            TableData2 tInstanceData;
+            BomTable.dictTableData2.TryGetValue(exprtItem.Name, out tInstanceData);
             if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
             {
                 frmCheckTableData frm = new frmCheckTableData(tInstanceData);
@@ -407,8 +415,9 @@ namespace DraveTra.RenriMex.Kernel
             catch (System.Exception ex)
             {
                 WriteLog(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile), true);
+                Errors.Add(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile));
                 sxp.Visible = true;
-                return true;
+                return false;
             }
             finally
             {

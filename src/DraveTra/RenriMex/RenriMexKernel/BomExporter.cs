@@ -138,7 +138,7 @@ namespace DraveTra.RenriMex.Kernel
                         }
                     }
                 }
-                if (this.RVal.mergeExcelSheets)
+                if (this.RVal.mergeExcelSheets && ssss.Count > 0)
                 {
                     string tempalte2 = "";
                     string sFileName = "";
@@ -227,8 +227,9 @@ namespace DraveTra.RenriMex.Kernel
                     {
                         this.WriteLog(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message,
                             bDate: true);
+                        Errors.Add(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message);
                         c.Visible = true;
-                        return true;
+                        return false;
                     }
                     finally
                     {
@@ -254,8 +255,9 @@ namespace DraveTra.RenriMex.Kernel
             catch (Exception ex)
             {
                 this.WriteLog("Error: Unable to convert the bom! : " + ex.Message, true);
+                Errors.Add("Error: Unable to convert the bom! : " + ex.Message);
                 if (c != null) c.Visible = true;
-                return true;
+                return false;
             }
             finally
             {
@@ -300,7 +302,7 @@ namespace DraveTra.RenriMex.Kernel
                 sFileName = sFileName.Replace("DrawingFileName", cBomTable.TableName).ToString();
             }
 
-            Regex rSearchDate = new Regex("({DateTime_([.-]?[a-z]+)+})");
+            Regex rSearchDate = new Regex("({DateTime_([.-]?[a-zA-Z]+)+})");
             if (rSearchDate.IsMatch(sFileName))
             {
                 DateTime d = System.DateTime.Now;
@@ -445,7 +447,11 @@ namespace DraveTra.RenriMex.Kernel
                         this.WriteLog("Error: Path name too long: Skipping ... : " + sFileName, true);
                         return null;
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        this.WriteLog("Error: Unable to build the file name: Skipping ... : " + ex.Message, true);
+                        return null;
+                    }
 
                     c.Visible = config.ShowExcel;
 

@@ -590,7 +590,7 @@ namespace DraveTra.RenriMex.Kernel
             {
                 if (nSheetIdx > 0)
                 {
-                    newSheet.Name = $"{sOutput} ({nSheetIdx})";
+                    newSheet.Name = $"{sOutput.Substring(0, Math.Min(sOutput.Length, 31 - $" ({nSheetIdx})".Length))} ({nSheetIdx})";
                 }
                 else
                 {

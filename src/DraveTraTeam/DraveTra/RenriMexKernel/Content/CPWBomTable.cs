@@ -55,7 +55,7 @@ namespace DraveTra.RenriMex.Kernel
 
                     TableAnnotation ta = (TableAnnotation)obj_T[0];
 
-                    for (int r = 0; r <= ta.TotalColumnCount; r++)
+                    for (int r = 0; r < ta.TotalColumnCount; r++)
                     {
                         object[] objs = new object[3];
                         if (ta.get_ColumnHidden(r))
