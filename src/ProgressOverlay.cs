@@ -42,7 +42,7 @@ namespace SplashProgress
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void CenterOnScreen()
 		{
-			base.SetBounds(this.hostScreen.Bounds.Left + this.hostScreen.WorkingArea.Width / 2 - base.Width / 2, this.hostScreen.Bounds.Bottom / 3 - base.Height / 2, base.Width, base.Height);
+			base.SetBounds(this.hostScreen.Bounds.Left + this.hostScreen.WorkingArea.Width / 2 - base.Width / 2, this.hostScreen.Bounds.Top + this.hostScreen.Bounds.Height / 3 - base.Height / 2, base.Width, base.Height);
 		}
 
 		internal int Progress

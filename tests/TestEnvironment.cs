@@ -51,11 +51,11 @@ namespace DraveTra.RenriMex.Tests
 
         public string Log => File.Exists(Path.Combine(Folder, "PWLog.txt")) ? File.ReadAllText(Path.Combine(Folder, "PWLog.txt")) : "";
 
-        /// <summary>A table as a caller loads it: columns ITEM NO., PART NUMBER, DESCRIPTION, MATERIAL, QTY.</summary>
-        public BomExporter.CTable Table(string name, IEnumerable<string[]> rows, List<string> errors = null, IEnumerable<string> components = null)
+        /// <summary>A table as a caller loads it: columns ITEM NO., PART NUMBER, DESCRIPTION, MATERIAL, QTY. unless titles are given.</summary>
+        public BomExporter.CTable Table(string name, IEnumerable<string[]> rows, List<string> errors = null, IEnumerable<string> components = null, IEnumerable<string> titles = null)
         {
             DataTable dataTable = new DataTable(name);
-            foreach (string title in new[] { "ITEM NO.", "PART NUMBER", "DESCRIPTION", "MATERIAL", "QTY." })
+            foreach (string title in titles ?? new[] { "ITEM NO.", "PART NUMBER", "DESCRIPTION", "MATERIAL", "QTY." })
                 dataTable.Columns.Add(title);
             foreach (string[] row in rows)
                 dataTable.Rows.Add(row.Cast<object>().ToArray());

@@ -189,6 +189,7 @@ namespace DraveTra.RenriMex
                 try
                 {
                     parserEncoding = System.Text.Encoding.GetEncoding("UTF-8");
+                    sharedIni = null;
                     sharedIni = parser.ReadFile(sIni, parserEncoding);
                 }
                 catch
@@ -270,6 +271,7 @@ Bitte {0} überprüfen!", sIni),
                 }
             }
 
+            _OldKitID = -1;
             listBoxExport.Items.Clear();
             if (!bEndProg)
             {
@@ -478,8 +480,8 @@ Bitte {0} überprüfen!", sIni),
             if (listBoxExport.Items.Count > 0)
             {
                 FillDetailsTable((string)listBoxExport.Items[0]);
-                listBoxExport.SelectedIndex = 0;
                 _OldKitID = 0;
+                listBoxExport.SelectedIndex = 0;
             }
             else
             {
@@ -512,11 +514,11 @@ Bitte {0} überprüfen!", sIni),
                         {
                             DataGridViewRow row = new DataGridViewRow();
 
-                            dataGridViewConfigNames.Rows.Add(row);
+                            int r = dataGridViewConfigNames.Rows.Add(row);
 
-                            dataGridViewConfigNames.Rows[x].Cells[0].Value = subkeysf[x].ToString();
-                            dataGridViewConfigNames.Rows[x].Cells[1].Value = subkeysd[x].ToString();
-                            dataGridViewConfigNames.Rows[x].Cells[2].Value = subkeysl[x] == null ? @"Alle" : subkeysl[x].ToString();
+                            dataGridViewConfigNames.Rows[r].Cells[0].Value = subkeysf[x].ToString();
+                            dataGridViewConfigNames.Rows[r].Cells[1].Value = x < subkeysd.Length ? subkeysd[x].ToString() : "";
+                            dataGridViewConfigNames.Rows[r].Cells[2].Value = x >= subkeysl.Length || subkeysl[x] == null ? @"Alle" : subkeysl[x].ToString();
                         }
                     }
 
@@ -666,6 +668,7 @@ Bitte {0} überprüfen!", sIni),
                         }
                         catch
                         {
+                            panelFirstColor.BackColor = Color.White;
                         }
                     }
                     else
@@ -685,6 +688,7 @@ Bitte {0} überprüfen!", sIni),
                         }
                         catch
                         {
+                            panelSecondColor.BackColor = Color.White;
                         }
                     }
                     else
@@ -1149,7 +1153,7 @@ Bitte {0} überprüfen!", sIni),
                         if (fsInfo.Extension.ToLower() == @".ini")
                         {
                             int index = comboBoxConfigFiles.Items.Add(sNameOnly);
-                            if (RenriMex.RVal.iniFile.Contains(sNameOnly))
+                            if (RenriMex.RVal.iniFile == sNameOnly)
                             {
                                 comboBoxConfigFiles.SelectedIndex = index;
                             }
@@ -1433,19 +1437,19 @@ Bitte {0} überprüfen!", sIni),
                         sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2924), tc.Nickname);
                         sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3094), tc.LoginCount.ToString());
 
-                        if (tc.City != "")
+                        if (tc.City != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(2140)))
                         {
                             sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2140), tc.City);
                         }
-                        if (tc.Street != "")
+                        if (tc.Street != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(2120)))
                         {
                             sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2120), tc.Street);
                         }
-                        if (tc.Email != "")
+                        if (tc.Email != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(1362)))
                         {
                             sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(1362), tc.Email);
                         }
-                        if (tc.Phone != "")
+                        if (tc.Phone != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(1882)))
                         {
                             sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(1882), tc.Phone);
                         }
@@ -1483,7 +1487,7 @@ Bitte {0} überprüfen!", sIni),
 
         private void ButtonOk_Click(object sender, EventArgs e)
         {
-            if (!ValidateFields())
+            if (sharedIni == null || !ValidateFields())
             {
                 return;
             }
@@ -1504,7 +1508,7 @@ Bitte {0} überprüfen!", sIni),
         private void dataGridViewConfigNames_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             importrowvalidated = true;
-            if (e.RowIndex == dataGridViewConfigNames.Rows.Count && dataGridViewConfigNames.Rows[e.RowIndex].Cells[0].Value.ToString() == "" && e.ColumnIndex == 1)
+            if (e.RowIndex == dataGridViewConfigNames.Rows.Count - 1 && Convert.ToString(dataGridViewConfigNames.Rows[e.RowIndex].Cells[0].Value) == "" && e.ColumnIndex == 1)
             {
                 e.Cancel = true;
                 dataGridViewConfigNames.EndEdit();
@@ -1569,6 +1573,7 @@ Bitte {0} überprüfen!", sIni),
                 }
                 textBoxTransitions.Text = sTransitions;
             }
+            transitionsDialog.Dispose();
         }
 
         private void buttonClearTransitions_Click(object sender, EventArgs e)

@@ -114,7 +114,7 @@ namespace DraveTra.RenriMex
 				{
 					IEnumerable<DataGridViewColumn> dataGridViewColumns1 = 
 						from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
-						where x.HeaderText.Equals("Item Number") || x.HeaderText.Equals("👍")
+						where x.HeaderText.Equals("Item Number") || x.HeaderText.Equals("👍") || x.HeaderText.Equals("itemno.")
 						select x;
 					if (dataGridViewColumns1.Any<DataGridViewColumn>())
 					{
@@ -141,8 +141,9 @@ namespace DraveTra.RenriMex
 					this.resultTable.Rows.Add(row);
 					if (this.columnSelect != -1)
 					{
-						string[] str = row.Cells[1].Value.ToString().Split(new char[] { '.' });
-						frmCheckTableData.RowNode rowNode = new frmCheckTableData.RowNode(row.Cells[1].Value.ToString(), row.Cells[this.columnSelect].Value.ToString(), row);
+						int itemColumn = this.columnPartNumber == -1 ? 1 : this.columnPartNumber;
+						string[] str = row.Cells[itemColumn].Value.ToString().Split(new char[] { '.' });
+						frmCheckTableData.RowNode rowNode = new frmCheckTableData.RowNode(row.Cells[itemColumn].Value.ToString(), row.Cells[this.columnSelect].Value.ToString(), row);
 						string str1 = string.Join(".", ((IEnumerable<string>)str).Take<string>(str.Length - 1).ToArray<string>());
 						if (str1 == string.Empty)
 						{
@@ -222,8 +223,7 @@ namespace DraveTra.RenriMex
 				this.CanCalcQtyParent(currentNode);
 			}
 			int num = -1;
-			int.TryParse(currentNode.Row.Cells[this.columnSelect].Value.ToString(), out num);
-			if (num == -1)
+			if (!int.TryParse(currentNode.Row.Cells[this.columnSelect].Value.ToString(), out num))
 			{
 				return;
 			}
@@ -262,8 +262,7 @@ namespace DraveTra.RenriMex
 			{
 				foreach (frmCheckTableData.RowNode childNode in rowNode.Children)
 				{
-					int num = -1;
-					int.TryParse(childNode.Value, out num);
+					int num = int.TryParse(childNode.Value, out num) ? num : -1;
 					if (qtyParent != -1 && num != -1)
 					{
 						this.hasLoadHasData = true;
@@ -272,7 +271,7 @@ namespace DraveTra.RenriMex
 						childNode.Row.Cells[this.columnSelect].Style.BackColor = Color.LightYellow;
 						this.hasLoadHasData = false;
 					}
-					this.QtyCalcChildren(childNode, qtyParent * num);
+					this.QtyCalcChildren(childNode, qtyParent == -1 || num == -1 ? -1 : qtyParent * num);
 				}
 			}
 		}
@@ -324,7 +323,7 @@ namespace DraveTra.RenriMex
 								{
 									if (i == this.columnSelect && list1.Value.Count<DataGridViewRow>() > 1)
 									{
-										rows.Cells[i].Value = list1.Value.Where<DataGridViewRow>((DataGridViewRow c) => c.Cells[this.columnSelect].Value != null).Sum<DataGridViewRow>((DataGridViewRow c) => Convert.ToInt32(c.Cells[this.columnSelect].Value)).ToString();
+										rows.Cells[i].Value = list1.Value.Where<DataGridViewRow>((DataGridViewRow c) => decimal.TryParse(Convert.ToString(c.Cells[this.columnSelect].Value), out _)).Sum<DataGridViewRow>((DataGridViewRow c) => Convert.ToDecimal(c.Cells[this.columnSelect].Value)).ToString();
 									}
 									if (list1.Value.Count<DataGridViewRow>() <= 1)
 									{

@@ -223,12 +223,12 @@ public class frmTransitions : Form
 	{
 		EdmVault5 edmVault = new EdmVault5();
 		vault = (IEdmVault11)(object)edmVault;
-		if (!vault.IsLoggedIn)
-		{
-			vault.LoginAuto(vaultComboBox.Text, Handle.ToInt32());
-		}
 		try
 		{
+			if (!vault.IsLoggedIn)
+			{
+				vault.LoginAuto(vaultComboBox.Text, Handle.ToInt32());
+			}
 			transitionTree.Nodes.Clear();
 			IEdmWorkflowMgr6 edmWorkflowMgr = (IEdmWorkflowMgr6)vault.CreateUtility(EdmUtility.EdmUtil_WorkflowMgr);
 			IEdmPos5 workflowPosition = edmWorkflowMgr.GetFirstWorkflowPosition();
@@ -300,7 +300,7 @@ public class frmTransitions : Form
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void transitionTree_AfterCheck(object sender, TreeViewEventArgs e)
 	{
-		e.Node.Parent.Expand();
+		e.Node.Parent?.Expand();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -186,7 +186,10 @@ namespace DraveTra.RenriMex
             cDialog_FolderSelect cDialog_FolderSelect = new cDialog_FolderSelect();
             cDialog_FolderSelect.Title = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xX9Lyc6.Vhg2PozTOT3RlFTLq3Mw==";
             cDialog_FolderSelect.InitialDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "i18n:BBVNHV95j6ZAYtepLWG9FSkHV5OlfkDsEKKzMKnGrKyE2A==");
-            cDialog_FolderSelect.ShowDialog();
+            if (!cDialog_FolderSelect.ShowDialog())
+            {
+                return;
+            }
             if (Directory.Exists(cDialog_FolderSelect.FileName))
             {
                 tbExportFolder.Text = cDialog_FolderSelect.FileName;
