@@ -158,7 +158,7 @@ namespace Rendering
                 {
                     rng = null;
 
-                    for (int i = 1; i < cnt; i++)
+                    for (int i = 1; i <= cnt; i++)
                     {
                         Microsoft.Office.Interop.Excel.Name name = nds.Item(i, System.Type.Missing, System.Type.Missing);
 
@@ -276,11 +276,11 @@ namespace Rendering
                 }
             }
 
-            Microsoft.Office.Interop.Excel.Range rn0 = rng.RefersToRange;
+            Microsoft.Office.Interop.Excel.Range rn0 = rng?.RefersToRange;
 
             rng = null;
 
-            for (int i = 1; i < cnt; i++)
+            for (int i = 1; i <= cnt; i++)
             {
                 Microsoft.Office.Interop.Excel.Name name = nds.Item(i, System.Type.Missing, System.Type.Missing);
 
@@ -291,9 +291,9 @@ namespace Rendering
                 }
             }
 
-            Microsoft.Office.Interop.Excel.Range rn1 = rng.RefersToRange;
+            Microsoft.Office.Interop.Excel.Range rn1 = rng?.RefersToRange;
 
-            if ((rng != null) && (rn1 != null))
+            if ((rn0 != null) && (rn1 != null))
             {
                 int rw = rn0.Row;
                 int nCntRows = rn0.Rows.Count;
@@ -371,7 +371,7 @@ namespace Rendering
         {
             int count = range.Count;
             int i = 1;
-            while (i < count)
+            while (i <= count)
             {
                 Microsoft.Office.Interop.Excel.Range cell = (Microsoft.Office.Interop.Excel.Range)range.get_Item(i);
                 PropertyTemplate template;
@@ -678,6 +678,7 @@ namespace Rendering
                                 if (!binding.ResolveFromTable(this.tableData, out value))
                                 {
                                     values[idx, v] = (templateCell.FormulaLocal != "") ? templateCell.FormulaLocal : templateCell.get_Value();
+                                    bindingIndex++;
                                     continue;
                                 }
                                 string address = binding.Template().Split('$')[1] + currentRow.ToString();
@@ -704,6 +705,7 @@ namespace Rendering
                                             {
                                                 this.bomExporter.WriteLog(String.Format("Power BOM: Column {0}(Line: {1} Pos: {2}) is set to NUMERIC but contains alphanumeric values", value, currentRow, binding.Index()), true, true);
                                                 cell = null;
+                                                bindingIndex++;
                                                 continue;
                                             }
                                             values[idx, v] = Convert.ToDouble(value, CultureInfo.InvariantCulture);
@@ -1025,6 +1027,8 @@ namespace Rendering
                 }
 
                 Clipboard.Clear();
+                img.Dispose();
+                item.Value.Dispose();
 
                 if (success)
                 {
@@ -1146,6 +1150,7 @@ namespace Rendering
                             {
                                 if (value != "")
                                 {
+                                    value = value.Replace(',', '.');
                                     if (!IsNumeric(value))
                                     {
                                         MessageBox.Show(String.Format("Power BOM: Column {0}(Line: {1} Pos: {2}) is set to NUMERIC but contains alphanumeric values", value, binding.Id(), binding.Index()), "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1153,9 +1158,9 @@ namespace Rendering
                                         this.excelApp.ScreenUpdating = true;
                                         continue;
                                     }
-                                    System.Convert.ToDouble(value, NumberFormatInfo.CurrentInfo).ToString();
+                                    System.Convert.ToDouble(value, NumberFormatInfo.InvariantInfo).ToString();
 
-                                    cell.Value = System.Convert.ToDouble(value, NumberFormatInfo.CurrentInfo);
+                                    cell.Value = System.Convert.ToDouble(value, NumberFormatInfo.InvariantInfo);
                                     isNumber = true;
                                 }
 

@@ -165,7 +165,7 @@ namespace DraveTra.RenriMex
                     {
                         return false;
                     }
-                    rows[currentRow - 1].TryGetCellValue(columnname, out value);
+                    rows[currentRow - 1].TryGetCellValue(columnNames[i], out value);
                     return true;
                 }
             }
@@ -192,7 +192,7 @@ namespace DraveTra.RenriMex
                     {
                         return false;
                     }
-                    rows[rowIndex].TryGetCellValue(columnname, out value);
+                    rows[rowIndex].TryGetCellValue(columnNames[i], out value);
                     return true;
                     
                 }
@@ -258,6 +258,10 @@ namespace DraveTra.RenriMex
             while (num >= 0)
             {
                 int num2 = text2.IndexOf("\"", num);
+                if (num2 < 0)
+                {
+                    break;
+                }
                 if (num > 0)
                 {
                     text += text2.Substring(0, num);
@@ -389,11 +393,11 @@ namespace DraveTra.RenriMex
             {
                 if (columnname.Equals(column, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    cellValues.Remove(columnname);
-                    cellValues.Add(columnname, value);
+                    cellValues.Remove(column);
+                    cellValues.Add(column, value);
+                    result = true;
                     break;
                 }
-                result = true;
             }
             return result;
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
@@ -43,6 +44,35 @@ namespace DraveTra.RenriMex.Tests
                 Assert.Equal(new[] { "A3=1 B3=P-1 C3=Part 1 D3=Aluminium E3=2", "A4=2 B4=P-2 C4=Part 2 D4=Steel E4=2", "A5=3 B5=P-3 C5=Part 3 D5=Aluminium E5=2" },
                     TestEnvironment.Rows(sheet).Skip(2));
                 Assert.DoesNotContain(sheet.Cells(), c => c.HasComment);
+            }
+        }
+
+        [Fact]
+        public void BindingsKeepTheirTextNumbersAndFollowingColumns()
+        {
+            TestEnvironment env = new TestEnvironment(TestEnvironment.Section("Standard"));
+            using (XLWorkbook template = new XLWorkbook(Path.Combine(env.Folder, "BomTemplate.xlsx")))
+            {
+                template.Worksheet(1).Cell("B2").GetComment().ClearText().AddText("$BOM:\"partnumber\" $FUNCTION:\"preview\"");
+                template.Worksheet(1).Cell("C1").Style.NumberFormat.NumberFormatId = 0;
+                template.Save();
+            }
+            BomExporter.CTable table = env.Table("Table1", TestEnvironment.Rows(2).Select(r => { r[0] = r[0] == "1" ? "1a" : r[0]; return r; }));
+            table.TableData.CustomProperties.Properties["Description"] = "1.5";
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            string[] files;
+            try { files = env.Export(null, table); }
+            finally { CultureInfo.CurrentCulture = culture; }
+
+            using (XLWorkbook workbook = new XLWorkbook(files.Single()))
+            {
+                IXLWorksheet sheet = workbook.Worksheet(1);
+                Assert.Equal(1.5, sheet.Cell("C1").GetDouble());
+                // the text item number is left out of its numeric column, the rest of its row is written
+                string path = table.TableData.RefModelPath;
+                Assert.Equal(new[] { "B3=P-1 " + path + " C3=Part 1 D3=Aluminium E3=2", "A4=2 B4=P-2 " + path + " C4=Part 2 D4=Steel E4=2" },
+                    TestEnvironment.Rows(sheet).Skip(2));
             }
         }
 

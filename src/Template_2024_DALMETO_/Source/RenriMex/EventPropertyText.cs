@@ -314,7 +314,7 @@ namespace BomPropertyResolver
                             string configuration = "";
                             if (table.GetModelDocWithConfiguration(out modelDoc, out configuration) == true)
                             {
-                                text = modelDoc;
+                                text += modelDoc;
                             }
                         }
                         continue;
@@ -351,7 +351,7 @@ namespace BomPropertyResolver
                             string configuration = "";
                             if (table.GetModelDocWithConfigurationById(rowId, out modelDoc, out configuration) == true)
                             {
-                                text = modelDoc;
+                                text += modelDoc;
                             }
                         }
                         continue;
