@@ -301,46 +301,46 @@ Bitte {0} überprüfen!", sIni),
         {
             string[] includePowfilenames;
             UserProfile itemSettings = new UserProfile();
-            itemSettings.LastName = "Settings";
+            itemSettings.Name = "Settings";
 
             if (sharedIni.Sections["Settings"].GetKeyData(StringLookup.Get(402))?.Value == "yes")
             {
-                itemSettings.IsActive = true;
+                itemSettings.NoCfgAll = true;
             }
             else
             {
-                itemSettings.IsActive = false;
+                itemSettings.NoCfgAll = false;
             }
 
             if (sharedIni.Sections["Settings"].GetKeyData(StringLookup.Get(596))?.Value == "yes")
             {
-                itemSettings.IsVerified = true;
+                itemSettings.IgnoreMissingValues = true;
             }
             else
             {
-                itemSettings.IsVerified = false;
+                itemSettings.IgnoreMissingValues = false;
             }
 
             if (sharedIni.Sections["Settings"].GetKeyData(StringLookup.Get(786))?.Value == "yes")
             {
-                itemSettings.IsLocked = true;
+                itemSettings.CfgCut = true;
             }
             else
             {
-                itemSettings.IsLocked = false;
+                itemSettings.CfgCut = false;
             }
 
-            itemSettings.FirstName = string.Join(";", sharedIni.Sections.Where(section => section.SectionName != "Settings").Select(section => section.SectionName).ToArray());
+            itemSettings.ExportItems = string.Join(";", sharedIni.Sections.Where(section => section.SectionName != "Settings").Select(section => section.SectionName).ToArray());
 
             Configurations.Add(itemSettings);
 
-            includePowfilenames = itemSettings.FirstName.Split(";".ToCharArray());
+            includePowfilenames = itemSettings.ExportItems.Split(";".ToCharArray());
             string itemConfigurationName = "";
             for (int i = 0; i <= includePowfilenames.GetUpperBound(0); i++)
             {
                 itemConfigurationName = includePowfilenames.GetValue(i).ToString();
                 itemSettings = new UserProfile();
-                itemSettings.LastName = itemConfigurationName;
+                itemSettings.Name = itemConfigurationName;
 
                 SectionData foundSection = null;
                 if (sharedIni.Sections.Cast<SectionData>().Where(section => section.SectionName.Equals(itemConfigurationName)).Any())
@@ -354,106 +354,106 @@ Bitte {0} überprüfen!", sIni),
                         var key = currentKey.KeyName.ToString().ToLower();
                         if (key == StringLookup.Get(8862))
                         {
-                            itemSettings.Email = currentKey.Value;
+                            itemSettings.TemplatePath = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(8942))
                         {
-                            itemSettings.Phone = currentKey.Value;
+                            itemSettings.FileName = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(8882))
                         {
-                            itemSettings.Street = currentKey.Value;
+                            itemSettings.WorkSheetName = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9002))
                         {
-                            itemSettings.City = currentKey.Value;
+                            itemSettings.ExportFolder = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(8902))
                         {
-                            itemSettings.IsSubscribed = currentKey.Value == "yes";
+                            itemSettings.UsePages = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(9030))
                         {
-                            itemSettings.PostalCode = currentKey.Value;
+                            itemSettings.ExportfilterProperty = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9074))
                         {
-                            itemSettings.Country = currentKey.Value;
+                            itemSettings.ExportfilterFilterValue = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9124))
                         {
-                            itemSettings.Region = currentKey.Value;
+                            itemSettings.ExportfilterLogics = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9164))
                         {
                             if (currentKey.Value == string.Empty)
                             {
-                                itemSettings.LoginCount = 0;
+                                itemSettings.ExportBomFilter = 0;
                             }
                             else
                             {
-                                itemSettings.LoginCount = Convert.ToInt16(currentKey.Value);
+                                itemSettings.ExportBomFilter = Convert.ToInt16(currentKey.Value);
                             }
                         }
                         else if (key == StringLookup.Get(9266))
                         {
-                            itemSettings.Nickname = currentKey.Value;
+                            itemSettings.ExportfilterLogicalConnection = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9198))
                         {
-                            itemSettings.IsPublic = currentKey.Value == "yes";
+                            itemSettings.FormatCondition = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(9328))
                         {
-                            itemSettings.Website = currentKey.Value;
+                            itemSettings.Color1 = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9344))
                         {
-                            itemSettings.Biography = currentKey.Value;
+                            itemSettings.Color2 = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9360))
                         {
-                            itemSettings.AvatarUrl = currentKey.Value;
+                            itemSettings.OverwriteMode = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9426))
                         {
-                            itemSettings.Department = currentKey.Value;
+                            itemSettings.ColBalloon = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9382))
                         {
-                            itemSettings.TimeZone = currentKey.Value;
+                            itemSettings.ColAmount = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9404))
                         {
-                            itemSettings.IsNotified = currentKey.Value == "yes";
+                            itemSettings.Overwrite = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(8922))
                         {
-                            itemSettings.IsTwoFactorEnabled = currentKey.Value == "yes";
+                            itemSettings.Dissolve = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(9450))
                         {
-                            itemSettings.IsGuest = currentKey.Value == "yes";
+                            itemSettings.Balloon = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(9468))
                         {
-                            itemSettings.IsAdmin = currentKey.Value == "yes";
+                            itemSettings.PDM_FileCheckIn = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(9232))
                         {
-                            itemSettings.IsDeleted = currentKey.Value == "yes";
+                            itemSettings.PDM_SetReference = currentKey.Value == "yes";
                         }
                         else if (key == StringLookup.Get(9500))
                         {
-                            itemSettings.Title = currentKey.Value;
+                            itemSettings.PdmTransitions = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(9532))
                         {
-                            itemSettings.Locale = currentKey.Value;
+                            itemSettings.PdmBomFilterPattern = currentKey.Value;
                         }
                         else if (key == StringLookup.Get(8972))
                         {
-                            itemSettings.Role = currentKey.Value;
+                            itemSettings.ExportFormats = currentKey.Value;
                         }
                     }
                     Configurations.Add(itemSettings);
@@ -466,15 +466,15 @@ Bitte {0} überprüfen!", sIni),
         {
             for (int i = 0; i <= Configurations.Count - 1; i++)
             {
-                if (Configurations[i].LastName.ToLower() != "settings")
+                if (Configurations[i].Name.ToLower() != "settings")
                 {
-                    listBoxExport.Items.Add(Configurations[i].LastName);
+                    listBoxExport.Items.Add(Configurations[i].Name);
                 }
                 else
                 {
-                    ckbConfigNoCfgAll.Checked = Configurations[i].IsActive;
-                    ckbMissingValuesInConfignameIgnore.Checked = Configurations[i].IsVerified;
-                    ckbConfigCut.Checked = Configurations[i].IsLocked;
+                    ckbConfigNoCfgAll.Checked = Configurations[i].NoCfgAll;
+                    ckbMissingValuesInConfignameIgnore.Checked = Configurations[i].IgnoreMissingValues;
+                    ckbConfigCut.Checked = Configurations[i].CfgCut;
                 }
             }
             if (listBoxExport.Items.Count > 0)
@@ -500,13 +500,13 @@ Bitte {0} überprüfen!", sIni),
             {
                 tc = Configurations[i];
 
-                if (tc.LastName == sKeyAsp)
+                if (tc.Name == sKeyAsp)
                 {
                     dataGridViewConfigNames.Rows.Clear();
 
-                    string[] subkeysf = tc.PostalCode.Split(';');
-                    string[] subkeysd = tc.Country.Split(';');
-                    string[] subkeysl = tc.Region == string.Empty ? new string[subkeysf.Length] : tc.Region.Split(';');
+                    string[] subkeysf = tc.ExportfilterProperty.Split(';');
+                    string[] subkeysd = tc.ExportfilterFilterValue.Split(';');
+                    string[] subkeysl = tc.ExportfilterLogics == string.Empty ? new string[subkeysf.Length] : tc.ExportfilterLogics.Split(';');
 
                     for (int x = 0; x <= subkeysf.GetUpperBound(0); x++)
                     {
@@ -522,19 +522,19 @@ Bitte {0} überprüfen!", sIni),
                         }
                     }
 
-                    if (tc.Nickname == "")
+                    if (tc.ExportfilterLogicalConnection == "")
                     {
                         tcfgpowfiles.SelectedItem = "all";
                     }
                     else
                     {
-                        tcfgpowfiles.SelectedItem = tc.Nickname;
+                        tcfgpowfiles.SelectedItem = tc.ExportfilterLogicalConnection;
                     }
-                    textBoxSaveAs.Text = tc.Street;
-                    textBoxTemplateFile.Text = tc.Email;
-                    textBoxOutputName.Text = tc.Phone;
-                    textBoxSolidworksPathBom.Text = tc.City;
-                    textBoxTransitions.Text = tc.Title;
+                    textBoxSaveAs.Text = tc.WorkSheetName;
+                    textBoxTemplateFile.Text = tc.TemplatePath;
+                    textBoxOutputName.Text = tc.FileName;
+                    textBoxSolidworksPathBom.Text = tc.ExportFolder;
+                    textBoxTransitions.Text = tc.PdmTransitions;
 
                     comboBoxConfigurationName.Items.Clear();
                     comboBoxConfigurationName.Items.Add(StringLookup.Get(1348));
@@ -545,7 +545,7 @@ Bitte {0} überprüfen!", sIni),
                     bool found = false;
                     for (int j = 0; j < comboBoxConfigurationName.Items.Count; j++)
                     {
-                        if (comboBoxConfigurationName.Items[j].ToString().ToLower().Equals(tc.Locale.ToLower()))
+                        if (comboBoxConfigurationName.Items[j].ToString().ToLower().Equals(tc.PdmBomFilterPattern.ToLower()))
                         {
                             comboBoxConfigurationName.SelectedIndex = j;
                             found = true;
@@ -555,17 +555,17 @@ Bitte {0} überprüfen!", sIni),
                     }
                     if (!found)
                     {
-                        if (tc.Locale == string.Empty)
+                        if (tc.PdmBomFilterPattern == string.Empty)
                         {
                             comboBoxConfigurationName.SelectedIndex = 0;
                         }
                         else
                         {
-                            comboBoxConfigurationName.Text = tc.Locale;
+                            comboBoxConfigurationName.Text = tc.PdmBomFilterPattern;
                         }
                     }
                     dataGridViewImports.Rows.Clear();
-                    if (tc.Role == string.Empty || tc.Role == null)
+                    if (tc.ExportFormats == string.Empty || tc.ExportFormats == null)
                     {
                         dataGridViewImports.Rows.Add(false, StringLookup.Get(9842), "");
                         dataGridViewImports.Rows.Add(false, StringLookup.Get(9856), "");
@@ -575,7 +575,7 @@ Bitte {0} überprüfen!", sIni),
 
                         List<string> includefilesUsed = new List<string>();
 
-                        foreach (string importSetting in tc.Role.Split(';'))
+                        foreach (string importSetting in tc.ExportFormats.Split(';'))
                         {
                             string[] importSettingFields = importSetting.Split('|');
 
@@ -588,7 +588,7 @@ Bitte {0} überprüfen!", sIni),
                         }
                     }
 
-                    if (tc.IsSubscribed)
+                    if (tc.UsePages)
                     {
                         radioButtonSheetPerItem.Checked = true;
                     }
@@ -597,7 +597,7 @@ Bitte {0} überprüfen!", sIni),
                         radioButtonSheetWhole.Checked = true;
                     }
 
-                    if (tc.IsPublic)
+                    if (tc.FormatCondition)
                     {
                         checkBoxUseColors.Checked = true;
                     }
@@ -606,7 +606,7 @@ Bitte {0} überprüfen!", sIni),
                         checkBoxUseColors.Checked = false;
                     }
 
-                    if (tc.IsAdmin)
+                    if (tc.PDM_FileCheckIn)
                     {
                         checkBoxPdmOption1.Checked = true;
                     }
@@ -615,7 +615,7 @@ Bitte {0} überprüfen!", sIni),
                         checkBoxPdmOption1.Checked = false;
                     }
 
-                    if (tc.IsDeleted)
+                    if (tc.PDM_SetReference)
                     {
                         checkBoxPdmOption2.Checked = true;
                     }
@@ -624,7 +624,7 @@ Bitte {0} überprüfen!", sIni),
                         checkBoxPdmOption2.Checked = false;
                     }
 
-                    if (tc.IsNotified)
+                    if (tc.Overwrite)
                     {
                         checkBoxExportPrio.Checked = true;
                     }
@@ -633,7 +633,7 @@ Bitte {0} überprüfen!", sIni),
                         checkBoxExportPrio.Checked = false;
                     }
 
-                    if (tc.IsTwoFactorEnabled)
+                    if (tc.Dissolve)
                     {
                         checkBoxFirstValue.Checked = true;
                     }
@@ -642,7 +642,7 @@ Bitte {0} überprüfen!", sIni),
                         checkBoxFirstValue.Checked = false;
                     }
 
-                    if (tc.IsGuest)
+                    if (tc.Balloon)
                     {
                         checkBoxSecondValue.Checked = true;
                     }
@@ -651,12 +651,12 @@ Bitte {0} überprüfen!", sIni),
                         checkBoxSecondValue.Checked = false;
                     }
 
-                    textBoxFirstValue.Text = tc.TimeZone;
-                    textBoxSecondValue.Text = tc.Department;
+                    textBoxFirstValue.Text = tc.ColAmount;
+                    textBoxSecondValue.Text = tc.ColBalloon;
                     textBoxFirstValue.Enabled = checkBoxFirstValue.Checked;
                     textBoxSecondValue.Enabled = checkBoxSecondValue.Checked;
 
-                    string[] rgb = tc.Website.ToString().Split(',');
+                    string[] rgb = tc.Color1.ToString().Split(',');
                     if (rgb.Length == 3)
                     {
                         try
@@ -676,7 +676,7 @@ Bitte {0} überprüfen!", sIni),
                         panelFirstColor.BackColor = Color.White;
                     }
 
-                    rgb = tc.Biography.ToString().Split(',');
+                    rgb = tc.Color2.ToString().Split(',');
                     if (rgb.Length == 3)
                     {
                         try
@@ -696,7 +696,7 @@ Bitte {0} überprüfen!", sIni),
                         panelSecondColor.BackColor = Color.White;
                     }
 
-                    switch (tc.LoginCount)
+                    switch (tc.ExportBomFilter)
                     {
                         case 1:
                             radioButtonOutformat1.Checked = true;
@@ -709,25 +709,25 @@ Bitte {0} überprüfen!", sIni),
                             break;
                     }
 
-                    if (tc.AvatarUrl == StringLookup.Get(9870))
+                    if (tc.OverwriteMode == StringLookup.Get(9870))
                     {
                         comboBoxDeltasieCheckin.SelectedIndex = 0;
                     }
-                    else if (tc.AvatarUrl == "Revision")
+                    else if (tc.OverwriteMode == "Revision")
                     {
                         comboBoxDeltasieCheckin.SelectedIndex = 1;
                     }
-                    else if (tc.AvatarUrl == StringLookup.Get(9884))
+                    else if (tc.OverwriteMode == StringLookup.Get(9884))
                     {
                         comboBoxDeltasieCheckin.SelectedIndex = 2;
                     }
-                    else if (tc.AvatarUrl == string.Empty)
+                    else if (tc.OverwriteMode == string.Empty)
                     {
                         comboBoxDeltasieCheckin.SelectedIndex = 1;
                     }
                     else
                     {
-                        int index = comboBoxDeltasieCheckin.Items.Add(tc.AvatarUrl);
+                        int index = comboBoxDeltasieCheckin.Items.Add(tc.OverwriteMode);
                         comboBoxDeltasieCheckin.SelectedIndex = index;
                     }
                 }
@@ -772,7 +772,7 @@ Bitte {0} überprüfen!", sIni),
             for (int i = 0; i <= Configurations.Count - 1; i++)
             {
 
-                if (Configurations[i].LastName == sKitName)
+                if (Configurations[i].Name == sKitName)
                 {
                     tc = Configurations[i];
                     index = i;
@@ -781,19 +781,19 @@ Bitte {0} überprüfen!", sIni),
 
             }
 
-            tc.Locale = comboBoxConfigurationName.Text;
-            tc.Email = textBoxTemplateFile.Text;
-            tc.Phone = textBoxOutputName.Text;
-            tc.Street = textBoxSaveAs.Text;
-            tc.City = textBoxSolidworksPathBom.Text;
-            tc.IsAdmin = checkBoxPdmOption1.Checked;
-            tc.IsDeleted = checkBoxPdmOption2.Checked;
-            tc.IsNotified = checkBoxExportPrio.Checked;
-            tc.IsTwoFactorEnabled = checkBoxFirstValue.Checked;
-            tc.IsGuest = checkBoxSecondValue.Checked;
-            tc.TimeZone = textBoxFirstValue.Text;
-            tc.Department = textBoxSecondValue.Text;
-            tc.Title = textBoxTransitions.Text;
+            tc.PdmBomFilterPattern = comboBoxConfigurationName.Text;
+            tc.TemplatePath = textBoxTemplateFile.Text;
+            tc.FileName = textBoxOutputName.Text;
+            tc.WorkSheetName = textBoxSaveAs.Text;
+            tc.ExportFolder = textBoxSolidworksPathBom.Text;
+            tc.PDM_FileCheckIn = checkBoxPdmOption1.Checked;
+            tc.PDM_SetReference = checkBoxPdmOption2.Checked;
+            tc.Overwrite = checkBoxExportPrio.Checked;
+            tc.Dissolve = checkBoxFirstValue.Checked;
+            tc.Balloon = checkBoxSecondValue.Checked;
+            tc.ColAmount = textBoxFirstValue.Text;
+            tc.ColBalloon = textBoxSecondValue.Text;
+            tc.PdmTransitions = textBoxTransitions.Text;
 
             string[] keysf = new string[dataGridViewConfigNames.Rows.Count];
             string[] keysd = new string[dataGridViewConfigNames.Rows.Count];
@@ -810,10 +810,10 @@ Bitte {0} überprüfen!", sIni),
             string sStrKeyf = string.Join(";", keysf);
             string sStrKeyd = string.Join(";", keysd);
             string sStrKeyl = string.Join(";", keysl);
-            tc.PostalCode = sStrKeyf;
-            tc.Country = sStrKeyd;
-            tc.Region = sStrKeyl;
-            tc.Nickname = tcfgpowfiles.Text;
+            tc.ExportfilterProperty = sStrKeyf;
+            tc.ExportfilterFilterValue = sStrKeyd;
+            tc.ExportfilterLogics = sStrKeyl;
+            tc.ExportfilterLogicalConnection = tcfgpowfiles.Text;
 
             int i2;
             List<string> strInclFiles = new List<string>();
@@ -824,59 +824,59 @@ Bitte {0} überprüfen!", sIni),
 
                 strInclFiles.Add(row.Cells[0].FormattedValue.ToString() + StringLookup.Get(7610) + row.Cells[1].FormattedValue.ToString() + StringLookup.Get(7610) + row.Cells[2].FormattedValue.ToString());
             }
-            tc.Role = string.Join(";", strInclFiles.ToArray());
+            tc.ExportFormats = string.Join(";", strInclFiles.ToArray());
 
-            tc.IsPublic = checkBoxUseColors.Checked;
+            tc.FormatCondition = checkBoxUseColors.Checked;
 
             string sRGBColors = string.Format(@"{0},{1},{2}", panelFirstColor.BackColor.R, panelFirstColor.BackColor.G, panelFirstColor.BackColor.B);
             string hGbColors = string.Format(@"{0},{1},{2}", panelSecondColor.BackColor.R, panelSecondColor.BackColor.G, panelSecondColor.BackColor.B);
-            tc.Website = sRGBColors;
-            tc.Biography = hGbColors;
+            tc.Color1 = sRGBColors;
+            tc.Color2 = hGbColors;
 
             switch (comboBoxDeltasieCheckin.SelectedIndex)
             {
                 case 0:
                     {
-                        tc.AvatarUrl = StringLookup.Get(9870);
+                        tc.OverwriteMode = StringLookup.Get(9870);
                         break;
                     }
                 case 1:
                     {
-                        tc.AvatarUrl = "Revision";
+                        tc.OverwriteMode = "Revision";
                         break;
                     }
                 case 2:
                     {
-                        tc.AvatarUrl = StringLookup.Get(9884);
+                        tc.OverwriteMode = StringLookup.Get(9884);
                         break;
                     }
                 default:
                     {
-                        tc.AvatarUrl = comboBoxDeltasieCheckin.Items[comboBoxDeltasieCheckin.SelectedIndex].ToString();
+                        tc.OverwriteMode = comboBoxDeltasieCheckin.Items[comboBoxDeltasieCheckin.SelectedIndex].ToString();
                         break;
                     }
             }
 
             if (radioButtonSheetWhole.Checked)
             {
-                tc.IsSubscribed = false;
+                tc.UsePages = false;
             }
             else
             {
-                tc.IsSubscribed = true;
+                tc.UsePages = true;
             }
 
             if (radioButtonOutformat1.Checked)
             {
-                tc.LoginCount = 1;
+                tc.ExportBomFilter = 1;
             }
             else if (radioButtonOutformat2.Checked)
             {
-                tc.LoginCount = 2;
+                tc.ExportBomFilter = 2;
             }
             else
             {
-                tc.LoginCount = 0;
+                tc.ExportBomFilter = 0;
             }
 
             if (index > -1)
@@ -889,11 +889,11 @@ Bitte {0} überprüfen!", sIni),
         {
             for (int i = 0; i <= Configurations.Count - 1; i++)
             {
-                if (Configurations[i].LastName.ToLower() == "settings")
+                if (Configurations[i].Name.ToLower() == "settings")
                 {
-                    Configurations[i].IsActive = ckbConfigNoCfgAll.Checked;
-                    Configurations[i].IsVerified = ckbMissingValuesInConfignameIgnore.Checked;
-                    Configurations[i].IsLocked = ckbConfigCut.Checked;
+                    Configurations[i].NoCfgAll = ckbConfigNoCfgAll.Checked;
+                    Configurations[i].IgnoreMissingValues = ckbMissingValuesInConfignameIgnore.Checked;
+                    Configurations[i].CfgCut = ckbConfigCut.Checked;
                     return;
                 }
             }
@@ -1005,26 +1005,26 @@ Bitte {0} überprüfen!", sIni),
         {
             UserProfile item = new UserProfile();
 
-            item.LastName = sName;
-            item.Email = StringLookup.Get(9934);
-            item.Phone = StringLookup.Get(10012);
-            item.Street = StringLookup.Get(10054);
-            item.City = StringLookup.Get(10144);
-            item.IsSubscribed = true;
-            item.Country = "";
-            item.PostalCode = "";
-            item.Region = "";
-            item.Nickname = @"all";
-            item.AvatarUrl = @"Revision";
-            item.IsAdmin = false;
-            item.IsDeleted = false;
-            item.IsNotified = false;
-            item.IsTwoFactorEnabled = false;
-            item.IsGuest = false;
-            item.TimeZone = StringLookup.Get(1322);
-            item.Department = StringLookup.Get(1336);
-            item.Title = "";
-            item.Locale = StringLookup.Get(1348);
+            item.Name = sName;
+            item.TemplatePath = StringLookup.Get(9934);
+            item.FileName = StringLookup.Get(10012);
+            item.WorkSheetName = StringLookup.Get(10054);
+            item.ExportFolder = StringLookup.Get(10144);
+            item.UsePages = true;
+            item.ExportfilterFilterValue = "";
+            item.ExportfilterProperty = "";
+            item.ExportfilterLogics = "";
+            item.ExportfilterLogicalConnection = @"all";
+            item.OverwriteMode = @"Revision";
+            item.PDM_FileCheckIn = false;
+            item.PDM_SetReference = false;
+            item.Overwrite = false;
+            item.Dissolve = false;
+            item.Balloon = false;
+            item.ColAmount = StringLookup.Get(1322);
+            item.ColBalloon = StringLookup.Get(1336);
+            item.PdmTransitions = "";
+            item.PdmBomFilterPattern = StringLookup.Get(1348);
 
             Configurations.Add(item);
             listBoxExport.Items.Add(sName);
@@ -1044,7 +1044,7 @@ Bitte {0} überprüfen!", sIni),
             {
                 item = Configurations[nKitCnt];
 
-                if (item.LastName.ToLower() == (sName.ToLower()))
+                if (item.Name.ToLower() == (sName.ToLower()))
                 {
                     Configurations.Remove(item);
                     break;
@@ -1316,11 +1316,11 @@ Bitte {0} überprüfen!", sIni),
             {
                 tc = Configurations[i2];
 
-                if (tc.LastName != "")
+                if (tc.Name != "")
                 {
-                    if (tc.LastName.ToLower() == "settings")
+                    if (tc.Name.ToLower() == "settings")
                     {
-                        if (tc.IsActive)
+                        if (tc.NoCfgAll)
                         {
                             sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(402), "yes");
                         }
@@ -1329,7 +1329,7 @@ Bitte {0} überprüfen!", sIni),
                             sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(402), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsVerified)
+                        if (tc.IgnoreMissingValues)
                         {
                             sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(596), "yes");
                         }
@@ -1338,7 +1338,7 @@ Bitte {0} überprüfen!", sIni),
                             sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(596), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsLocked)
+                        if (tc.CfgCut)
                         {
                             sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(786), "yes");
                         }
@@ -1359,113 +1359,113 @@ Bitte {0} überprüfen!", sIni),
                     }
                     else
                     {
-                        if (!sharedIni.Sections.ContainsSection(tc.LastName))
-                            sharedIni.Sections.AddSection(tc.LastName);
+                        if (!sharedIni.Sections.ContainsSection(tc.Name))
+                            sharedIni.Sections.AddSection(tc.Name);
 
-                        if (tc.IsSubscribed)
+                        if (tc.UsePages)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2396), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2396), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2396), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2396), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsAdmin)
+                        if (tc.PDM_FileCheckIn)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2574), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2574), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2574), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2574), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsDeleted)
+                        if (tc.PDM_SetReference)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2606), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2606), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2606), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2606), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsNotified)
+                        if (tc.Overwrite)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2674), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2674), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2674), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2674), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsTwoFactorEnabled)
+                        if (tc.Dissolve)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2696), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2696), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2696), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2696), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsGuest)
+                        if (tc.Balloon)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2716), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2716), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2716), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2716), StringLookup.Get(5718));
                         }
 
-                        if (tc.IsPublic)
+                        if (tc.FormatCondition)
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2640), "yes");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2640), "yes");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2640), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2640), StringLookup.Get(5718));
                         }
 
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2774), tc.Department);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2752), tc.TimeZone);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3026), tc.Website);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3042), tc.Biography);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(11048), tc.Title);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(11080), tc.Locale);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2830), tc.PostalCode);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2874), tc.Country);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2986), tc.Region);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2924), tc.Nickname);
-                        sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3094), tc.LoginCount.ToString());
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2774), tc.ColBalloon);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2752), tc.ColAmount);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3026), tc.Color1);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3042), tc.Color2);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(11048), tc.PdmTransitions);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(11080), tc.PdmBomFilterPattern);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2830), tc.ExportfilterProperty);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2874), tc.ExportfilterFilterValue);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2986), tc.ExportfilterLogics);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2924), tc.ExportfilterLogicalConnection);
+                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3094), tc.ExportBomFilter.ToString());
 
-                        if (tc.City != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(2140)))
+                        if (tc.ExportFolder != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(2140)))
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2140), tc.City);
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2140), tc.ExportFolder);
                         }
-                        if (tc.Street != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(2120)))
+                        if (tc.WorkSheetName != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(2120)))
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(2120), tc.Street);
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2120), tc.WorkSheetName);
                         }
-                        if (tc.Email != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(1362)))
+                        if (tc.TemplatePath != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(1362)))
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(1362), tc.Email);
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(1362), tc.TemplatePath);
                         }
-                        if (tc.Phone != "" || sharedIni.Sections[tc.LastName].ContainsKey(StringLookup.Get(1882)))
+                        if (tc.FileName != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(1882)))
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(1882), tc.Phone);
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(1882), tc.FileName);
                         }
 
-                        if (tc.AvatarUrl == "")
+                        if (tc.OverwriteMode == "")
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3058), "Revision");
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3058), "Revision");
                         }
                         else
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3058), tc.AvatarUrl);
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3058), tc.OverwriteMode);
                         }
 
-                        if (tc.Role != "")
+                        if (tc.ExportFormats != "")
                         {
-                            sharedIni.Sections[tc.LastName].TryAddOrSet(StringLookup.Get(3170), tc.Role);
+                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3170), tc.ExportFormats);
                         }
                     }
                 }
