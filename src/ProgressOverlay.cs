@@ -32,7 +32,7 @@ namespace SplashProgress
 			}
 			if (this.hostScreen == null)
 			{
-				throw new Exception(StringLookup.vaTkO3KpbS(7432));
+				throw new Exception(StringLookup.Get(7432));
 			}
 			this.CenterOnScreen();
 			this.progressBar.Minimum = minimum;
@@ -65,16 +65,16 @@ namespace SplashProgress
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ProgressOverlay));
 			this.progressBar = new System.Windows.Forms.ProgressBar();
 			this.SuspendLayout();
-			componentResourceManager.ApplyResources(this.progressBar, StringLookup.vaTkO3KpbS(7494));
-			this.progressBar.Name = StringLookup.vaTkO3KpbS(7494);
+			componentResourceManager.ApplyResources(this.progressBar, StringLookup.Get(7494));
+			this.progressBar.Name = StringLookup.Get(7494);
 			this.progressBar.Style = ProgressBarStyle.Continuous;
-			componentResourceManager.ApplyResources(this, StringLookup.vaTkO3KpbS(7522));
+			componentResourceManager.ApplyResources(this, StringLookup.Get(7522));
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ControlBox = false;
 			base.Controls.Add(this.progressBar);
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
-			base.Name = StringLookup.vaTkO3KpbS(7536);
+			base.Name = StringLookup.Get(7536);
 			this.ShowInTaskbar = false;
 			base.ResumeLayout(false);
 		}

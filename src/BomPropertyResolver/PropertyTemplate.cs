@@ -72,7 +72,7 @@ namespace BomPropertyResolver
                         //Alles was hinter der Beschreibung der Properties steht in ein Plaintext Packen.
                         //Hier wird sichergestellt das wirklich alle Texte hinzugefügt werden.
                         string rest = "";
-                        int restIndex = block.IndexOf(nameText + StringTable.StringLookup.vaTkO3KpbS(3464));
+                        int restIndex = block.IndexOf(nameText + StringTable.StringLookup.Get(3464));
                         if (restIndex > -1)
                         {
                             rest = block.Substring(restIndex + nameText.Length + 1);
@@ -130,12 +130,12 @@ namespace BomPropertyResolver
             typeText = "";
             nameText = "";
             ////////Aufteilung der Propertys
-            string head = ExtractBetween(block, "", StringTable.StringLookup.vaTkO3KpbS(3470));
+            string head = ExtractBetween(block, "", StringTable.StringLookup.Get(3470));
             if (head.Length == 0)
             {
                 return true;
             }
-            string name = ExtractBetween(block, StringTable.StringLookup.vaTkO3KpbS(3476), StringTable.StringLookup.vaTkO3KpbS(3464));
+            string name = ExtractBetween(block, StringTable.StringLookup.Get(3476), StringTable.StringLookup.Get(3464));
             if (name.Length == 0)
             {
                 return true;
@@ -156,41 +156,41 @@ namespace BomPropertyResolver
                 {
                     case PropertyType_e.PropertyType_CustomInfoSheet:
                         string sheetKey = property.GetPropertyName().ToUpper();
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3484))
+                        if (sheetKey == StringTable.StringLookup.Get(3484))
                         {
                             text += tableData.GetRefDocSummaryInfo(2);
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3506))
+                        if (sheetKey == StringTable.StringLookup.Get(3506))
                         {
                             text += tableData.sRefModelWeight;
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3528))
+                        if (sheetKey == StringTable.StringLookup.Get(3528))
                         {
                             text += tableData.GetRefDocSummaryInfo(6);
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3562))
+                        if (sheetKey == StringTable.StringLookup.Get(3562))
                         {
                             text += Path.GetFileNameWithoutExtension(tableData.RefModelPath);
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3590))
+                        if (sheetKey == StringTable.StringLookup.Get(3590))
                         {
                             text += tableData.GetRefDocSummaryInfo(5);
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3626))
+                        if (sheetKey == StringTable.StringLookup.Get(3626))
                         {
                             text += tableData.GetRefDocSummaryInfo(7);
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3666))
+                        if (sheetKey == StringTable.StringLookup.Get(3666))
                         {
                             continue;
                         }
-                        if (sheetKey == StringTable.StringLookup.vaTkO3KpbS(3696))
+                        if (sheetKey == StringTable.StringLookup.Get(3696))
                         {
                             text += tableData.GetRefDocSummaryInfo(2);
                             continue;
@@ -218,41 +218,41 @@ namespace BomPropertyResolver
                         break;
                     case PropertyType_e.PropertyType_CustomInfo:
                         string modelKey = property.GetPropertyName().ToUpper();
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3484))
+                        if (modelKey == StringTable.StringLookup.Get(3484))
                         {
                             text += tableData.GetSummaryInfo(2);
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3506))
+                        if (modelKey == StringTable.StringLookup.Get(3506))
                         {
                             text += tableData.sModelWeight;
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3528))
+                        if (modelKey == StringTable.StringLookup.Get(3528))
                         {
                             text += tableData.GetSummaryInfo(6);
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3562))
+                        if (modelKey == StringTable.StringLookup.Get(3562))
                         {
                             text += Path.GetFileNameWithoutExtension(tableData.ModelPath);
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3590))
+                        if (modelKey == StringTable.StringLookup.Get(3590))
                         {
                             text += tableData.GetSummaryInfo(5);
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3626))
+                        if (modelKey == StringTable.StringLookup.Get(3626))
                         {
                             text += tableData.GetSummaryInfo(7);
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3666))
+                        if (modelKey == StringTable.StringLookup.Get(3666))
                         {
                             continue;
                         }
-                        if (modelKey == StringTable.StringLookup.vaTkO3KpbS(3696))
+                        if (modelKey == StringTable.StringLookup.Get(3696))
                         {
                             text += tableData.GetSummaryInfo(2);
                             continue;
@@ -308,7 +308,7 @@ namespace BomPropertyResolver
                         text += property.Value;
                         continue;
                     case PropertyType_e.PropertyType_RenriMexFunction:
-                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.vaTkO3KpbS(3720))
+                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.Get(3720))
                         {
                             string modelDoc = "";
                             string configuration = "";
@@ -345,7 +345,7 @@ namespace BomPropertyResolver
                         text += property.Value;
                         continue;
                     case PropertyType_e.PropertyType_RenriMexFunction:
-                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.vaTkO3KpbS(3720))
+                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.Get(3720))
                         {
                             string modelDoc = "";
                             string configuration = "";
@@ -370,7 +370,7 @@ namespace BomPropertyResolver
                 switch(property.GetPropertyType())
                 {
                     case PropertyType_e.PropertyType_RenriMexFunction:
-                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.vaTkO3KpbS(3720))
+                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.Get(3720))
                         {
                             table.GetModelDocWithConfiguration(out modelDoc, out configuration);
                         }
@@ -389,7 +389,7 @@ namespace BomPropertyResolver
                 switch (property.GetPropertyType())
                 {
                     case PropertyType_e.PropertyType_RenriMexFunction:
-                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.vaTkO3KpbS(3720))
+                        if (property.GetPropertyName().ToLower() == StringTable.StringLookup.Get(3720))
                         {
                             table.GetModelDocWithConfigurationById(rowId, out modelDoc, out configuration);
                         }

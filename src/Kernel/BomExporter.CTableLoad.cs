@@ -35,12 +35,12 @@ namespace DraveTra.RenriMex.Kernel
                     currentTableName = feat.Name;
 
                     dynamic obj_T = null;
-                    if (feat.GetTypeName2() == StringTable.StringLookup.GetString(29112))
+                    if (feat.GetTypeName2() == StringTable.StringLookup.Get(29112))
                     {
                         BomFeature BomFeature = (BomFeature)feat.GetSpecificFeature2();   // bom table
                         obj_T = BomFeature.GetTableAnnotations();
                     }
-                    if (feat.GetTypeName2() == StringTable.StringLookup.GetString(29130))   /// weldment cutlist
+                    if (feat.GetTypeName2() == StringTable.StringLookup.Get(29130))   /// weldment cutlist
                     {
                         WeldmentCutListFeature WeldmentCutListFeature = (WeldmentCutListFeature)feat.GetSpecificFeature2();
                         obj_T = WeldmentCutListFeature.GetTableAnnotations();
@@ -48,7 +48,7 @@ namespace DraveTra.RenriMex.Kernel
 
                     if (obj_T == default(object))
                     {
-                        Errors.Add(StringTable.StringLookup.GetString(29456));
+                        Errors.Add(StringTable.StringLookup.Get(29456));
                         return ;
                     }
 
@@ -108,7 +108,7 @@ namespace DraveTra.RenriMex.Kernel
                             {
                                 string colname = ta.GetColumnTitle(column);
                                 /////   rens navnet for mellemrum og slash
-                                colname = Regex.Replace(colname, StringTable.StringLookup.GetString(29522), "");
+                                colname = Regex.Replace(colname, StringTable.StringLookup.Get(29522), "");
                                 if (colname != String.Empty)
                                 {
                                     columnnames.Add(colname.ToLower());
@@ -204,7 +204,7 @@ namespace DraveTra.RenriMex.Kernel
                         {
                             string colname = dt.Columns[column].ColumnName;
                             /////   rens navnet for mellemrum og slash
-                            colname = Regex.Replace(colname, StringTable.StringLookup.GetString(29522), "");
+                            colname = Regex.Replace(colname, StringTable.StringLookup.Get(29522), "");
                             columnnames.Add(colname.ToLower());
                             /////   find de kolonner, som der skal vaeres med
                             /////   og gem de efterfoelgende, for bagefter at haente cellevaerdierne ud
@@ -268,13 +268,13 @@ namespace DraveTra.RenriMex.Kernel
                         switch (filterType)
                         {
                             case 1:      /// should only contain SLDPRT
-                                if (System.IO.Path.GetExtension(refModelPath).ToLower() != StringTable.StringLookup.GetString(6594))
+                                if (System.IO.Path.GetExtension(refModelPath).ToLower() != StringTable.StringLookup.Get(6594))
                                 {
                                     return;
                                 }
                                 break;
                             case 2:      /// may only contain SLDASM
-                                if (System.IO.Path.GetExtension(refModelPath).ToLower() != StringTable.StringLookup.GetString(6630))
+                                if (System.IO.Path.GetExtension(refModelPath).ToLower() != StringTable.StringLookup.Get(6630))
                                 {
                                     return;
                                 }
@@ -299,13 +299,13 @@ namespace DraveTra.RenriMex.Kernel
                         switch (filterType)
                         {
                             case 1:      /// should only contain SLDPRT
-                                if (System.IO.Path.GetExtension(oc.GetPathName()).ToLower() != StringTable.StringLookup.GetString(6594))
+                                if (System.IO.Path.GetExtension(oc.GetPathName()).ToLower() != StringTable.StringLookup.Get(6594))
                                 {
                                     return;
                                 }
                                 break;
                             case 2:      /// may only contain SLDASM
-                                if (System.IO.Path.GetExtension(oc.GetPathName()).ToLower() != StringTable.StringLookup.GetString(6630))
+                                if (System.IO.Path.GetExtension(oc.GetPathName()).ToLower() != StringTable.StringLookup.Get(6630))
                                 {
                                     return;
                                 }
