@@ -1,6 +1,5 @@
 using EdmLib;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -102,7 +101,7 @@ public class frmTransitions : Form
 
 	internal Panel bottomPanel;
 
-	internal Panel treeHostPanel;
+	internal Panel bottomLinePanel;
 
 	internal Panel mainPanel;
 
@@ -116,30 +115,30 @@ public class frmTransitions : Form
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void HideParentCheckBoxes(TreeView tree)
 	{
-		List<TreeNode> list = new List<TreeNode>();
+		List<TreeNode> parentNodes = new List<TreeNode>();
 		foreach (TreeNode node in tree.Nodes)
 		{
 			if (node.Nodes.Count > 0)
 			{
-				list.AddRange(GetParentNodes(node));
+				parentNodes.AddRange(GetParentNodes(node));
 			}
 		}
-		foreach (TreeNode item in list)
+		foreach (TreeNode item in parentNodes)
 		{
-			TVITEM structure = default(TVITEM);
-			structure.hItem = item.Handle;
-			structure.mask = 8;
-			structure.stateMask = 61440;
-			structure.state = 0;
-			IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(structure));
+			TVITEM tvItem = default(TVITEM);
+			tvItem.hItem = item.Handle;
+			tvItem.mask = TVIF_STATE;
+			tvItem.stateMask = TVIS_STATEIMAGEMASK;
+			tvItem.state = 0;
+			IntPtr pItem = Marshal.AllocHGlobal(Marshal.SizeOf(tvItem));
 			try
 			{
-				Marshal.StructureToPtr(structure, intPtr, fDeleteOld: false);
-				SendMessage(transitionTree.Handle, 4415u, IntPtr.Zero, intPtr);
+				Marshal.StructureToPtr(tvItem, pItem, fDeleteOld: false);
+				SendMessage(transitionTree.Handle, TVM_SETITEM, IntPtr.Zero, pItem);
 			}
 			finally
 			{
-				Marshal.FreeHGlobal(intPtr);
+				Marshal.FreeHGlobal(pItem);
 			}
 		}
 	}
@@ -147,19 +146,19 @@ public class frmTransitions : Form
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private List<TreeNode> GetParentNodes(TreeNode parent)
 	{
-		List<TreeNode> list = new List<TreeNode>();
+		List<TreeNode> parentNodes = new List<TreeNode>();
 		if (parent.Nodes.Count > 0)
 		{
-			list.Add(parent);
+			parentNodes.Add(parent);
 		}
 		foreach (TreeNode node in parent.Nodes)
 		{
 			if (parent.Nodes.Count > 0)
 			{
-				list.AddRange(GetParentNodes(node));
+				parentNodes.AddRange(GetParentNodes(node));
 			}
 		}
-		return list;
+		return parentNodes;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -168,14 +167,13 @@ public class frmTransitions : Form
 		watchingTransitions = new List<Transition>();
 		selectedTransitionIds = new List<int>();
 		InitializeComponent();
-		if (!(curTransitions != string.Empty))
+		if (curTransitions == string.Empty)
 		{
 			return;
 		}
-		string[] array = curTransitions.Split(new char[1] { ',' });
-		foreach (string text in array)
+		foreach (string text in curTransitions.Split(new char[1] { ',' }))
 		{
-			if (!(text == string.Empty))
+			if (text != string.Empty)
 			{
 				try
 				{
@@ -193,13 +191,11 @@ public class frmTransitions : Form
 	{
 		try
 		{
-			EdmVault5 edmVault = new EdmVault5();
-			vault = (IEdmVault11)(object)edmVault;
+			vault = (IEdmVault11)new EdmVault5();
 			EdmViewInfo[] ppoViews = null;
 			vault.GetVaultViews(out ppoViews, bAllViews: false);
 			vaultComboBox.Items.Clear();
-			EdmViewInfo[] array = ppoViews;
-			foreach (EdmViewInfo edmViewInfo in array)
+			foreach (EdmViewInfo edmViewInfo in ppoViews)
 			{
 				vaultComboBox.Items.Add(edmViewInfo.mbsVaultName);
 			}
@@ -221,8 +217,7 @@ public class frmTransitions : Form
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void LoadTransitions()
 	{
-		EdmVault5 edmVault = new EdmVault5();
-		vault = (IEdmVault11)(object)edmVault;
+		vault = (IEdmVault11)new EdmVault5();
 		try
 		{
 			if (!vault.IsLoggedIn)
@@ -239,18 +234,17 @@ public class frmTransitions : Form
 				while (!transitionPosition.IsNull)
 				{
 					IEdmTransition6 nextTransition = workflow.GetNextTransition(transitionPosition);
-					TreeNode treeNode = null;
-					treeNode = ((!Enumerable.Cast<TreeNode>((IEnumerable)transitionTree.Nodes).Where((TreeNode x) => x.Text.Equals(workflow.Name)).Any())
+					TreeNode workflowNode = ((!transitionTree.Nodes.Cast<TreeNode>().Where((TreeNode x) => x.Text.Equals(workflow.Name)).Any())
 						? transitionTree.Nodes.Add(workflow.Name)
-						: Enumerable.Cast<TreeNode>((IEnumerable)transitionTree.Nodes).Where((TreeNode x) => x.Text.Equals(workflow.Name)).ToList().First());
-					if (treeNode != null)
+						: transitionTree.Nodes.Cast<TreeNode>().Where((TreeNode x) => x.Text.Equals(workflow.Name)).ToList().First());
+					if (workflowNode != null)
 					{
 						Transition transition = new Transition(nextTransition as IEdmTransition9, workflow.Name, (nextTransition.FromState != null) ? nextTransition.FromState.Name : "", (nextTransition.ToState != null) ? nextTransition.ToState.Name : "");
-						TreeNode treeNode2 = treeNode.Nodes.Add(transition.ToString());
-						treeNode2.Tag = transition;
+						TreeNode transitionNode = workflowNode.Nodes.Add(transition.ToString());
+						transitionNode.Tag = transition;
 						if (selectedTransitionIds.Contains(nextTransition.ID))
 						{
-							treeNode2.Checked = true;
+							transitionNode.Checked = true;
 						}
 					}
 				}
@@ -277,7 +271,7 @@ public class frmTransitions : Form
 	private void okButton_Click(object sender, EventArgs e)
 	{
 		watchingTransitions.Clear();
-		Enumerable.Cast<TreeNode>((IEnumerable)transitionTree.Nodes).ToList().ForEach((TreeNode x) => CollectCheckedTransitions(x, ref watchingTransitions));
+		transitionTree.Nodes.Cast<TreeNode>().ToList().ForEach((TreeNode x) => CollectCheckedTransitions(x, ref watchingTransitions));
 		Close();
 	}
 
@@ -326,7 +320,7 @@ public class frmTransitions : Form
 		this.iconPanel = new System.Windows.Forms.Panel();
 		this.transitionsLabel = new System.Windows.Forms.Label();
 		this.bottomPanel = new System.Windows.Forms.Panel();
-		this.treeHostPanel = new System.Windows.Forms.Panel();
+		this.bottomLinePanel = new System.Windows.Forms.Panel();
 		this.mainPanel = new System.Windows.Forms.Panel();
 		this.hintLabel = new System.Windows.Forms.Label();
 		this.transitionTree = new System.Windows.Forms.TreeView();
@@ -334,55 +328,55 @@ public class frmTransitions : Form
 		this.bottomPanel.SuspendLayout();
 		this.mainPanel.SuspendLayout();
 		base.SuspendLayout();
-		resources.ApplyResources(this.vaultComboBox, "DDMfM1isW4");
+		resources.ApplyResources(this.vaultComboBox, "vaultComboBox");
 		this.vaultComboBox.FormattingEnabled = true;
-		this.vaultComboBox.Name = "DDMfM1isW4";
+		this.vaultComboBox.Name = "vaultComboBox";
 		this.vaultComboBox.SelectedIndexChanged += new System.EventHandler(vaultComboBox_SelectedIndexChanged);
 		this.openFileDialog.FileName = "openFileDialog1";
-		resources.ApplyResources(this.vaultLabel, "fjxfNBjbPY");
+		resources.ApplyResources(this.vaultLabel, "vaultLabel");
 		this.vaultLabel.BackColor = System.Drawing.Color.WhiteSmoke;
 		this.vaultLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
-		this.vaultLabel.Name = "fjxfNBjbPY";
-		resources.ApplyResources(this.okButton, "BKIfCpRIC6");
+		this.vaultLabel.Name = "vaultLabel";
+		resources.ApplyResources(this.okButton, "okButton");
 		this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-		this.okButton.Name = "BKIfCpRIC6";
+		this.okButton.Name = "okButton";
 		this.okButton.UseVisualStyleBackColor = true;
 		this.okButton.Click += new System.EventHandler(okButton_Click);
-		resources.ApplyResources(this.topPanel, "VXtfuSmmOl");
+		resources.ApplyResources(this.topPanel, "topPanel");
 		this.topPanel.Controls.Add(this.descriptionLabel);
 		this.topPanel.Controls.Add(this.iconPanel);
-		this.topPanel.Name = "VXtfuSmmOl";
-		resources.ApplyResources(this.descriptionLabel, "QSUfcH4eI4");
+		this.topPanel.Name = "topPanel";
+		resources.ApplyResources(this.descriptionLabel, "descriptionLabel");
 		this.descriptionLabel.BackColor = System.Drawing.Color.WhiteSmoke;
 		this.descriptionLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
 		this.descriptionLabel.ForeColor = System.Drawing.Color.FromArgb(140, 140, 140);
-		this.descriptionLabel.Name = "QSUfcH4eI4";
-		resources.ApplyResources(this.iconPanel, "xIrfB7IyVJ");
-		this.iconPanel.Name = "xIrfB7IyVJ";
-		resources.ApplyResources(this.transitionsLabel, "GsrfOT6jeB");
+		this.descriptionLabel.Name = "descriptionLabel";
+		resources.ApplyResources(this.iconPanel, "iconPanel");
+		this.iconPanel.Name = "iconPanel";
+		resources.ApplyResources(this.transitionsLabel, "transitionsLabel");
 		this.transitionsLabel.BackColor = System.Drawing.Color.WhiteSmoke;
 		this.transitionsLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
-		this.transitionsLabel.Name = "GsrfOT6jeB";
-		resources.ApplyResources(this.bottomPanel, "zv7fv4UONQ");
-		this.bottomPanel.Controls.Add(this.treeHostPanel);
-		this.bottomPanel.Name = "zv7fv4UONQ";
-		resources.ApplyResources(this.treeHostPanel, "MVnfjrHUvw");
-		this.treeHostPanel.Name = "MVnfjrHUvw";
-		resources.ApplyResources(this.mainPanel, "QrhfLgTls6");
+		this.transitionsLabel.Name = "transitionsLabel";
+		resources.ApplyResources(this.bottomPanel, "bottomPanel");
+		this.bottomPanel.Controls.Add(this.bottomLinePanel);
+		this.bottomPanel.Name = "bottomPanel";
+		resources.ApplyResources(this.bottomLinePanel, "bottomLinePanel");
+		this.bottomLinePanel.Name = "bottomLinePanel";
+		resources.ApplyResources(this.mainPanel, "mainPanel");
 		this.mainPanel.Controls.Add(this.hintLabel);
 		this.mainPanel.Controls.Add(this.transitionTree);
 		this.mainPanel.Controls.Add(this.transitionsLabel);
 		this.mainPanel.Controls.Add(this.vaultComboBox);
 		this.mainPanel.Controls.Add(this.vaultLabel);
 		this.mainPanel.Controls.Add(this.okButton);
-		this.mainPanel.Name = "QrhfLgTls6";
-		resources.ApplyResources(this.hintLabel, "A9kfTQtsjW");
+		this.mainPanel.Name = "mainPanel";
+		resources.ApplyResources(this.hintLabel, "hintLabel");
 		this.hintLabel.BackColor = System.Drawing.Color.WhiteSmoke;
 		this.hintLabel.FlatStyle = System.Windows.Forms.FlatStyle.System;
-		this.hintLabel.Name = "A9kfTQtsjW";
-		resources.ApplyResources(this.transitionTree, "FBVfF8Iy6w");
+		this.hintLabel.Name = "hintLabel";
+		resources.ApplyResources(this.transitionTree, "transitionTree");
 		this.transitionTree.CheckBoxes = true;
-		this.transitionTree.Name = "FBVfF8Iy6w";
+		this.transitionTree.Name = "transitionTree";
 		this.transitionTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(transitionTree_AfterCheck);
 		resources.ApplyResources(this, "$this");
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -152,13 +152,13 @@ namespace DraveTra.RenriMex.Tests
             {
                 Drive(form, () => Get<Button>(form, "buttonTransitions").PerformClick(), () =>
                 {
-                    TreeView tree = Get<TreeView>(Top, "FBVfF8Iy6w");
+                    TreeView tree = Get<TreeView>(Top, "transitionTree");
                     Assert.Equal(new[] { "Default Workflow", "Purchased Parts" }, tree.Nodes.Cast<TreeNode>().Select(x => x.Text));
                     Assert.Equal("12, Approve, Waiting for Approval, Approved", tree.Nodes[0].Nodes[1].Text);
                     tree.Nodes[0].Checked = true; // a workflow's own box: it has no parent to expand
                     tree.Nodes[0].Nodes[0].Checked = true;
                     tree.Nodes[1].Nodes[0].Checked = true;
-                    Get<Button>(Top, "BKIfCpRIC6").PerformClick();
+                    Get<Button>(Top, "okButton").PerformClick();
                 }, () => Assert.Equal("11,21", Get<TextBox>(form, "textBoxTransitions").Text));
 
                 // a listed vault that refuses the login is reported in the dialog
@@ -166,13 +166,13 @@ namespace DraveTra.RenriMex.Tests
                 File.WriteAllText(vaults, "vault DemoVault\nvault Gone\n");
                 Environment.SetEnvironmentVariable("RENRIMEX_PDM_VAULTS", vaults);
                 frmTransitions gone = new frmTransitions("");
-                Drive(gone, () => { File.WriteAllText(vaults, "vault DemoVault\n"); Get<ComboBox>(gone, "DDMfM1isW4").SelectedIndex = 1; }, () => message = Answer(DialogResult.OK));
+                Drive(gone, () => { File.WriteAllText(vaults, "vault DemoVault\n"); Get<ComboBox>(gone, "vaultComboBox").SelectedIndex = 1; }, () => message = Answer(DialogResult.OK));
                 Assert.Equal("Vault 'Gone' not found", message);
             }
             finally { Environment.SetEnvironmentVariable("RENRIMEX_PDM_VAULTS", null); }
 
             frmTransitions empty = new frmTransitions("");
-            Drive(empty, () => Assert.Empty(Get<TreeView>(empty, "FBVfF8Iy6w").Nodes));
+            Drive(empty, () => Assert.Empty(Get<TreeView>(empty, "transitionTree").Nodes));
         }
 
         [Fact]
