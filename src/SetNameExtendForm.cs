@@ -74,12 +74,12 @@ namespace DraveTra.RenriMex
             if (originForm != null)
             {
                 
-                flag = originForm.NameAllreadyTaken(edtValue.Text);
+                flag = originForm.NameAlreadyTaken(edtValue.Text);
             }
             if (originForm2 != null)
             {
 
-                flag = originForm2.NameAllreadyTaken(edtValue.Text);
+                flag = originForm2.NameAlreadyTaken(edtValue.Text);
             }
 
             if (edtValue.Text == "" || edtValue.Text.Contains("\\") || edtValue.Text.Contains("/") || flag == true)

@@ -43,9 +43,9 @@ namespace DraveTra.RenriMex
         IniData sharedIni;
 
         List<UserProfile> Configurations;
-        int _OldKitID = 0;
+        int _OldExportIndex = 0;
         SetNameExtendForm _SetNameDlg;
-        bool importrowvalidated;
+        bool _filterCellEditing;
         DraveTra.RenriMex.Kernel.BomExporter RenriMex;
 
         FileIniDataParser parser = new FileIniDataParser();
@@ -55,7 +55,7 @@ namespace DraveTra.RenriMex
         private Button ButtonOk;
         private Button ButtonCancel;
         private Button buttonIniFolder;
-        private TextBox textBox1;
+        private TextBox textBoxDataPath;
         private GroupBox groupBoxDataPath;
         private OpenFileDialog openFileDialog;
         private GroupBox groupBoxCfgs;
@@ -66,14 +66,14 @@ namespace DraveTra.RenriMex
         private ToolTip toolTip;
         private GroupBox groupBoxExports;
         private ListBox listBoxExport;
-        private GroupBox groupBoxBomPath;
-        private TextBox textBoxSolidworksPathBom;
-        private Button buttonBomFolder;
+        private GroupBox groupBoxExportFolder;
+        private TextBox textBoxExportFolder;
+        private Button buttonExportFolder;
         private GroupBox groupBoxTemplate;
         private TextBox textBoxTemplateFile;
         private Button buttonTemplateBrowse;
         private PictureBox pictureBoxInfoTemplate;
-        private PictureBox pictureBoxInfoBomPath;
+        private PictureBox pictureBoxInfoExportFolder;
         private PictureBox pictureBoxInfoSheetWhole;
         private PictureBox pictureBoxInfoSheetPerItem;
         private RadioButton radioButtonSheetPerItem;
@@ -81,21 +81,21 @@ namespace DraveTra.RenriMex
         private GroupBox groupBoxOutputName;
         private TextBox textBoxOutputName;
         private PictureBox pictureBoxInfoOutputName;
-        private GroupBox groupBoxSaveAs;
-        private TextBox textBoxSaveAs;
-        private PictureBox pictureBoxInfoSaveAs;
-        private Button btnSIniDelMulti;
-        private Button btnSIniAddMulti;
+        private GroupBox groupBoxSheetName;
+        private TextBox textBoxSheetName;
+        private PictureBox pictureBoxInfoSheetName;
+        private Button buttonRemoveExport;
+        private Button buttonAddExport;
         private GroupBox groupBoxExportOptions;
         private FolderBrowserDialog folderBrowserDialog;
-        private GroupBox groupBoxConfigNames;
-        private DataGridView dataGridViewConfigNames;
-        private Label labelConfigNames;
+        private GroupBox groupBoxBomFilter;
+        private DataGridView dataGridViewExportFilter;
+        private Label labelExportFilter;
         private GroupBox groupBoxConfigFiles;
         private ComboBox comboBoxConfigFiles;
-        private Label labelActiveConfiguration;
-        private ComboBox tcfgpowfiles;
-        private PictureBox pictureBoxInfoActiveConfiguration;
+        private Label labelLogicalConnection;
+        private ComboBox comboBoxLogicalConnection;
+        private PictureBox pictureBoxInfoLogicalConnection;
         private PictureBox pictureBoxInfoUseColors;
         private CheckBox checkBoxUseColors;
         private Panel panelSecondColor;
@@ -104,9 +104,9 @@ namespace DraveTra.RenriMex
         private GroupBox groupBoxColors;
         private Label labelFirstColor;
         private Label labelSecondColor;
-        private GroupBox groupBoxExportPrio;
-        private PictureBox pictureBoxInfoExportPrio;
-        private ComboBox comboBoxDeltasieCheckin;
+        private GroupBox groupBoxExistingFiles;
+        private PictureBox pictureBoxInfoOverwriteMode;
+        private ComboBox comboBoxOverwriteMode;
         internal Panel bottomBar;
         internal Panel bottomBarTopLine;
         internal Panel headerPanel;
@@ -114,46 +114,46 @@ namespace DraveTra.RenriMex
         internal Label headerTitleLabel;
         internal Panel headerBottomLine;
         internal Panel contentPanel;
-        private RadioButton radioButtonOutformatDefault;
-        private RadioButton radioButtonOutformat2;
-        private RadioButton radioButtonOutformat1;
-        private PictureBox pictureBoxInfoOutformat;
-        private GroupBox groupBoxOutformat;
+        private RadioButton radioButtonAllComponents;
+        private RadioButton radioButtonAssembliesOnly;
+        private RadioButton radioButtonPartsOnly;
+        private PictureBox pictureBoxInfoRowsToExport;
+        private GroupBox groupBoxRowsToExport;
         private PictureBox pictureBoxInfoConfigCut;
         private CheckBox ckbConfigCut;
         private Label lblIniReadonly;
         private GroupBox groupBoxPdmSettings;
-        private PictureBox pictureBoxInfoPdmOption2;
-        private PictureBox pictureBoxInfoPdmOption1;
-        private CheckBox checkBoxPdmOption2;
-        private CheckBox checkBoxPdmOption1;
-        private DataGridViewTextBoxColumn columnKeyName;
-        private DataGridViewTextBoxColumn columnDescription;
-        private DataGridViewComboBoxColumn columnLevel;
-        private CheckBox checkBoxExportPrio;
+        private PictureBox pictureBoxInfoPdmSetReference;
+        private PictureBox pictureBoxInfoPdmFileCheckIn;
+        private CheckBox checkBoxPdmSetReference;
+        private CheckBox checkBoxPdmFileCheckIn;
+        private DataGridViewTextBoxColumn columnProperty;
+        private DataGridViewTextBoxColumn columnValue;
+        private DataGridViewComboBoxColumn columnLogic;
+        private CheckBox checkBoxOverwrite;
         private Button buttonTransitions;
         private TextBox textBoxTransitions;
         private Button buttonClearTransitions;
-        private Label labelConfigurationName;
-        private CheckBox checkBoxFirstValue;
-        private PictureBox pictureBoxInfoFirstValue;
-        private TextBox textBoxSecondValue;
-        private CheckBox checkBoxSecondValue;
-        private PictureBox pictureBoxInfoSecondValue;
-        private TextBox textBoxFirstValue;
-        private Label labelSecondValue;
-        private Label labelFirstValue;
+        private Label labelBomFilterPattern;
+        private CheckBox checkBoxDissolve;
+        private PictureBox pictureBoxInfoDissolve;
+        private TextBox textBoxBalloonColumn;
+        private CheckBox checkBoxBalloon;
+        private PictureBox pictureBoxInfoBalloon;
+        private TextBox textBoxAmountColumn;
+        private Label labelBalloonColumn;
+        private Label labelAmountColumn;
         private Label labelHidden2;
         private ComboBox comboBoxHidden2;
         private Label labelHidden1;
         private ComboBox comboBoxHidden1;
-        private ComboBox comboBoxConfigurationName;
-        private DataGridView dataGridViewImports;
-        private Label labelImports;
-        private GroupBox groupBoxImports;
-        private DataGridViewCheckBoxColumn columnImportActive;
-        private DataGridViewTextBoxColumn columnImportFileType;
-        private DataGridViewTextBoxColumn columnImportRule;
+        private ComboBox comboBoxBomFilterPattern;
+        private DataGridView dataGridViewExportFormats;
+        private Label labelExportFormats;
+        private GroupBox groupBoxExportFormats;
+        private DataGridViewCheckBoxColumn columnFormatActive;
+        private DataGridViewTextBoxColumn columnFormat;
+        private DataGridViewTextBoxColumn columnFormatFolder;
 
         public frmSettings(DraveTra.RenriMex.Kernel.BomExporter renriMex)
         {
@@ -174,7 +174,7 @@ namespace DraveTra.RenriMex
             RenriMex.DraveTraLib.GetDataPath("CPWBom", ref sFile);
             Configurations = new List<UserProfile>();
 
-            textBox1.Text = sFile;
+            textBoxDataPath.Text = sFile;
 
             FillDirectoryIniFiles();
 
@@ -271,7 +271,7 @@ Bitte {0} überprüfen!", sIni),
                 }
             }
 
-            _OldKitID = -1;
+            _OldExportIndex = -1;
             listBoxExport.Items.Clear();
             if (!bEndProg)
             {
@@ -299,7 +299,7 @@ Bitte {0} überprüfen!", sIni),
 
         private void ReadIniFile()
         {
-            string[] includePowfilenames;
+            string[] exportItemNames;
             UserProfile itemSettings = new UserProfile();
             itemSettings.Name = "Settings";
 
@@ -334,24 +334,24 @@ Bitte {0} überprüfen!", sIni),
 
             Configurations.Add(itemSettings);
 
-            includePowfilenames = itemSettings.ExportItems.Split(";".ToCharArray());
+            exportItemNames = itemSettings.ExportItems.Split(";".ToCharArray());
             string itemConfigurationName = "";
-            for (int i = 0; i <= includePowfilenames.GetUpperBound(0); i++)
+            for (int i = 0; i <= exportItemNames.GetUpperBound(0); i++)
             {
-                itemConfigurationName = includePowfilenames.GetValue(i).ToString();
+                itemConfigurationName = exportItemNames[i];
                 itemSettings = new UserProfile();
                 itemSettings.Name = itemConfigurationName;
 
                 SectionData foundSection = null;
-                if (sharedIni.Sections.Cast<SectionData>().Where(section => section.SectionName.Equals(itemConfigurationName)).Any())
+                if (sharedIni.Sections.Where(section => section.SectionName.Equals(itemConfigurationName)).Any())
                 {
-                    foundSection = sharedIni.Sections.Cast<SectionData>().Where(section => section.SectionName.Equals(itemConfigurationName)).First();
+                    foundSection = sharedIni.Sections.Where(section => section.SectionName.Equals(itemConfigurationName)).First();
                 }
                 if (foundSection != null)
                 {
                     foreach (KeyData currentKey in foundSection.Keys)
                     {
-                        var key = currentKey.KeyName.ToString().ToLower();
+                        var key = currentKey.KeyName.ToLower();
                         if (key == StringLookup.Get(8862))
                         {
                             itemSettings.TemplatePath = currentKey.Value;
@@ -479,20 +479,20 @@ Bitte {0} überprüfen!", sIni),
             }
             if (listBoxExport.Items.Count > 0)
             {
-                FillDetailsTable((string)listBoxExport.Items[0]);
-                _OldKitID = 0;
+                FillExportDetails((string)listBoxExport.Items[0]);
+                _OldExportIndex = 0;
                 listBoxExport.SelectedIndex = 0;
             }
             else
             {
                 listBoxExport.SelectedIndex = -1;
-                _OldKitID = -1;
+                _OldExportIndex = -1;
                 PartiallyDisableControls(true);
             }
         }
 
 
-        private void FillDetailsTable(string sKeyAsp)
+        private void FillExportDetails(string sExportName)
         {
             UserProfile tc = null;
 
@@ -500,54 +500,54 @@ Bitte {0} überprüfen!", sIni),
             {
                 tc = Configurations[i];
 
-                if (tc.Name == sKeyAsp)
+                if (tc.Name == sExportName)
                 {
-                    dataGridViewConfigNames.Rows.Clear();
+                    dataGridViewExportFilter.Rows.Clear();
 
-                    string[] subkeysf = tc.ExportfilterProperty.Split(';');
-                    string[] subkeysd = tc.ExportfilterFilterValue.Split(';');
-                    string[] subkeysl = tc.ExportfilterLogics == string.Empty ? new string[subkeysf.Length] : tc.ExportfilterLogics.Split(';');
+                    string[] filterProperties = tc.ExportfilterProperty.Split(';');
+                    string[] filterValues = tc.ExportfilterFilterValue.Split(';');
+                    string[] filterLogics = tc.ExportfilterLogics == string.Empty ? new string[filterProperties.Length] : tc.ExportfilterLogics.Split(';');
 
-                    for (int x = 0; x <= subkeysf.GetUpperBound(0); x++)
+                    for (int x = 0; x <= filterProperties.GetUpperBound(0); x++)
                     {
-                        if (subkeysf[x].ToString() != @"")
+                        if (filterProperties[x] != @"")
                         {
                             DataGridViewRow row = new DataGridViewRow();
 
-                            int r = dataGridViewConfigNames.Rows.Add(row);
+                            int r = dataGridViewExportFilter.Rows.Add(row);
 
-                            dataGridViewConfigNames.Rows[r].Cells[0].Value = subkeysf[x].ToString();
-                            dataGridViewConfigNames.Rows[r].Cells[1].Value = x < subkeysd.Length ? subkeysd[x].ToString() : "";
-                            dataGridViewConfigNames.Rows[r].Cells[2].Value = x >= subkeysl.Length || subkeysl[x] == null ? @"Alle" : subkeysl[x].ToString();
+                            dataGridViewExportFilter.Rows[r].Cells[0].Value = filterProperties[x];
+                            dataGridViewExportFilter.Rows[r].Cells[1].Value = x < filterValues.Length ? filterValues[x] : "";
+                            dataGridViewExportFilter.Rows[r].Cells[2].Value = x >= filterLogics.Length || filterLogics[x] == null ? @"Alle" : filterLogics[x];
                         }
                     }
 
                     if (tc.ExportfilterLogicalConnection == "")
                     {
-                        tcfgpowfiles.SelectedItem = "all";
+                        comboBoxLogicalConnection.SelectedItem = "all";
                     }
                     else
                     {
-                        tcfgpowfiles.SelectedItem = tc.ExportfilterLogicalConnection;
+                        comboBoxLogicalConnection.SelectedItem = tc.ExportfilterLogicalConnection;
                     }
-                    textBoxSaveAs.Text = tc.WorkSheetName;
+                    textBoxSheetName.Text = tc.WorkSheetName;
                     textBoxTemplateFile.Text = tc.TemplatePath;
                     textBoxOutputName.Text = tc.FileName;
-                    textBoxSolidworksPathBom.Text = tc.ExportFolder;
+                    textBoxExportFolder.Text = tc.ExportFolder;
                     textBoxTransitions.Text = tc.PdmTransitions;
 
-                    comboBoxConfigurationName.Items.Clear();
-                    comboBoxConfigurationName.Items.Add(StringLookup.Get(1348));
-                    comboBoxConfigurationName.Items.Add(StringLookup.Get(9618));
-                    comboBoxConfigurationName.Items.Add(StringLookup.Get(9656));
-                    comboBoxConfigurationName.Items.Add(StringLookup.Get(9738));
+                    comboBoxBomFilterPattern.Items.Clear();
+                    comboBoxBomFilterPattern.Items.Add(StringLookup.Get(1348));
+                    comboBoxBomFilterPattern.Items.Add(StringLookup.Get(9618));
+                    comboBoxBomFilterPattern.Items.Add(StringLookup.Get(9656));
+                    comboBoxBomFilterPattern.Items.Add(StringLookup.Get(9738));
 
                     bool found = false;
-                    for (int j = 0; j < comboBoxConfigurationName.Items.Count; j++)
+                    for (int j = 0; j < comboBoxBomFilterPattern.Items.Count; j++)
                     {
-                        if (comboBoxConfigurationName.Items[j].ToString().ToLower().Equals(tc.PdmBomFilterPattern.ToLower()))
+                        if (comboBoxBomFilterPattern.Items[j].ToString().ToLower().Equals(tc.PdmBomFilterPattern.ToLower()))
                         {
-                            comboBoxConfigurationName.SelectedIndex = j;
+                            comboBoxBomFilterPattern.SelectedIndex = j;
                             found = true;
                             break;
                         }
@@ -557,33 +557,33 @@ Bitte {0} überprüfen!", sIni),
                     {
                         if (tc.PdmBomFilterPattern == string.Empty)
                         {
-                            comboBoxConfigurationName.SelectedIndex = 0;
+                            comboBoxBomFilterPattern.SelectedIndex = 0;
                         }
                         else
                         {
-                            comboBoxConfigurationName.Text = tc.PdmBomFilterPattern;
+                            comboBoxBomFilterPattern.Text = tc.PdmBomFilterPattern;
                         }
                     }
-                    dataGridViewImports.Rows.Clear();
+                    dataGridViewExportFormats.Rows.Clear();
                     if (tc.ExportFormats == string.Empty || tc.ExportFormats == null)
                     {
-                        dataGridViewImports.Rows.Add(false, StringLookup.Get(9842), "");
-                        dataGridViewImports.Rows.Add(false, StringLookup.Get(9856), "");
+                        dataGridViewExportFormats.Rows.Add(false, StringLookup.Get(9842), "");
+                        dataGridViewExportFormats.Rows.Add(false, StringLookup.Get(9856), "");
                     }
                     else
                     {
 
-                        List<string> includefilesUsed = new List<string>();
+                        List<string> usedFormats = new List<string>();
 
-                        foreach (string importSetting in tc.ExportFormats.Split(';'))
+                        foreach (string exportFormat in tc.ExportFormats.Split(';'))
                         {
-                            string[] importSettingFields = importSetting.Split('|');
+                            string[] exportFormatFields = exportFormat.Split('|');
 
-                            if (!includefilesUsed.Contains(importSettingFields[1]))
+                            if (!usedFormats.Contains(exportFormatFields[1]))
                             {
-                                dataGridViewImports.Rows.Add(Convert.ToBoolean(importSettingFields[0]), importSettingFields[1], importSettingFields[2]);
+                                dataGridViewExportFormats.Rows.Add(Convert.ToBoolean(exportFormatFields[0]), exportFormatFields[1], exportFormatFields[2]);
 
-                                includefilesUsed.Add(importSettingFields[1]);
+                                usedFormats.Add(exportFormatFields[1]);
                             }
                         }
                     }
@@ -608,55 +608,55 @@ Bitte {0} überprüfen!", sIni),
 
                     if (tc.PDM_FileCheckIn)
                     {
-                        checkBoxPdmOption1.Checked = true;
+                        checkBoxPdmFileCheckIn.Checked = true;
                     }
                     else
                     {
-                        checkBoxPdmOption1.Checked = false;
+                        checkBoxPdmFileCheckIn.Checked = false;
                     }
 
                     if (tc.PDM_SetReference)
                     {
-                        checkBoxPdmOption2.Checked = true;
+                        checkBoxPdmSetReference.Checked = true;
                     }
                     else
                     {
-                        checkBoxPdmOption2.Checked = false;
+                        checkBoxPdmSetReference.Checked = false;
                     }
 
                     if (tc.Overwrite)
                     {
-                        checkBoxExportPrio.Checked = true;
+                        checkBoxOverwrite.Checked = true;
                     }
                     else
                     {
-                        checkBoxExportPrio.Checked = false;
+                        checkBoxOverwrite.Checked = false;
                     }
 
                     if (tc.Dissolve)
                     {
-                        checkBoxFirstValue.Checked = true;
+                        checkBoxDissolve.Checked = true;
                     }
                     else
                     {
-                        checkBoxFirstValue.Checked = false;
+                        checkBoxDissolve.Checked = false;
                     }
 
                     if (tc.Balloon)
                     {
-                        checkBoxSecondValue.Checked = true;
+                        checkBoxBalloon.Checked = true;
                     }
                     else
                     {
-                        checkBoxSecondValue.Checked = false;
+                        checkBoxBalloon.Checked = false;
                     }
 
-                    textBoxFirstValue.Text = tc.ColAmount;
-                    textBoxSecondValue.Text = tc.ColBalloon;
-                    textBoxFirstValue.Enabled = checkBoxFirstValue.Checked;
-                    textBoxSecondValue.Enabled = checkBoxSecondValue.Checked;
+                    textBoxAmountColumn.Text = tc.ColAmount;
+                    textBoxBalloonColumn.Text = tc.ColBalloon;
+                    textBoxAmountColumn.Enabled = checkBoxDissolve.Checked;
+                    textBoxBalloonColumn.Enabled = checkBoxBalloon.Checked;
 
-                    string[] rgb = tc.Color1.ToString().Split(',');
+                    string[] rgb = tc.Color1.Split(',');
                     if (rgb.Length == 3)
                     {
                         try
@@ -676,7 +676,7 @@ Bitte {0} überprüfen!", sIni),
                         panelFirstColor.BackColor = Color.White;
                     }
 
-                    rgb = tc.Color2.ToString().Split(',');
+                    rgb = tc.Color2.Split(',');
                     if (rgb.Length == 3)
                     {
                         try
@@ -699,36 +699,36 @@ Bitte {0} überprüfen!", sIni),
                     switch (tc.ExportBomFilter)
                     {
                         case 1:
-                            radioButtonOutformat1.Checked = true;
+                            radioButtonPartsOnly.Checked = true;
                             break;
                         case 2:
-                            radioButtonOutformat2.Checked = true;
+                            radioButtonAssembliesOnly.Checked = true;
                             break;
                         default:
-                            radioButtonOutformatDefault.Checked = true;
+                            radioButtonAllComponents.Checked = true;
                             break;
                     }
 
                     if (tc.OverwriteMode == StringLookup.Get(9870))
                     {
-                        comboBoxDeltasieCheckin.SelectedIndex = 0;
+                        comboBoxOverwriteMode.SelectedIndex = 0;
                     }
                     else if (tc.OverwriteMode == "Revision")
                     {
-                        comboBoxDeltasieCheckin.SelectedIndex = 1;
+                        comboBoxOverwriteMode.SelectedIndex = 1;
                     }
                     else if (tc.OverwriteMode == StringLookup.Get(9884))
                     {
-                        comboBoxDeltasieCheckin.SelectedIndex = 2;
+                        comboBoxOverwriteMode.SelectedIndex = 2;
                     }
                     else if (tc.OverwriteMode == string.Empty)
                     {
-                        comboBoxDeltasieCheckin.SelectedIndex = 1;
+                        comboBoxOverwriteMode.SelectedIndex = 1;
                     }
                     else
                     {
-                        int index = comboBoxDeltasieCheckin.Items.Add(tc.OverwriteMode);
-                        comboBoxDeltasieCheckin.SelectedIndex = index;
+                        int index = comboBoxOverwriteMode.Items.Add(tc.OverwriteMode);
+                        comboBoxOverwriteMode.SelectedIndex = index;
                     }
                 }
             }
@@ -736,7 +736,7 @@ Bitte {0} überprüfen!", sIni),
 
         private void ListBoxExport_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (listBoxExport.SelectedIndex == _OldKitID)
+            if (listBoxExport.SelectedIndex == _OldExportIndex)
             {
                 return;
             }
@@ -744,35 +744,35 @@ Bitte {0} überprüfen!", sIni),
 
             if (!ValidateFields())
             {
-                listBoxExport.SelectedIndex = _OldKitID;
+                listBoxExport.SelectedIndex = _OldExportIndex;
                 return;
             }
 
 
-            Save4RowDataChanges();
+            SaveExportDetails();
 
-            _OldKitID = listBoxExport.SelectedIndex;
-            FillDetailsTable((string)listBoxExport.SelectedItem);
+            _OldExportIndex = listBoxExport.SelectedIndex;
+            FillExportDetails((string)listBoxExport.SelectedItem);
         }
 
-        private void Save4RowDataChanges()
+        private void SaveExportDetails()
         {
-            string sKitName = "";
+            string sExportName = "";
             int index = -1;
 
-            if (_OldKitID == -1 || _OldKitID >= listBoxExport.Items.Count)
+            if (_OldExportIndex == -1 || _OldExportIndex >= listBoxExport.Items.Count)
             {
                 return;
             }
 
-            sKitName = (string)listBoxExport.Items[_OldKitID];
+            sExportName = (string)listBoxExport.Items[_OldExportIndex];
 
             UserProfile tc = null;
 
             for (int i = 0; i <= Configurations.Count - 1; i++)
             {
 
-                if (Configurations[i].Name == sKitName)
+                if (Configurations[i].Name == sExportName)
                 {
                     tc = Configurations[i];
                     index = i;
@@ -781,59 +781,54 @@ Bitte {0} überprüfen!", sIni),
 
             }
 
-            tc.PdmBomFilterPattern = comboBoxConfigurationName.Text;
+            tc.PdmBomFilterPattern = comboBoxBomFilterPattern.Text;
             tc.TemplatePath = textBoxTemplateFile.Text;
             tc.FileName = textBoxOutputName.Text;
-            tc.WorkSheetName = textBoxSaveAs.Text;
-            tc.ExportFolder = textBoxSolidworksPathBom.Text;
-            tc.PDM_FileCheckIn = checkBoxPdmOption1.Checked;
-            tc.PDM_SetReference = checkBoxPdmOption2.Checked;
-            tc.Overwrite = checkBoxExportPrio.Checked;
-            tc.Dissolve = checkBoxFirstValue.Checked;
-            tc.Balloon = checkBoxSecondValue.Checked;
-            tc.ColAmount = textBoxFirstValue.Text;
-            tc.ColBalloon = textBoxSecondValue.Text;
+            tc.WorkSheetName = textBoxSheetName.Text;
+            tc.ExportFolder = textBoxExportFolder.Text;
+            tc.PDM_FileCheckIn = checkBoxPdmFileCheckIn.Checked;
+            tc.PDM_SetReference = checkBoxPdmSetReference.Checked;
+            tc.Overwrite = checkBoxOverwrite.Checked;
+            tc.Dissolve = checkBoxDissolve.Checked;
+            tc.Balloon = checkBoxBalloon.Checked;
+            tc.ColAmount = textBoxAmountColumn.Text;
+            tc.ColBalloon = textBoxBalloonColumn.Text;
             tc.PdmTransitions = textBoxTransitions.Text;
 
-            string[] keysf = new string[dataGridViewConfigNames.Rows.Count];
-            string[] keysd = new string[dataGridViewConfigNames.Rows.Count];
-            string[] keysl = new string[dataGridViewConfigNames.Rows.Count];
+            string[] filterProperties = new string[dataGridViewExportFilter.Rows.Count];
+            string[] filterValues = new string[dataGridViewExportFilter.Rows.Count];
+            string[] filterLogics = new string[dataGridViewExportFilter.Rows.Count];
 
-            for (int i = 0; i < dataGridViewConfigNames.Rows.Count; i++)
+            for (int i = 0; i < dataGridViewExportFilter.Rows.Count; i++)
             {
-                DataGridViewRow row = dataGridViewConfigNames.Rows[i];
+                DataGridViewRow row = dataGridViewExportFilter.Rows[i];
 
-                keysf[i] = row.Cells[0].FormattedValue.ToString();
-                keysd[i] = row.Cells[1].FormattedValue.ToString();
-                keysl[i] = row.Cells[2].FormattedValue.ToString();
+                filterProperties[i] = row.Cells[0].FormattedValue.ToString();
+                filterValues[i] = row.Cells[1].FormattedValue.ToString();
+                filterLogics[i] = row.Cells[2].FormattedValue.ToString();
             }
-            string sStrKeyf = string.Join(";", keysf);
-            string sStrKeyd = string.Join(";", keysd);
-            string sStrKeyl = string.Join(";", keysl);
-            tc.ExportfilterProperty = sStrKeyf;
-            tc.ExportfilterFilterValue = sStrKeyd;
-            tc.ExportfilterLogics = sStrKeyl;
-            tc.ExportfilterLogicalConnection = tcfgpowfiles.Text;
+            tc.ExportfilterProperty = string.Join(";", filterProperties);
+            tc.ExportfilterFilterValue = string.Join(";", filterValues);
+            tc.ExportfilterLogics = string.Join(";", filterLogics);
+            tc.ExportfilterLogicalConnection = comboBoxLogicalConnection.Text;
 
             int i2;
-            List<string> strInclFiles = new List<string>();
+            List<string> exportFormats = new List<string>();
 
-            for (i2 = 0; i2 < dataGridViewImports.Rows.Count; i2++)
+            for (i2 = 0; i2 < dataGridViewExportFormats.Rows.Count; i2++)
             {
-                DataGridViewRow row = dataGridViewImports.Rows[i2];
+                DataGridViewRow row = dataGridViewExportFormats.Rows[i2];
 
-                strInclFiles.Add(row.Cells[0].FormattedValue.ToString() + StringLookup.Get(7610) + row.Cells[1].FormattedValue.ToString() + StringLookup.Get(7610) + row.Cells[2].FormattedValue.ToString());
+                exportFormats.Add(row.Cells[0].FormattedValue.ToString() + StringLookup.Get(7610) + row.Cells[1].FormattedValue.ToString() + StringLookup.Get(7610) + row.Cells[2].FormattedValue.ToString());
             }
-            tc.ExportFormats = string.Join(";", strInclFiles.ToArray());
+            tc.ExportFormats = string.Join(";", exportFormats.ToArray());
 
             tc.FormatCondition = checkBoxUseColors.Checked;
 
-            string sRGBColors = string.Format(@"{0},{1},{2}", panelFirstColor.BackColor.R, panelFirstColor.BackColor.G, panelFirstColor.BackColor.B);
-            string hGbColors = string.Format(@"{0},{1},{2}", panelSecondColor.BackColor.R, panelSecondColor.BackColor.G, panelSecondColor.BackColor.B);
-            tc.Color1 = sRGBColors;
-            tc.Color2 = hGbColors;
+            tc.Color1 = string.Format(@"{0},{1},{2}", panelFirstColor.BackColor.R, panelFirstColor.BackColor.G, panelFirstColor.BackColor.B);
+            tc.Color2 = string.Format(@"{0},{1},{2}", panelSecondColor.BackColor.R, panelSecondColor.BackColor.G, panelSecondColor.BackColor.B);
 
-            switch (comboBoxDeltasieCheckin.SelectedIndex)
+            switch (comboBoxOverwriteMode.SelectedIndex)
             {
                 case 0:
                     {
@@ -852,7 +847,7 @@ Bitte {0} überprüfen!", sIni),
                     }
                 default:
                     {
-                        tc.OverwriteMode = comboBoxDeltasieCheckin.Items[comboBoxDeltasieCheckin.SelectedIndex].ToString();
+                        tc.OverwriteMode = comboBoxOverwriteMode.Items[comboBoxOverwriteMode.SelectedIndex].ToString();
                         break;
                     }
             }
@@ -866,11 +861,11 @@ Bitte {0} überprüfen!", sIni),
                 tc.UsePages = true;
             }
 
-            if (radioButtonOutformat1.Checked)
+            if (radioButtonPartsOnly.Checked)
             {
                 tc.ExportBomFilter = 1;
             }
-            else if (radioButtonOutformat2.Checked)
+            else if (radioButtonAssembliesOnly.Checked)
             {
                 tc.ExportBomFilter = 2;
             }
@@ -904,7 +899,7 @@ Bitte {0} überprüfen!", sIni),
             Close();
         }
 
-        private void btnSIniAddMulti_Click(object sender, EventArgs e)
+        private void buttonAddExport_Click(object sender, EventArgs e)
         {
             FullyDisableControls();
             _SetNameDlg.BringToFront();
@@ -915,7 +910,7 @@ Bitte {0} überprüfen!", sIni),
         {
             groupBoxCfgs.Enabled = false;
             groupBoxExports.Enabled = false;
-            groupBoxConfigNames.Enabled = false;
+            groupBoxBomFilter.Enabled = false;
             ButtonOk.Enabled = false;
         }
 
@@ -923,7 +918,7 @@ Bitte {0} überprüfen!", sIni),
         {
             groupBoxCfgs.Enabled = true;
             groupBoxExports.Enabled = true;
-            groupBoxConfigNames.Enabled = true;
+            groupBoxBomFilter.Enabled = true;
             ButtonOk.Enabled = true;
         }
 
@@ -931,23 +926,23 @@ Bitte {0} überprüfen!", sIni),
         {
             groupBoxTemplate.Enabled = false;
             groupBoxOutputName.Enabled = false;
-            groupBoxSaveAs.Enabled = false;
-            groupBoxBomPath.Enabled = false;
+            groupBoxSheetName.Enabled = false;
+            groupBoxExportFolder.Enabled = false;
             groupBoxExportOptions.Enabled = false;
-            groupBoxExportPrio.Enabled = false;
+            groupBoxExistingFiles.Enabled = false;
 
             if (bEnableExportAddRemove)
             {
-                btnSIniAddMulti.Enabled = true;
-                btnSIniDelMulti.Enabled = true;
+                buttonAddExport.Enabled = true;
+                buttonRemoveExport.Enabled = true;
             }
             else
             {
-                btnSIniAddMulti.Enabled = false;
-                btnSIniDelMulti.Enabled = false;
+                buttonAddExport.Enabled = false;
+                buttonRemoveExport.Enabled = false;
             }
 
-            groupBoxConfigNames.Enabled = false;
+            groupBoxBomFilter.Enabled = false;
             ckbConfigNoCfgAll.Enabled = false;
             ckbMissingValuesInConfignameIgnore.Enabled = false;
             ckbConfigCut.Enabled = false;
@@ -959,14 +954,14 @@ Bitte {0} überprüfen!", sIni),
         {
             groupBoxTemplate.Enabled = true;
             groupBoxOutputName.Enabled = true;
-            groupBoxSaveAs.Enabled = true;
-            groupBoxBomPath.Enabled = true;
+            groupBoxSheetName.Enabled = true;
+            groupBoxExportFolder.Enabled = true;
             groupBoxExportOptions.Enabled = true;
-            groupBoxExportPrio.Enabled = true;
-            btnSIniAddMulti.Enabled = true;
-            btnSIniDelMulti.Enabled = true;
+            groupBoxExistingFiles.Enabled = true;
+            buttonAddExport.Enabled = true;
+            buttonRemoveExport.Enabled = true;
 
-            groupBoxConfigNames.Enabled = true;
+            groupBoxBomFilter.Enabled = true;
             ckbConfigNoCfgAll.Enabled = true;
             ckbMissingValuesInConfignameIgnore.Enabled = true;
             ckbConfigCut.Enabled = true;
@@ -979,15 +974,15 @@ Bitte {0} überprüfen!", sIni),
         }
 
 
-        public bool NameAllreadyTaken(string sNameIN)
+        public bool NameAlreadyTaken(string sName)
         {
             bool retVal = false;
             try
             {
-                for (int nKitCnt = 0; nKitCnt <= listBoxExport.Items.Count - 1; nKitCnt++)
+                for (int nExportIndex = 0; nExportIndex <= listBoxExport.Items.Count - 1; nExportIndex++)
                 {
 
-                    if (listBoxExport.Items[nKitCnt].ToString() == sNameIN)
+                    if (listBoxExport.Items[nExportIndex].ToString() == sName)
                     {
                         retVal = true;
                         break;
@@ -1029,20 +1024,20 @@ Bitte {0} überprüfen!", sIni),
             Configurations.Add(item);
             listBoxExport.Items.Add(sName);
 
-            Save4RowDataChanges();
-            _OldKitID = -1;
-            FillDetailsTable(sName);
+            SaveExportDetails();
+            _OldExportIndex = -1;
+            FillExportDetails(sName);
             PartiallyEnableControls();
             listBoxExport.SelectedIndex = listBoxExport.Items.Count - 1;
         }
 
-        private void RemoveNewExport(string sName)
+        private void RemoveExport(string sName)
         {
             UserProfile item = null;
 
-            for (int nKitCnt = 0; nKitCnt <= Configurations.Count - 1; nKitCnt++)
+            for (int nExportIndex = 0; nExportIndex <= Configurations.Count - 1; nExportIndex++)
             {
-                item = Configurations[nKitCnt];
+                item = Configurations[nExportIndex];
 
                 if (item.Name.ToLower() == (sName.ToLower()))
                 {
@@ -1051,13 +1046,13 @@ Bitte {0} überprüfen!", sIni),
                 }
             }
 
-            for (int nKitCnt = 0; nKitCnt <= listBoxExport.Items.Count - 1; nKitCnt++)
+            for (int nExportIndex = 0; nExportIndex <= listBoxExport.Items.Count - 1; nExportIndex++)
             {
 
-                if (listBoxExport.Items[nKitCnt].ToString().ToLower() == sName.ToLower())
+                if (listBoxExport.Items[nExportIndex].ToString().ToLower() == sName.ToLower())
                 {
-                    _OldKitID = -1;
-                    listBoxExport.Items.Remove(listBoxExport.Items[nKitCnt]);
+                    _OldExportIndex = -1;
+                    listBoxExport.Items.Remove(listBoxExport.Items[nExportIndex]);
                     break;
                 }
             }
@@ -1065,31 +1060,31 @@ Bitte {0} überprüfen!", sIni),
             if (listBoxExport.Items.Count > 0)
             {
                 listBoxExport.SelectedIndex = 0;
-                FillDetailsTable(listBoxExport.SelectedItem.ToString());
+                FillExportDetails(listBoxExport.SelectedItem.ToString());
             }
 
         }
 
-        private void btnSIniDelMulti_Click(object sender, EventArgs e)
+        private void buttonRemoveExport_Click(object sender, EventArgs e)
         {
-            string sCurrINI = "";
+            string sExportName = "";
 
             if (listBoxExport.SelectedIndex > -1)
             {
-                sCurrINI = listBoxExport.SelectedItem.ToString();
+                sExportName = listBoxExport.SelectedItem.ToString();
 
-                if (MessageBox.Show(string.Format(@"Remove '{0}' configuration naming rules?", sCurrINI), StringLookup.Get(202), MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (MessageBox.Show(string.Format(@"Remove '{0}' configuration naming rules?", sExportName), StringLookup.Get(202), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    RemoveNewExport(listBoxExport.SelectedItem.ToString());
+                    RemoveExport(listBoxExport.SelectedItem.ToString());
                 }
             }
         }
 
         private void buttonTemplateBrowse_Click(object sender, EventArgs e)
         {
-            string _dixPath = new FileInfo(textBox1.Text).Directory.FullName;
+            string _dixPath = new FileInfo(textBoxDataPath.Text).Directory.FullName;
             string selFile = "";
-            bool isExists = true;
+            bool isValidPath = true;
             FileInfo templateFile = null;
 
             _dixPath = _dixPath + @"\";
@@ -1103,10 +1098,10 @@ Bitte {0} überprüfen!", sIni),
             }
             catch
             {
-                isExists = false;
+                isValidPath = false;
             }
 
-            if (isExists)
+            if (isValidPath)
             {
                 if (templateFile.Exists)
                 {
@@ -1138,9 +1133,9 @@ Bitte {0} überprüfen!", sIni),
 
         private void FillDirectoryIniFiles()
         {
-            DirectoryInfo dirInfo = new DirectoryInfo(textBox1.Text);
+            DirectoryInfo dirInfo = new DirectoryInfo(textBoxDataPath.Text);
 
-            if (Directory.Exists(textBox1.Text))
+            if (Directory.Exists(textBoxDataPath.Text))
             {
 
                 comboBoxConfigFiles.Items.Clear();
@@ -1170,20 +1165,20 @@ Bitte {0} überprüfen!", sIni),
 
         private void ButtonIniFolder_Click(object sender, EventArgs e)
         {
-            string _settinfPath = new FileInfo(string.Format(@"{0}\DraveTra\parameter\export_landscapemanager_parameter.ini", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData).ToString())).Directory.FullName;
+            string sInitialDir = new FileInfo(string.Format(@"{0}\DraveTra\parameter\export_landscapemanager_parameter.ini", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData))).Directory.FullName;
             string selPath = "";
 
-            _settinfPath = _settinfPath + @"\";
+            sInitialDir = sInitialDir + @"\";
 
             cDialog_FolderSelect fb = new cDialog_FolderSelect();
 
-            if (String.IsNullOrEmpty(_settinfPath) == true || Directory.Exists(_settinfPath) == false)
+            if (String.IsNullOrEmpty(sInitialDir) == true || Directory.Exists(sInitialDir) == false)
             {
                 fb.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
             else
             {
-                fb.InitialDirectory = _settinfPath;
+                fb.InitialDirectory = sInitialDir;
             }
 
             fb.Title = StringLookup.Get(10628);
@@ -1196,7 +1191,7 @@ Bitte {0} überprüfen!", sIni),
                 {
                     if (RenriMex.DraveTraLib.SetDataPath(@"CPWBom", selPath) == true)
                     {
-                        textBox1.Text = selPath;
+                        textBoxDataPath.Text = selPath;
                         FillDirectoryIniFiles();
                         FormLoad();
                         if (comboBoxConfigFiles.Items.Count > 0)
@@ -1208,19 +1203,19 @@ Bitte {0} überprüfen!", sIni),
             }
         }
 
-        private void ButtonBomFolder_Click(object sender, EventArgs e)
+        private void ButtonExportFolder_Click(object sender, EventArgs e)
         {
             DirectoryInfo _dixPath = null;
-            bool isExists = true;
+            bool isValidPath = true;
 
             try
             {
-                _dixPath = new DirectoryInfo(textBoxSolidworksPathBom.Text);
+                _dixPath = new DirectoryInfo(textBoxExportFolder.Text);
 
             }
             catch
             {
-                isExists = false;
+                isValidPath = false;
             }
 
             string selPath = null;
@@ -1229,7 +1224,7 @@ Bitte {0} überprüfen!", sIni),
 
             fb.Title = StringLookup.Get(10684);
 
-            if (isExists)
+            if (isValidPath)
             {
                 if (_dixPath.Exists)
                 {
@@ -1251,7 +1246,7 @@ Bitte {0} überprüfen!", sIni),
 
                 if (Directory.Exists(selPath))
                 {
-                    textBoxSolidworksPathBom.Text = selPath;
+                    textBoxExportFolder.Text = selPath;
                 }
             }
         }
@@ -1260,7 +1255,7 @@ Bitte {0} überprüfen!", sIni),
         {
             bool result = true;
             string sErrText = StringLookup.Get(10728);
-            string sDataPath = textBox1.Text;
+            string sDataPath = textBoxDataPath.Text;
             FileInfo fInfo = new FileInfo(sDataPath);
             sDataPath = fInfo.FullName + Path.DirectorySeparatorChar;
 
@@ -1278,16 +1273,16 @@ Bitte {0} überprüfen!", sIni),
                 sErrText += StringLookup.Get(10888);
             }
 
-            if (!this.textBoxSolidworksPathBom.Text.ToLower().Contains(@":\dravetra\"))
+            if (!this.textBoxExportFolder.Text.ToLower().Contains(@":\dravetra\"))
             {
                 try
                 {
-                    if (!Directory.Exists(textBoxSolidworksPathBom.Text) && textBoxSolidworksPathBom.Text != string.Empty)
+                    if (!Directory.Exists(textBoxExportFolder.Text) && textBoxExportFolder.Text != string.Empty)
                     {
-                        Directory.CreateDirectory(textBoxSolidworksPathBom.Text);
+                        Directory.CreateDirectory(textBoxExportFolder.Text);
                     }
 
-                    if (!Directory.Exists(textBoxSolidworksPathBom.Text))
+                    if (!Directory.Exists(textBoxExportFolder.Text))
                     {
                         result = false;
                         sErrText += StringLookup.Get(10972);
@@ -1310,7 +1305,7 @@ Bitte {0} überprüfen!", sIni),
         private void SaveIniFile()
         {
             UserProfile tc = null;
-            string sIncludeNames = "";
+            string sExportItems = "";
 
             for (int i2 = 0; i2 <= Configurations.Count - 1; i2++)
             {
@@ -1349,13 +1344,13 @@ Bitte {0} überprüfen!", sIni),
 
                         for (int i = 0; i <= listBoxExport.Items.Count - 1; i++)
                         {
-                            sIncludeNames += listBoxExport.Items[i].ToString();
+                            sExportItems += listBoxExport.Items[i].ToString();
                             if (i != listBoxExport.Items.Count - 1)
                             {
-                                sIncludeNames += ";";
+                                sExportItems += ";";
                             }
                         }
-                        sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(804), sIncludeNames);
+                        sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(804), sExportItems);
                     }
                     else
                     {
@@ -1492,32 +1487,32 @@ Bitte {0} überprüfen!", sIni),
                 return;
             }
 
-            Save4RowDataChanges();
+            SaveExportDetails();
             SaveGlobalSettings();
             SaveIniFile();
         }
 
-        private void dataGridViewConfigNames_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        private void dataGridViewExportFilter_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (e.ColumnIndex == 0 && importrowvalidated && e.FormattedValue.Equals(string.Empty))
+            if (e.ColumnIndex == 0 && _filterCellEditing && e.FormattedValue.Equals(string.Empty))
             {
                 e.Cancel = true;
             }
         }
 
-        private void dataGridViewConfigNames_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        private void dataGridViewExportFilter_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            importrowvalidated = true;
-            if (e.RowIndex == dataGridViewConfigNames.Rows.Count - 1 && Convert.ToString(dataGridViewConfigNames.Rows[e.RowIndex].Cells[0].Value) == "" && e.ColumnIndex == 1)
+            _filterCellEditing = true;
+            if (e.RowIndex == dataGridViewExportFilter.Rows.Count - 1 && Convert.ToString(dataGridViewExportFilter.Rows[e.RowIndex].Cells[0].Value) == "" && e.ColumnIndex == 1)
             {
                 e.Cancel = true;
-                dataGridViewConfigNames.EndEdit();
+                dataGridViewExportFilter.EndEdit();
             }
         }
 
-        private void dataGridViewConfigNames_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        private void dataGridViewExportFilter_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            importrowvalidated = false;
+            _filterCellEditing = false;
         }
 
         private void comboBoxConfigFiles_SelectedValueChanged(object sender, EventArgs e)
@@ -1581,14 +1576,14 @@ Bitte {0} überprüfen!", sIni),
             textBoxTransitions.Text = string.Empty;
         }
 
-        private void checkBoxFirstValue_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxDissolve_CheckedChanged(object sender, EventArgs e)
         {
-            textBoxFirstValue.Enabled = checkBoxFirstValue.Checked;
+            textBoxAmountColumn.Enabled = checkBoxDissolve.Checked;
         }
 
-        private void checkBoxSecondValue_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxBalloon_CheckedChanged(object sender, EventArgs e)
         {
-            textBoxSecondValue.Enabled = checkBoxSecondValue.Checked;
+            textBoxBalloonColumn.Enabled = checkBoxBalloon.Checked;
         }
 
         protected override void Dispose(bool disposing)
@@ -1608,76 +1603,76 @@ Bitte {0} überprüfen!", sIni),
             this.ButtonOk = new System.Windows.Forms.Button();
             this.ButtonCancel = new System.Windows.Forms.Button();
             this.buttonIniFolder = new System.Windows.Forms.Button();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.textBoxDataPath = new System.Windows.Forms.TextBox();
             this.groupBoxDataPath = new System.Windows.Forms.GroupBox();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.groupBoxCfgs = new System.Windows.Forms.GroupBox();
             this.pictureBoxInfoConfigCut = new System.Windows.Forms.PictureBox();
             this.ckbConfigCut = new System.Windows.Forms.CheckBox();
             this.groupBoxExports = new System.Windows.Forms.GroupBox();
-            this.groupBoxImports = new System.Windows.Forms.GroupBox();
-            this.labelImports = new System.Windows.Forms.Label();
-            this.dataGridViewImports = new System.Windows.Forms.DataGridView();
-            this.columnImportActive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.columnImportFileType = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.columnImportRule = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.groupBoxExportFormats = new System.Windows.Forms.GroupBox();
+            this.labelExportFormats = new System.Windows.Forms.Label();
+            this.dataGridViewExportFormats = new System.Windows.Forms.DataGridView();
+            this.columnFormatActive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.columnFormat = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnFormatFolder = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.groupBoxPdmSettings = new System.Windows.Forms.GroupBox();
-            this.comboBoxConfigurationName = new System.Windows.Forms.ComboBox();
+            this.comboBoxBomFilterPattern = new System.Windows.Forms.ComboBox();
             this.labelHidden2 = new System.Windows.Forms.Label();
             this.comboBoxHidden2 = new System.Windows.Forms.ComboBox();
             this.labelHidden1 = new System.Windows.Forms.Label();
             this.comboBoxHidden1 = new System.Windows.Forms.ComboBox();
-            this.labelConfigurationName = new System.Windows.Forms.Label();
+            this.labelBomFilterPattern = new System.Windows.Forms.Label();
             this.buttonClearTransitions = new System.Windows.Forms.Button();
             this.textBoxTransitions = new System.Windows.Forms.TextBox();
             this.buttonTransitions = new System.Windows.Forms.Button();
-            this.pictureBoxInfoPdmOption2 = new System.Windows.Forms.PictureBox();
-            this.pictureBoxInfoPdmOption1 = new System.Windows.Forms.PictureBox();
-            this.checkBoxPdmOption2 = new System.Windows.Forms.CheckBox();
-            this.checkBoxPdmOption1 = new System.Windows.Forms.CheckBox();
-            this.groupBoxExportPrio = new System.Windows.Forms.GroupBox();
-            this.checkBoxExportPrio = new System.Windows.Forms.CheckBox();
-            this.pictureBoxInfoExportPrio = new System.Windows.Forms.PictureBox();
-            this.comboBoxDeltasieCheckin = new System.Windows.Forms.ComboBox();
-            this.groupBoxConfigNames = new System.Windows.Forms.GroupBox();
-            this.pictureBoxInfoActiveConfiguration = new System.Windows.Forms.PictureBox();
-            this.groupBoxOutformat = new System.Windows.Forms.GroupBox();
-            this.pictureBoxInfoOutformat = new System.Windows.Forms.PictureBox();
-            this.radioButtonOutformat1 = new System.Windows.Forms.RadioButton();
-            this.radioButtonOutformatDefault = new System.Windows.Forms.RadioButton();
-            this.radioButtonOutformat2 = new System.Windows.Forms.RadioButton();
-            this.labelActiveConfiguration = new System.Windows.Forms.Label();
-            this.tcfgpowfiles = new System.Windows.Forms.ComboBox();
-            this.dataGridViewConfigNames = new System.Windows.Forms.DataGridView();
-            this.columnKeyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.columnDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.columnLevel = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.labelConfigNames = new System.Windows.Forms.Label();
+            this.pictureBoxInfoPdmSetReference = new System.Windows.Forms.PictureBox();
+            this.pictureBoxInfoPdmFileCheckIn = new System.Windows.Forms.PictureBox();
+            this.checkBoxPdmSetReference = new System.Windows.Forms.CheckBox();
+            this.checkBoxPdmFileCheckIn = new System.Windows.Forms.CheckBox();
+            this.groupBoxExistingFiles = new System.Windows.Forms.GroupBox();
+            this.checkBoxOverwrite = new System.Windows.Forms.CheckBox();
+            this.pictureBoxInfoOverwriteMode = new System.Windows.Forms.PictureBox();
+            this.comboBoxOverwriteMode = new System.Windows.Forms.ComboBox();
+            this.groupBoxBomFilter = new System.Windows.Forms.GroupBox();
+            this.pictureBoxInfoLogicalConnection = new System.Windows.Forms.PictureBox();
+            this.groupBoxRowsToExport = new System.Windows.Forms.GroupBox();
+            this.pictureBoxInfoRowsToExport = new System.Windows.Forms.PictureBox();
+            this.radioButtonPartsOnly = new System.Windows.Forms.RadioButton();
+            this.radioButtonAllComponents = new System.Windows.Forms.RadioButton();
+            this.radioButtonAssembliesOnly = new System.Windows.Forms.RadioButton();
+            this.labelLogicalConnection = new System.Windows.Forms.Label();
+            this.comboBoxLogicalConnection = new System.Windows.Forms.ComboBox();
+            this.dataGridViewExportFilter = new System.Windows.Forms.DataGridView();
+            this.columnProperty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnLogic = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.labelExportFilter = new System.Windows.Forms.Label();
             this.groupBoxExportOptions = new System.Windows.Forms.GroupBox();
-            this.labelSecondValue = new System.Windows.Forms.Label();
-            this.labelFirstValue = new System.Windows.Forms.Label();
-            this.textBoxSecondValue = new System.Windows.Forms.TextBox();
+            this.labelBalloonColumn = new System.Windows.Forms.Label();
+            this.labelAmountColumn = new System.Windows.Forms.Label();
+            this.textBoxBalloonColumn = new System.Windows.Forms.TextBox();
             this.pictureBoxInfoSheetWhole = new System.Windows.Forms.PictureBox();
-            this.checkBoxSecondValue = new System.Windows.Forms.CheckBox();
+            this.checkBoxBalloon = new System.Windows.Forms.CheckBox();
             this.groupBoxColors = new System.Windows.Forms.GroupBox();
             this.labelFirstColor = new System.Windows.Forms.Label();
             this.labelSecondColor = new System.Windows.Forms.Label();
             this.panelFirstColor = new System.Windows.Forms.Panel();
             this.panelSecondColor = new System.Windows.Forms.Panel();
-            this.pictureBoxInfoSecondValue = new System.Windows.Forms.PictureBox();
+            this.pictureBoxInfoBalloon = new System.Windows.Forms.PictureBox();
             this.pictureBoxInfoUseColors = new System.Windows.Forms.PictureBox();
-            this.textBoxFirstValue = new System.Windows.Forms.TextBox();
+            this.textBoxAmountColumn = new System.Windows.Forms.TextBox();
             this.checkBoxUseColors = new System.Windows.Forms.CheckBox();
-            this.checkBoxFirstValue = new System.Windows.Forms.CheckBox();
-            this.pictureBoxInfoFirstValue = new System.Windows.Forms.PictureBox();
+            this.checkBoxDissolve = new System.Windows.Forms.CheckBox();
+            this.pictureBoxInfoDissolve = new System.Windows.Forms.PictureBox();
             this.radioButtonSheetWhole = new System.Windows.Forms.RadioButton();
             this.radioButtonSheetPerItem = new System.Windows.Forms.RadioButton();
             this.pictureBoxInfoSheetPerItem = new System.Windows.Forms.PictureBox();
-            this.btnSIniDelMulti = new System.Windows.Forms.Button();
-            this.btnSIniAddMulti = new System.Windows.Forms.Button();
-            this.groupBoxSaveAs = new System.Windows.Forms.GroupBox();
-            this.textBoxSaveAs = new System.Windows.Forms.TextBox();
-            this.pictureBoxInfoSaveAs = new System.Windows.Forms.PictureBox();
+            this.buttonRemoveExport = new System.Windows.Forms.Button();
+            this.buttonAddExport = new System.Windows.Forms.Button();
+            this.groupBoxSheetName = new System.Windows.Forms.GroupBox();
+            this.textBoxSheetName = new System.Windows.Forms.TextBox();
+            this.pictureBoxInfoSheetName = new System.Windows.Forms.PictureBox();
             this.groupBoxTemplate = new System.Windows.Forms.GroupBox();
             this.textBoxTemplateFile = new System.Windows.Forms.TextBox();
             this.pictureBoxInfoTemplate = new System.Windows.Forms.PictureBox();
@@ -1685,10 +1680,10 @@ Bitte {0} überprüfen!", sIni),
             this.groupBoxOutputName = new System.Windows.Forms.GroupBox();
             this.textBoxOutputName = new System.Windows.Forms.TextBox();
             this.pictureBoxInfoOutputName = new System.Windows.Forms.PictureBox();
-            this.groupBoxBomPath = new System.Windows.Forms.GroupBox();
-            this.textBoxSolidworksPathBom = new System.Windows.Forms.TextBox();
-            this.pictureBoxInfoBomPath = new System.Windows.Forms.PictureBox();
-            this.buttonBomFolder = new System.Windows.Forms.Button();
+            this.groupBoxExportFolder = new System.Windows.Forms.GroupBox();
+            this.textBoxExportFolder = new System.Windows.Forms.TextBox();
+            this.pictureBoxInfoExportFolder = new System.Windows.Forms.PictureBox();
+            this.buttonExportFolder = new System.Windows.Forms.Button();
             this.listBoxExport = new System.Windows.Forms.ListBox();
             this.pictureBoxInfoMissingValues = new System.Windows.Forms.PictureBox();
             this.pictureBoxInfoConfigNoCfgAll = new System.Windows.Forms.PictureBox();
@@ -1711,33 +1706,33 @@ Bitte {0} überprüfen!", sIni),
             this.groupBoxCfgs.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoConfigCut)).BeginInit();
             this.groupBoxExports.SuspendLayout();
-            this.groupBoxImports.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewImports)).BeginInit();
+            this.groupBoxExportFormats.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewExportFormats)).BeginInit();
             this.groupBoxPdmSettings.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmOption2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmOption1)).BeginInit();
-            this.groupBoxExportPrio.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoExportPrio)).BeginInit();
-            this.groupBoxConfigNames.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoActiveConfiguration)).BeginInit();
-            this.groupBoxOutformat.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoOutformat)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewConfigNames)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmSetReference)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmFileCheckIn)).BeginInit();
+            this.groupBoxExistingFiles.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoOverwriteMode)).BeginInit();
+            this.groupBoxBomFilter.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoLogicalConnection)).BeginInit();
+            this.groupBoxRowsToExport.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoRowsToExport)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewExportFilter)).BeginInit();
             this.groupBoxExportOptions.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSheetWhole)).BeginInit();
             this.groupBoxColors.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSecondValue)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoBalloon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoUseColors)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoFirstValue)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoDissolve)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSheetPerItem)).BeginInit();
-            this.groupBoxSaveAs.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSaveAs)).BeginInit();
+            this.groupBoxSheetName.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSheetName)).BeginInit();
             this.groupBoxTemplate.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoTemplate)).BeginInit();
             this.groupBoxOutputName.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoOutputName)).BeginInit();
-            this.groupBoxBomPath.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoBomPath)).BeginInit();
+            this.groupBoxExportFolder.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoExportFolder)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoMissingValues)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoConfigNoCfgAll)).BeginInit();
             this.groupBoxConfigFiles.SuspendLayout();
@@ -1779,20 +1774,20 @@ Bitte {0} überprüfen!", sIni),
             this.buttonIniFolder.UseVisualStyleBackColor = true;
             this.buttonIniFolder.Click += new System.EventHandler(this.ButtonIniFolder_Click);
             // 
-            // textBox1
+            // textBoxDataPath
             // 
-            this.textBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBox1.Enabled = false;
-            this.textBox1.Location = new System.Drawing.Point(12, 19);
-            this.textBox1.Name = StringLookup.Get(11272);
-            this.textBox1.Size = new System.Drawing.Size(420, 22);
-            this.textBox1.TabIndex = 3;
+            this.textBoxDataPath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.textBoxDataPath.Enabled = false;
+            this.textBoxDataPath.Location = new System.Drawing.Point(12, 19);
+            this.textBoxDataPath.Name = StringLookup.Get(11272);
+            this.textBoxDataPath.Size = new System.Drawing.Size(420, 22);
+            this.textBoxDataPath.TabIndex = 3;
             // 
             // groupBoxDataPath
             // 
             this.groupBoxDataPath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.groupBoxDataPath.BackColor = System.Drawing.Color.Transparent;
-            this.groupBoxDataPath.Controls.Add(this.textBox1);
+            this.groupBoxDataPath.Controls.Add(this.textBoxDataPath);
             this.groupBoxDataPath.Controls.Add(this.buttonIniFolder);
             this.groupBoxDataPath.Location = new System.Drawing.Point(12, 13);
             this.groupBoxDataPath.Name = StringLookup.Get(11304);
@@ -1847,17 +1842,17 @@ Bitte {0} überprüfen!", sIni),
             // groupBoxExports
             // 
             this.groupBoxExports.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxExports.Controls.Add(this.groupBoxImports);
+            this.groupBoxExports.Controls.Add(this.groupBoxExportFormats);
             this.groupBoxExports.Controls.Add(this.groupBoxPdmSettings);
-            this.groupBoxExports.Controls.Add(this.groupBoxExportPrio);
-            this.groupBoxExports.Controls.Add(this.groupBoxConfigNames);
+            this.groupBoxExports.Controls.Add(this.groupBoxExistingFiles);
+            this.groupBoxExports.Controls.Add(this.groupBoxBomFilter);
             this.groupBoxExports.Controls.Add(this.groupBoxExportOptions);
-            this.groupBoxExports.Controls.Add(this.btnSIniDelMulti);
-            this.groupBoxExports.Controls.Add(this.btnSIniAddMulti);
-            this.groupBoxExports.Controls.Add(this.groupBoxSaveAs);
+            this.groupBoxExports.Controls.Add(this.buttonRemoveExport);
+            this.groupBoxExports.Controls.Add(this.buttonAddExport);
+            this.groupBoxExports.Controls.Add(this.groupBoxSheetName);
             this.groupBoxExports.Controls.Add(this.groupBoxTemplate);
             this.groupBoxExports.Controls.Add(this.groupBoxOutputName);
-            this.groupBoxExports.Controls.Add(this.groupBoxBomPath);
+            this.groupBoxExports.Controls.Add(this.groupBoxExportFolder);
             this.groupBoxExports.Controls.Add(this.listBoxExport);
             this.groupBoxExports.Location = new System.Drawing.Point(6, 42);
             this.groupBoxExports.Name = StringLookup.Get(11640);
@@ -1866,77 +1861,77 @@ Bitte {0} überprüfen!", sIni),
             this.groupBoxExports.TabStop = false;
             this.groupBoxExports.Text = StringLookup.Get(11674);
             // 
-            // groupBoxImports
+            // groupBoxExportFormats
             // 
-            this.groupBoxImports.Controls.Add(this.labelImports);
-            this.groupBoxImports.Controls.Add(this.dataGridViewImports);
-            this.groupBoxImports.Location = new System.Drawing.Point(253, 436);
-            this.groupBoxImports.Name = StringLookup.Get(11692);
-            this.groupBoxImports.Size = new System.Drawing.Size(458, 94);
-            this.groupBoxImports.TabIndex = 20;
-            this.groupBoxImports.TabStop = false;
-            this.groupBoxImports.Text = StringLookup.Get(11714);
+            this.groupBoxExportFormats.Controls.Add(this.labelExportFormats);
+            this.groupBoxExportFormats.Controls.Add(this.dataGridViewExportFormats);
+            this.groupBoxExportFormats.Location = new System.Drawing.Point(253, 436);
+            this.groupBoxExportFormats.Name = StringLookup.Get(11692);
+            this.groupBoxExportFormats.Size = new System.Drawing.Size(458, 94);
+            this.groupBoxExportFormats.TabIndex = 20;
+            this.groupBoxExportFormats.TabStop = false;
+            this.groupBoxExportFormats.Text = StringLookup.Get(11714);
             // 
-            // labelImports
+            // labelExportFormats
             // 
-            this.labelImports.AutoSize = true;
-            this.labelImports.Location = new System.Drawing.Point(6, 19);
-            this.labelImports.Name = StringLookup.Get(11822);
-            this.labelImports.Size = new System.Drawing.Size(0, 13);
-            this.labelImports.TabIndex = 19;
+            this.labelExportFormats.AutoSize = true;
+            this.labelExportFormats.Location = new System.Drawing.Point(6, 19);
+            this.labelExportFormats.Name = StringLookup.Get(11822);
+            this.labelExportFormats.Size = new System.Drawing.Size(0, 13);
+            this.labelExportFormats.TabIndex = 19;
             // 
-            // dataGridViewImports
+            // dataGridViewExportFormats
             // 
-            this.dataGridViewImports.AllowUserToAddRows = false;
-            this.dataGridViewImports.AllowUserToDeleteRows = false;
-            this.dataGridViewImports.AllowUserToResizeRows = false;
-            this.dataGridViewImports.BackgroundColor = System.Drawing.SystemColors.Control;
-            this.dataGridViewImports.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.dataGridViewImports.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewImports.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.columnImportActive,
-            this.columnImportFileType,
-            this.columnImportRule});
-            this.dataGridViewImports.Location = new System.Drawing.Point(7, 16);
-            this.dataGridViewImports.Name = StringLookup.Get(11838);
-            this.dataGridViewImports.RowHeadersVisible = false;
-            this.dataGridViewImports.Size = new System.Drawing.Size(444, 69);
-            this.dataGridViewImports.TabIndex = 11;
+            this.dataGridViewExportFormats.AllowUserToAddRows = false;
+            this.dataGridViewExportFormats.AllowUserToDeleteRows = false;
+            this.dataGridViewExportFormats.AllowUserToResizeRows = false;
+            this.dataGridViewExportFormats.BackgroundColor = System.Drawing.SystemColors.Control;
+            this.dataGridViewExportFormats.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.dataGridViewExportFormats.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewExportFormats.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.columnFormatActive,
+            this.columnFormat,
+            this.columnFormatFolder});
+            this.dataGridViewExportFormats.Location = new System.Drawing.Point(7, 16);
+            this.dataGridViewExportFormats.Name = StringLookup.Get(11838);
+            this.dataGridViewExportFormats.RowHeadersVisible = false;
+            this.dataGridViewExportFormats.Size = new System.Drawing.Size(444, 69);
+            this.dataGridViewExportFormats.TabIndex = 11;
             // 
-            // columnImportActive
+            // columnFormatActive
             // 
-            this.columnImportActive.HeaderText = StringLookup.Get(11874);
-            this.columnImportActive.Name = StringLookup.Get(11890);
-            this.columnImportActive.Width = 50;
+            this.columnFormatActive.HeaderText = StringLookup.Get(11874);
+            this.columnFormatActive.Name = StringLookup.Get(11890);
+            this.columnFormatActive.Width = 50;
             // 
-            // columnImportFileType
+            // columnFormat
             // 
-            this.columnImportFileType.HeaderText = StringLookup.Get(11912);
-            this.columnImportFileType.Name = StringLookup.Get(11942);
-            this.columnImportFileType.ReadOnly = true;
-            this.columnImportFileType.Width = 90;
+            this.columnFormat.HeaderText = StringLookup.Get(11912);
+            this.columnFormat.Name = StringLookup.Get(11942);
+            this.columnFormat.ReadOnly = true;
+            this.columnFormat.Width = 90;
             // 
-            // columnImportRule
+            // columnFormatFolder
             // 
-            this.columnImportRule.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.columnImportRule.HeaderText = StringLookup.Get(11960);
-            this.columnImportRule.Name = StringLookup.Get(11994);
+            this.columnFormatFolder.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.columnFormatFolder.HeaderText = StringLookup.Get(11960);
+            this.columnFormatFolder.Name = StringLookup.Get(11994);
             // 
             // groupBoxPdmSettings
             // 
-            this.groupBoxPdmSettings.Controls.Add(this.comboBoxConfigurationName);
+            this.groupBoxPdmSettings.Controls.Add(this.comboBoxBomFilterPattern);
             this.groupBoxPdmSettings.Controls.Add(this.labelHidden2);
             this.groupBoxPdmSettings.Controls.Add(this.comboBoxHidden2);
             this.groupBoxPdmSettings.Controls.Add(this.labelHidden1);
             this.groupBoxPdmSettings.Controls.Add(this.comboBoxHidden1);
-            this.groupBoxPdmSettings.Controls.Add(this.labelConfigurationName);
+            this.groupBoxPdmSettings.Controls.Add(this.labelBomFilterPattern);
             this.groupBoxPdmSettings.Controls.Add(this.buttonClearTransitions);
             this.groupBoxPdmSettings.Controls.Add(this.textBoxTransitions);
             this.groupBoxPdmSettings.Controls.Add(this.buttonTransitions);
-            this.groupBoxPdmSettings.Controls.Add(this.pictureBoxInfoPdmOption2);
-            this.groupBoxPdmSettings.Controls.Add(this.pictureBoxInfoPdmOption1);
-            this.groupBoxPdmSettings.Controls.Add(this.checkBoxPdmOption2);
-            this.groupBoxPdmSettings.Controls.Add(this.checkBoxPdmOption1);
+            this.groupBoxPdmSettings.Controls.Add(this.pictureBoxInfoPdmSetReference);
+            this.groupBoxPdmSettings.Controls.Add(this.pictureBoxInfoPdmFileCheckIn);
+            this.groupBoxPdmSettings.Controls.Add(this.checkBoxPdmSetReference);
+            this.groupBoxPdmSettings.Controls.Add(this.checkBoxPdmFileCheckIn);
             this.groupBoxPdmSettings.Enabled = false;
             this.groupBoxPdmSettings.Location = new System.Drawing.Point(520, 232);
             this.groupBoxPdmSettings.Name = StringLookup.Get(12012);
@@ -1945,13 +1940,13 @@ Bitte {0} überprüfen!", sIni),
             this.groupBoxPdmSettings.TabStop = false;
             this.groupBoxPdmSettings.Text = StringLookup.Get(12040);
             // 
-            // comboBoxConfigurationName
+            // comboBoxBomFilterPattern
             // 
-            this.comboBoxConfigurationName.FormattingEnabled = true;
-            this.comboBoxConfigurationName.Location = new System.Drawing.Point(6, 99);
-            this.comboBoxConfigurationName.Name = StringLookup.Get(12078);
-            this.comboBoxConfigurationName.Size = new System.Drawing.Size(178, 21);
-            this.comboBoxConfigurationName.TabIndex = 23;
+            this.comboBoxBomFilterPattern.FormattingEnabled = true;
+            this.comboBoxBomFilterPattern.Location = new System.Drawing.Point(6, 99);
+            this.comboBoxBomFilterPattern.Name = StringLookup.Get(12078);
+            this.comboBoxBomFilterPattern.Size = new System.Drawing.Size(178, 21);
+            this.comboBoxBomFilterPattern.TabIndex = 23;
             // 
             // labelHidden2
             // 
@@ -1997,14 +1992,14 @@ Bitte {0} überprüfen!", sIni),
             this.comboBoxHidden1.TabIndex = 19;
             this.comboBoxHidden1.Visible = false;
             // 
-            // labelConfigurationName
+            // labelBomFilterPattern
             // 
-            this.labelConfigurationName.AutoSize = true;
-            this.labelConfigurationName.Location = new System.Drawing.Point(6, 83);
-            this.labelConfigurationName.Name = StringLookup.Get(12352);
-            this.labelConfigurationName.Size = new System.Drawing.Size(172, 13);
-            this.labelConfigurationName.TabIndex = 18;
-            this.labelConfigurationName.Text = StringLookup.Get(12368);
+            this.labelBomFilterPattern.AutoSize = true;
+            this.labelBomFilterPattern.Location = new System.Drawing.Point(6, 83);
+            this.labelBomFilterPattern.Name = StringLookup.Get(12352);
+            this.labelBomFilterPattern.Size = new System.Drawing.Size(172, 13);
+            this.labelBomFilterPattern.TabIndex = 18;
+            this.labelBomFilterPattern.Text = StringLookup.Get(12368);
             // 
             // buttonClearTransitions
             // 
@@ -2034,271 +2029,271 @@ Bitte {0} überprüfen!", sIni),
             this.buttonTransitions.UseVisualStyleBackColor = true;
             this.buttonTransitions.Click += new System.EventHandler(this.buttonTransitions_Click);
             // 
-            // pictureBoxInfoPdmOption2
+            // pictureBoxInfoPdmSetReference
             // 
-            this.pictureBoxInfoPdmOption2.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(12596))));
-            this.pictureBoxInfoPdmOption2.Location = new System.Drawing.Point(150, 45);
-            this.pictureBoxInfoPdmOption2.Name = StringLookup.Get(12650);
-            this.pictureBoxInfoPdmOption2.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoPdmOption2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoPdmOption2.TabIndex = 4;
-            this.pictureBoxInfoPdmOption2.TabStop = false;
+            this.pictureBoxInfoPdmSetReference.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(12596))));
+            this.pictureBoxInfoPdmSetReference.Location = new System.Drawing.Point(150, 45);
+            this.pictureBoxInfoPdmSetReference.Name = StringLookup.Get(12650);
+            this.pictureBoxInfoPdmSetReference.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoPdmSetReference.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoPdmSetReference.TabIndex = 4;
+            this.pictureBoxInfoPdmSetReference.TabStop = false;
             // 
-            // pictureBoxInfoPdmOption1
+            // pictureBoxInfoPdmFileCheckIn
             // 
-            this.pictureBoxInfoPdmOption1.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(12692))));
-            this.pictureBoxInfoPdmOption1.Location = new System.Drawing.Point(150, 22);
-            this.pictureBoxInfoPdmOption1.Name = StringLookup.Get(12742);
-            this.pictureBoxInfoPdmOption1.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoPdmOption1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoPdmOption1.TabIndex = 3;
-            this.pictureBoxInfoPdmOption1.TabStop = false;
+            this.pictureBoxInfoPdmFileCheckIn.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(12692))));
+            this.pictureBoxInfoPdmFileCheckIn.Location = new System.Drawing.Point(150, 22);
+            this.pictureBoxInfoPdmFileCheckIn.Name = StringLookup.Get(12742);
+            this.pictureBoxInfoPdmFileCheckIn.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoPdmFileCheckIn.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoPdmFileCheckIn.TabIndex = 3;
+            this.pictureBoxInfoPdmFileCheckIn.TabStop = false;
             // 
-            // checkBoxPdmOption2
+            // checkBoxPdmSetReference
             // 
-            this.checkBoxPdmOption2.AutoSize = true;
-            this.checkBoxPdmOption2.Location = new System.Drawing.Point(6, 44);
-            this.checkBoxPdmOption2.Name = StringLookup.Get(12780);
-            this.checkBoxPdmOption2.Size = new System.Drawing.Size(107, 17);
-            this.checkBoxPdmOption2.TabIndex = 1;
-            this.checkBoxPdmOption2.Text = StringLookup.Get(12818);
-            this.checkBoxPdmOption2.UseVisualStyleBackColor = true;
+            this.checkBoxPdmSetReference.AutoSize = true;
+            this.checkBoxPdmSetReference.Location = new System.Drawing.Point(6, 44);
+            this.checkBoxPdmSetReference.Name = StringLookup.Get(12780);
+            this.checkBoxPdmSetReference.Size = new System.Drawing.Size(107, 17);
+            this.checkBoxPdmSetReference.TabIndex = 1;
+            this.checkBoxPdmSetReference.Text = StringLookup.Get(12818);
+            this.checkBoxPdmSetReference.UseVisualStyleBackColor = true;
             // 
-            // checkBoxPdmOption1
+            // checkBoxPdmFileCheckIn
             // 
-            this.checkBoxPdmOption1.AutoSize = true;
-            this.checkBoxPdmOption1.Location = new System.Drawing.Point(6, 21);
-            this.checkBoxPdmOption1.Name = StringLookup.Get(12852);
-            this.checkBoxPdmOption1.Size = new System.Drawing.Size(138, 17);
-            this.checkBoxPdmOption1.TabIndex = 0;
-            this.checkBoxPdmOption1.Text = StringLookup.Get(12880);
-            this.checkBoxPdmOption1.UseVisualStyleBackColor = true;
+            this.checkBoxPdmFileCheckIn.AutoSize = true;
+            this.checkBoxPdmFileCheckIn.Location = new System.Drawing.Point(6, 21);
+            this.checkBoxPdmFileCheckIn.Name = StringLookup.Get(12852);
+            this.checkBoxPdmFileCheckIn.Size = new System.Drawing.Size(138, 17);
+            this.checkBoxPdmFileCheckIn.TabIndex = 0;
+            this.checkBoxPdmFileCheckIn.Text = StringLookup.Get(12880);
+            this.checkBoxPdmFileCheckIn.UseVisualStyleBackColor = true;
             // 
-            // groupBoxExportPrio
+            // groupBoxExistingFiles
             // 
-            this.groupBoxExportPrio.Controls.Add(this.checkBoxExportPrio);
-            this.groupBoxExportPrio.Controls.Add(this.pictureBoxInfoExportPrio);
-            this.groupBoxExportPrio.Controls.Add(this.comboBoxDeltasieCheckin);
-            this.groupBoxExportPrio.Location = new System.Drawing.Point(6, 436);
-            this.groupBoxExportPrio.Name = StringLookup.Get(12926);
-            this.groupBoxExportPrio.Size = new System.Drawing.Size(241, 94);
-            this.groupBoxExportPrio.TabIndex = 10;
-            this.groupBoxExportPrio.TabStop = false;
-            this.groupBoxExportPrio.Text = StringLookup.Get(12948);
+            this.groupBoxExistingFiles.Controls.Add(this.checkBoxOverwrite);
+            this.groupBoxExistingFiles.Controls.Add(this.pictureBoxInfoOverwriteMode);
+            this.groupBoxExistingFiles.Controls.Add(this.comboBoxOverwriteMode);
+            this.groupBoxExistingFiles.Location = new System.Drawing.Point(6, 436);
+            this.groupBoxExistingFiles.Name = StringLookup.Get(12926);
+            this.groupBoxExistingFiles.Size = new System.Drawing.Size(241, 94);
+            this.groupBoxExistingFiles.TabIndex = 10;
+            this.groupBoxExistingFiles.TabStop = false;
+            this.groupBoxExistingFiles.Text = StringLookup.Get(12948);
             // 
-            // checkBoxExportPrio
+            // checkBoxOverwrite
             // 
-            this.checkBoxExportPrio.AutoSize = true;
-            this.checkBoxExportPrio.Location = new System.Drawing.Point(6, 48);
-            this.checkBoxExportPrio.Name = StringLookup.Get(13030);
-            this.checkBoxExportPrio.Size = new System.Drawing.Size(166, 17);
-            this.checkBoxExportPrio.TabIndex = 18;
-            this.checkBoxExportPrio.Text = StringLookup.Get(13058);
-            this.checkBoxExportPrio.UseVisualStyleBackColor = true;
+            this.checkBoxOverwrite.AutoSize = true;
+            this.checkBoxOverwrite.Location = new System.Drawing.Point(6, 48);
+            this.checkBoxOverwrite.Name = StringLookup.Get(13030);
+            this.checkBoxOverwrite.Size = new System.Drawing.Size(166, 17);
+            this.checkBoxOverwrite.TabIndex = 18;
+            this.checkBoxOverwrite.Text = StringLookup.Get(13058);
+            this.checkBoxOverwrite.UseVisualStyleBackColor = true;
             // 
-            // pictureBoxInfoExportPrio
+            // pictureBoxInfoOverwriteMode
             // 
-            this.pictureBoxInfoExportPrio.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictureBoxInfoExportPrio.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(13110))));
-            this.pictureBoxInfoExportPrio.Location = new System.Drawing.Point(219, 21);
-            this.pictureBoxInfoExportPrio.Name = StringLookup.Get(13174);
-            this.pictureBoxInfoExportPrio.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoExportPrio.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoExportPrio.TabIndex = 16;
-            this.pictureBoxInfoExportPrio.TabStop = false;
+            this.pictureBoxInfoOverwriteMode.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pictureBoxInfoOverwriteMode.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(13110))));
+            this.pictureBoxInfoOverwriteMode.Location = new System.Drawing.Point(219, 21);
+            this.pictureBoxInfoOverwriteMode.Name = StringLookup.Get(13174);
+            this.pictureBoxInfoOverwriteMode.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoOverwriteMode.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoOverwriteMode.TabIndex = 16;
+            this.pictureBoxInfoOverwriteMode.TabStop = false;
             // 
-            // comboBoxDeltasieCheckin
+            // comboBoxOverwriteMode
             // 
-            this.comboBoxDeltasieCheckin.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.comboBoxDeltasieCheckin.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxDeltasieCheckin.FormattingEnabled = true;
-            this.comboBoxDeltasieCheckin.Items.AddRange(new object[] {
+            this.comboBoxOverwriteMode.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.comboBoxOverwriteMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxOverwriteMode.FormattingEnabled = true;
+            this.comboBoxOverwriteMode.Items.AddRange(new object[] {
             StringLookup.Get(13226),
             StringLookup.Get(13284),
             StringLookup.Get(13364)});
-            this.comboBoxDeltasieCheckin.Location = new System.Drawing.Point(6, 21);
-            this.comboBoxDeltasieCheckin.Name = StringLookup.Get(13436);
-            this.comboBoxDeltasieCheckin.Size = new System.Drawing.Size(204, 21);
-            this.comboBoxDeltasieCheckin.TabIndex = 0;
+            this.comboBoxOverwriteMode.Location = new System.Drawing.Point(6, 21);
+            this.comboBoxOverwriteMode.Name = StringLookup.Get(13436);
+            this.comboBoxOverwriteMode.Size = new System.Drawing.Size(204, 21);
+            this.comboBoxOverwriteMode.TabIndex = 0;
             // 
-            // groupBoxConfigNames
+            // groupBoxBomFilter
             // 
-            this.groupBoxConfigNames.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxConfigNames.Controls.Add(this.pictureBoxInfoActiveConfiguration);
-            this.groupBoxConfigNames.Controls.Add(this.groupBoxOutformat);
-            this.groupBoxConfigNames.Controls.Add(this.labelActiveConfiguration);
-            this.groupBoxConfigNames.Controls.Add(this.tcfgpowfiles);
-            this.groupBoxConfigNames.Controls.Add(this.dataGridViewConfigNames);
-            this.groupBoxConfigNames.Controls.Add(this.labelConfigNames);
-            this.groupBoxConfigNames.Location = new System.Drawing.Point(6, 536);
-            this.groupBoxConfigNames.Name = StringLookup.Get(13472);
-            this.groupBoxConfigNames.Size = new System.Drawing.Size(705, 287);
-            this.groupBoxConfigNames.TabIndex = 6;
-            this.groupBoxConfigNames.TabStop = false;
-            this.groupBoxConfigNames.Text = StringLookup.Get(13494);
+            this.groupBoxBomFilter.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBoxBomFilter.Controls.Add(this.pictureBoxInfoLogicalConnection);
+            this.groupBoxBomFilter.Controls.Add(this.groupBoxRowsToExport);
+            this.groupBoxBomFilter.Controls.Add(this.labelLogicalConnection);
+            this.groupBoxBomFilter.Controls.Add(this.comboBoxLogicalConnection);
+            this.groupBoxBomFilter.Controls.Add(this.dataGridViewExportFilter);
+            this.groupBoxBomFilter.Controls.Add(this.labelExportFilter);
+            this.groupBoxBomFilter.Location = new System.Drawing.Point(6, 536);
+            this.groupBoxBomFilter.Name = StringLookup.Get(13472);
+            this.groupBoxBomFilter.Size = new System.Drawing.Size(705, 287);
+            this.groupBoxBomFilter.TabIndex = 6;
+            this.groupBoxBomFilter.TabStop = false;
+            this.groupBoxBomFilter.Text = StringLookup.Get(13494);
             // 
-            // pictureBoxInfoActiveConfiguration
+            // pictureBoxInfoLogicalConnection
             // 
-            this.pictureBoxInfoActiveConfiguration.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(13524))));
-            this.pictureBoxInfoActiveConfiguration.Location = new System.Drawing.Point(332, 73);
-            this.pictureBoxInfoActiveConfiguration.Name = StringLookup.Get(13590);
-            this.pictureBoxInfoActiveConfiguration.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoActiveConfiguration.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoActiveConfiguration.TabIndex = 9;
-            this.pictureBoxInfoActiveConfiguration.TabStop = false;
+            this.pictureBoxInfoLogicalConnection.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(13524))));
+            this.pictureBoxInfoLogicalConnection.Location = new System.Drawing.Point(332, 73);
+            this.pictureBoxInfoLogicalConnection.Name = StringLookup.Get(13590);
+            this.pictureBoxInfoLogicalConnection.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoLogicalConnection.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoLogicalConnection.TabIndex = 9;
+            this.pictureBoxInfoLogicalConnection.TabStop = false;
             // 
-            // groupBoxOutformat
+            // groupBoxRowsToExport
             // 
-            this.groupBoxOutformat.Controls.Add(this.pictureBoxInfoOutformat);
-            this.groupBoxOutformat.Controls.Add(this.radioButtonOutformat1);
-            this.groupBoxOutformat.Controls.Add(this.radioButtonOutformatDefault);
-            this.groupBoxOutformat.Controls.Add(this.radioButtonOutformat2);
-            this.groupBoxOutformat.Location = new System.Drawing.Point(514, 16);
-            this.groupBoxOutformat.Name = StringLookup.Get(13644);
-            this.groupBoxOutformat.Size = new System.Drawing.Size(185, 81);
-            this.groupBoxOutformat.TabIndex = 11;
-            this.groupBoxOutformat.TabStop = false;
-            this.groupBoxOutformat.Text = StringLookup.Get(13666);
+            this.groupBoxRowsToExport.Controls.Add(this.pictureBoxInfoRowsToExport);
+            this.groupBoxRowsToExport.Controls.Add(this.radioButtonPartsOnly);
+            this.groupBoxRowsToExport.Controls.Add(this.radioButtonAllComponents);
+            this.groupBoxRowsToExport.Controls.Add(this.radioButtonAssembliesOnly);
+            this.groupBoxRowsToExport.Location = new System.Drawing.Point(514, 16);
+            this.groupBoxRowsToExport.Name = StringLookup.Get(13644);
+            this.groupBoxRowsToExport.Size = new System.Drawing.Size(185, 81);
+            this.groupBoxRowsToExport.TabIndex = 11;
+            this.groupBoxRowsToExport.TabStop = false;
+            this.groupBoxRowsToExport.Text = StringLookup.Get(13666);
             // 
-            // pictureBoxInfoOutformat
+            // pictureBoxInfoRowsToExport
             // 
-            this.pictureBoxInfoOutformat.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(13728))));
-            this.pictureBoxInfoOutformat.Location = new System.Drawing.Point(163, 21);
-            this.pictureBoxInfoOutformat.Name = StringLookup.Get(13794);
-            this.pictureBoxInfoOutformat.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoOutformat.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoOutformat.TabIndex = 14;
-            this.pictureBoxInfoOutformat.TabStop = false;
+            this.pictureBoxInfoRowsToExport.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(13728))));
+            this.pictureBoxInfoRowsToExport.Location = new System.Drawing.Point(163, 21);
+            this.pictureBoxInfoRowsToExport.Name = StringLookup.Get(13794);
+            this.pictureBoxInfoRowsToExport.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoRowsToExport.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoRowsToExport.TabIndex = 14;
+            this.pictureBoxInfoRowsToExport.TabStop = false;
             // 
-            // radioButtonOutformat1
+            // radioButtonPartsOnly
             // 
-            this.radioButtonOutformat1.AutoSize = true;
-            this.radioButtonOutformat1.Location = new System.Drawing.Point(6, 39);
-            this.radioButtonOutformat1.Name = StringLookup.Get(13848);
-            this.radioButtonOutformat1.Size = new System.Drawing.Size(88, 17);
-            this.radioButtonOutformat1.TabIndex = 11;
-            this.radioButtonOutformat1.Text = StringLookup.Get(13886);
-            this.radioButtonOutformat1.UseVisualStyleBackColor = true;
+            this.radioButtonPartsOnly.AutoSize = true;
+            this.radioButtonPartsOnly.Location = new System.Drawing.Point(6, 39);
+            this.radioButtonPartsOnly.Name = StringLookup.Get(13848);
+            this.radioButtonPartsOnly.Size = new System.Drawing.Size(88, 17);
+            this.radioButtonPartsOnly.TabIndex = 11;
+            this.radioButtonPartsOnly.Text = StringLookup.Get(13886);
+            this.radioButtonPartsOnly.UseVisualStyleBackColor = true;
             // 
-            // radioButtonOutformatDefault
+            // radioButtonAllComponents
             // 
-            this.radioButtonOutformatDefault.AutoSize = true;
-            this.radioButtonOutformatDefault.Checked = true;
-            this.radioButtonOutformatDefault.Location = new System.Drawing.Point(6, 21);
-            this.radioButtonOutformatDefault.Name = StringLookup.Get(13914);
-            this.radioButtonOutformatDefault.Size = new System.Drawing.Size(106, 17);
-            this.radioButtonOutformatDefault.TabIndex = 13;
-            this.radioButtonOutformatDefault.TabStop = true;
-            this.radioButtonOutformatDefault.Text = StringLookup.Get(13948);
-            this.radioButtonOutformatDefault.UseVisualStyleBackColor = true;
+            this.radioButtonAllComponents.AutoSize = true;
+            this.radioButtonAllComponents.Checked = true;
+            this.radioButtonAllComponents.Location = new System.Drawing.Point(6, 21);
+            this.radioButtonAllComponents.Name = StringLookup.Get(13914);
+            this.radioButtonAllComponents.Size = new System.Drawing.Size(106, 17);
+            this.radioButtonAllComponents.TabIndex = 13;
+            this.radioButtonAllComponents.TabStop = true;
+            this.radioButtonAllComponents.Text = StringLookup.Get(13948);
+            this.radioButtonAllComponents.UseVisualStyleBackColor = true;
             // 
-            // radioButtonOutformat2
+            // radioButtonAssembliesOnly
             // 
-            this.radioButtonOutformat2.AutoSize = true;
-            this.radioButtonOutformat2.Location = new System.Drawing.Point(6, 57);
-            this.radioButtonOutformat2.Name = StringLookup.Get(13984);
-            this.radioButtonOutformat2.Size = new System.Drawing.Size(111, 17);
-            this.radioButtonOutformat2.TabIndex = 12;
-            this.radioButtonOutformat2.Text = StringLookup.Get(14032);
-            this.radioButtonOutformat2.UseVisualStyleBackColor = true;
+            this.radioButtonAssembliesOnly.AutoSize = true;
+            this.radioButtonAssembliesOnly.Location = new System.Drawing.Point(6, 57);
+            this.radioButtonAssembliesOnly.Name = StringLookup.Get(13984);
+            this.radioButtonAssembliesOnly.Size = new System.Drawing.Size(111, 17);
+            this.radioButtonAssembliesOnly.TabIndex = 12;
+            this.radioButtonAssembliesOnly.Text = StringLookup.Get(14032);
+            this.radioButtonAssembliesOnly.UseVisualStyleBackColor = true;
             // 
-            // labelActiveConfiguration
+            // labelLogicalConnection
             // 
-            this.labelActiveConfiguration.AutoSize = true;
-            this.labelActiveConfiguration.Location = new System.Drawing.Point(6, 73);
-            this.labelActiveConfiguration.Name = StringLookup.Get(14064);
-            this.labelActiveConfiguration.Size = new System.Drawing.Size(193, 13);
-            this.labelActiveConfiguration.TabIndex = 5;
-            this.labelActiveConfiguration.Text = StringLookup.Get(14080);
+            this.labelLogicalConnection.AutoSize = true;
+            this.labelLogicalConnection.Location = new System.Drawing.Point(6, 73);
+            this.labelLogicalConnection.Name = StringLookup.Get(14064);
+            this.labelLogicalConnection.Size = new System.Drawing.Size(193, 13);
+            this.labelLogicalConnection.TabIndex = 5;
+            this.labelLogicalConnection.Text = StringLookup.Get(14080);
             // 
-            // tcfgpowfiles
+            // comboBoxLogicalConnection
             // 
-            this.tcfgpowfiles.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tcfgpowfiles.FormattingEnabled = true;
-            this.tcfgpowfiles.Items.AddRange(new object[] {
+            this.comboBoxLogicalConnection.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxLogicalConnection.FormattingEnabled = true;
+            this.comboBoxLogicalConnection.Items.AddRange(new object[] {
             "all",
             StringLookup.Get(14154),
             StringLookup.Get(14166)});
-            this.tcfgpowfiles.Location = new System.Drawing.Point(205, 71);
-            this.tcfgpowfiles.Name = StringLookup.Get(14180);
-            this.tcfgpowfiles.Size = new System.Drawing.Size(121, 21);
-            this.tcfgpowfiles.TabIndex = 4;
+            this.comboBoxLogicalConnection.Location = new System.Drawing.Point(205, 71);
+            this.comboBoxLogicalConnection.Name = StringLookup.Get(14180);
+            this.comboBoxLogicalConnection.Size = new System.Drawing.Size(121, 21);
+            this.comboBoxLogicalConnection.TabIndex = 4;
             // 
-            // dataGridViewConfigNames
+            // dataGridViewExportFilter
             // 
-            this.dataGridViewConfigNames.AllowUserToResizeColumns = false;
-            this.dataGridViewConfigNames.AllowUserToResizeRows = false;
-            this.dataGridViewConfigNames.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.dataGridViewConfigNames.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.dataGridViewConfigNames.BackgroundColor = System.Drawing.Color.WhiteSmoke;
-            this.dataGridViewConfigNames.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.dataGridViewConfigNames.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.dataGridViewConfigNames.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.columnKeyName,
-            this.columnDescription,
-            this.columnLevel});
-            this.dataGridViewConfigNames.Location = new System.Drawing.Point(9, 103);
-            this.dataGridViewConfigNames.Name = StringLookup.Get(14200);
-            this.dataGridViewConfigNames.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
-            this.dataGridViewConfigNames.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            this.dataGridViewConfigNames.Size = new System.Drawing.Size(690, 178);
-            this.dataGridViewConfigNames.TabIndex = 3;
-            this.dataGridViewConfigNames.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridViewConfigNames_CellBeginEdit);
-            this.dataGridViewConfigNames.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewConfigNames_CellEndEdit);
-            this.dataGridViewConfigNames.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dataGridViewConfigNames_CellValidating);
+            this.dataGridViewExportFilter.AllowUserToResizeColumns = false;
+            this.dataGridViewExportFilter.AllowUserToResizeRows = false;
+            this.dataGridViewExportFilter.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.dataGridViewExportFilter.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dataGridViewExportFilter.BackgroundColor = System.Drawing.Color.WhiteSmoke;
+            this.dataGridViewExportFilter.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.dataGridViewExportFilter.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dataGridViewExportFilter.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.columnProperty,
+            this.columnValue,
+            this.columnLogic});
+            this.dataGridViewExportFilter.Location = new System.Drawing.Point(9, 103);
+            this.dataGridViewExportFilter.Name = StringLookup.Get(14200);
+            this.dataGridViewExportFilter.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+            this.dataGridViewExportFilter.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            this.dataGridViewExportFilter.Size = new System.Drawing.Size(690, 178);
+            this.dataGridViewExportFilter.TabIndex = 3;
+            this.dataGridViewExportFilter.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridViewExportFilter_CellBeginEdit);
+            this.dataGridViewExportFilter.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewExportFilter_CellEndEdit);
+            this.dataGridViewExportFilter.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dataGridViewExportFilter_CellValidating);
             // 
-            // columnKeyName
+            // columnProperty
             // 
-            this.columnKeyName.FillWeight = 93.70731F;
-            this.columnKeyName.HeaderText = StringLookup.Get(14244);
-            this.columnKeyName.MinimumWidth = 80;
-            this.columnKeyName.Name = StringLookup.Get(14270);
+            this.columnProperty.FillWeight = 93.70731F;
+            this.columnProperty.HeaderText = StringLookup.Get(14244);
+            this.columnProperty.MinimumWidth = 80;
+            this.columnProperty.Name = StringLookup.Get(14270);
             // 
-            // columnDescription
+            // columnValue
             // 
-            this.columnDescription.FillWeight = 109.4314F;
-            this.columnDescription.HeaderText = StringLookup.Get(14288);
-            this.columnDescription.MinimumWidth = 80;
-            this.columnDescription.Name = StringLookup.Get(14300);
+            this.columnValue.FillWeight = 109.4314F;
+            this.columnValue.HeaderText = StringLookup.Get(14288);
+            this.columnValue.MinimumWidth = 80;
+            this.columnValue.Name = StringLookup.Get(14300);
             // 
-            // columnLevel
+            // columnLogic
             // 
             dataGridViewCellStyle1.NullValue = "Alle";
-            this.columnLevel.DefaultCellStyle = dataGridViewCellStyle1;
-            this.columnLevel.FillWeight = 66.33613F;
-            this.columnLevel.HeaderText = StringLookup.Get(14318);
-            this.columnLevel.Items.AddRange(new object[] {
+            this.columnLogic.DefaultCellStyle = dataGridViewCellStyle1;
+            this.columnLogic.FillWeight = 66.33613F;
+            this.columnLogic.HeaderText = StringLookup.Get(14318);
+            this.columnLogic.Items.AddRange(new object[] {
             "Alle",
             StringLookup.Get(14340),
             StringLookup.Get(14364),
             StringLookup.Get(14384),
             StringLookup.Get(14412)});
-            this.columnLevel.MaxDropDownItems = 4;
-            this.columnLevel.Name = StringLookup.Get(14452);
+            this.columnLogic.MaxDropDownItems = 4;
+            this.columnLogic.Name = StringLookup.Get(14452);
             // 
-            // labelConfigNames
+            // labelExportFilter
             // 
-            this.labelConfigNames.AutoSize = true;
-            this.labelConfigNames.Location = new System.Drawing.Point(6, 21);
-            this.labelConfigNames.Name = StringLookup.Get(14470);
-            this.labelConfigNames.Size = new System.Drawing.Size(406, 13);
-            this.labelConfigNames.TabIndex = 1;
-            this.labelConfigNames.Text = StringLookup.Get(14486);
+            this.labelExportFilter.AutoSize = true;
+            this.labelExportFilter.Location = new System.Drawing.Point(6, 21);
+            this.labelExportFilter.Name = StringLookup.Get(14470);
+            this.labelExportFilter.Size = new System.Drawing.Size(406, 13);
+            this.labelExportFilter.TabIndex = 1;
+            this.labelExportFilter.Text = StringLookup.Get(14486);
             // 
             // groupBoxExportOptions
             // 
-            this.groupBoxExportOptions.Controls.Add(this.labelSecondValue);
-            this.groupBoxExportOptions.Controls.Add(this.labelFirstValue);
-            this.groupBoxExportOptions.Controls.Add(this.textBoxSecondValue);
+            this.groupBoxExportOptions.Controls.Add(this.labelBalloonColumn);
+            this.groupBoxExportOptions.Controls.Add(this.labelAmountColumn);
+            this.groupBoxExportOptions.Controls.Add(this.textBoxBalloonColumn);
             this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoSheetWhole);
-            this.groupBoxExportOptions.Controls.Add(this.checkBoxSecondValue);
+            this.groupBoxExportOptions.Controls.Add(this.checkBoxBalloon);
             this.groupBoxExportOptions.Controls.Add(this.groupBoxColors);
-            this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoSecondValue);
+            this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoBalloon);
             this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoUseColors);
-            this.groupBoxExportOptions.Controls.Add(this.textBoxFirstValue);
+            this.groupBoxExportOptions.Controls.Add(this.textBoxAmountColumn);
             this.groupBoxExportOptions.Controls.Add(this.checkBoxUseColors);
-            this.groupBoxExportOptions.Controls.Add(this.checkBoxFirstValue);
-            this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoFirstValue);
+            this.groupBoxExportOptions.Controls.Add(this.checkBoxDissolve);
+            this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoDissolve);
             this.groupBoxExportOptions.Controls.Add(this.radioButtonSheetWhole);
             this.groupBoxExportOptions.Controls.Add(this.radioButtonSheetPerItem);
             this.groupBoxExportOptions.Controls.Add(this.pictureBoxInfoSheetPerItem);
@@ -2309,30 +2304,30 @@ Bitte {0} überprüfen!", sIni),
             this.groupBoxExportOptions.TabStop = false;
             this.groupBoxExportOptions.Text = StringLookup.Get(14676);
             // 
-            // labelSecondValue
+            // labelBalloonColumn
             // 
-            this.labelSecondValue.AutoSize = true;
-            this.labelSecondValue.Location = new System.Drawing.Point(34, 168);
-            this.labelSecondValue.Name = StringLookup.Get(14694);
-            this.labelSecondValue.Size = new System.Drawing.Size(77, 13);
-            this.labelSecondValue.TabIndex = 26;
-            this.labelSecondValue.Text = StringLookup.Get(14710);
+            this.labelBalloonColumn.AutoSize = true;
+            this.labelBalloonColumn.Location = new System.Drawing.Point(34, 168);
+            this.labelBalloonColumn.Name = StringLookup.Get(14694);
+            this.labelBalloonColumn.Size = new System.Drawing.Size(77, 13);
+            this.labelBalloonColumn.TabIndex = 26;
+            this.labelBalloonColumn.Text = StringLookup.Get(14710);
             // 
-            // labelFirstValue
+            // labelAmountColumn
             // 
-            this.labelFirstValue.AutoSize = true;
-            this.labelFirstValue.Location = new System.Drawing.Point(34, 117);
-            this.labelFirstValue.Name = StringLookup.Get(14738);
-            this.labelFirstValue.Size = new System.Drawing.Size(77, 13);
-            this.labelFirstValue.TabIndex = 25;
-            this.labelFirstValue.Text = StringLookup.Get(14710);
+            this.labelAmountColumn.AutoSize = true;
+            this.labelAmountColumn.Location = new System.Drawing.Point(34, 117);
+            this.labelAmountColumn.Name = StringLookup.Get(14738);
+            this.labelAmountColumn.Size = new System.Drawing.Size(77, 13);
+            this.labelAmountColumn.TabIndex = 25;
+            this.labelAmountColumn.Text = StringLookup.Get(14710);
             // 
-            // textBoxSecondValue
+            // textBoxBalloonColumn
             // 
-            this.textBoxSecondValue.Location = new System.Drawing.Point(117, 165);
-            this.textBoxSecondValue.Name = StringLookup.Get(14754);
-            this.textBoxSecondValue.Size = new System.Drawing.Size(120, 22);
-            this.textBoxSecondValue.TabIndex = 24;
+            this.textBoxBalloonColumn.Location = new System.Drawing.Point(117, 165);
+            this.textBoxBalloonColumn.Name = StringLookup.Get(14754);
+            this.textBoxBalloonColumn.Size = new System.Drawing.Size(120, 22);
+            this.textBoxBalloonColumn.TabIndex = 24;
             // 
             // pictureBoxInfoSheetWhole
             // 
@@ -2344,16 +2339,16 @@ Bitte {0} überprüfen!", sIni),
             this.pictureBoxInfoSheetWhole.TabIndex = 2;
             this.pictureBoxInfoSheetWhole.TabStop = false;
             // 
-            // checkBoxSecondValue
+            // checkBoxBalloon
             // 
-            this.checkBoxSecondValue.AutoSize = true;
-            this.checkBoxSecondValue.Location = new System.Drawing.Point(11, 142);
-            this.checkBoxSecondValue.Name = StringLookup.Get(14888);
-            this.checkBoxSecondValue.Size = new System.Drawing.Size(310, 17);
-            this.checkBoxSecondValue.TabIndex = 23;
-            this.checkBoxSecondValue.Text = StringLookup.Get(14910);
-            this.checkBoxSecondValue.UseVisualStyleBackColor = true;
-            this.checkBoxSecondValue.CheckedChanged += new System.EventHandler(this.checkBoxSecondValue_CheckedChanged);
+            this.checkBoxBalloon.AutoSize = true;
+            this.checkBoxBalloon.Location = new System.Drawing.Point(11, 142);
+            this.checkBoxBalloon.Name = StringLookup.Get(14888);
+            this.checkBoxBalloon.Size = new System.Drawing.Size(310, 17);
+            this.checkBoxBalloon.TabIndex = 23;
+            this.checkBoxBalloon.Text = StringLookup.Get(14910);
+            this.checkBoxBalloon.UseVisualStyleBackColor = true;
+            this.checkBoxBalloon.CheckedChanged += new System.EventHandler(this.checkBoxBalloon_CheckedChanged);
             // 
             // groupBoxColors
             // 
@@ -2409,15 +2404,15 @@ Bitte {0} überprüfen!", sIni),
             this.panelSecondColor.TabIndex = 12;
             this.panelSecondColor.Click += new System.EventHandler(this.panelSecondColor_Click);
             // 
-            // pictureBoxInfoSecondValue
+            // pictureBoxInfoBalloon
             // 
-            this.pictureBoxInfoSecondValue.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(15204))));
-            this.pictureBoxInfoSecondValue.Location = new System.Drawing.Point(243, 165);
-            this.pictureBoxInfoSecondValue.Name = StringLookup.Get(15246);
-            this.pictureBoxInfoSecondValue.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoSecondValue.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoSecondValue.TabIndex = 22;
-            this.pictureBoxInfoSecondValue.TabStop = false;
+            this.pictureBoxInfoBalloon.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(15204))));
+            this.pictureBoxInfoBalloon.Location = new System.Drawing.Point(243, 165);
+            this.pictureBoxInfoBalloon.Name = StringLookup.Get(15246);
+            this.pictureBoxInfoBalloon.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoBalloon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoBalloon.TabIndex = 22;
+            this.pictureBoxInfoBalloon.TabStop = false;
             // 
             // pictureBoxInfoUseColors
             // 
@@ -2429,12 +2424,12 @@ Bitte {0} überprüfen!", sIni),
             this.pictureBoxInfoUseColors.TabIndex = 10;
             this.pictureBoxInfoUseColors.TabStop = false;
             // 
-            // textBoxFirstValue
+            // textBoxAmountColumn
             // 
-            this.textBoxFirstValue.Location = new System.Drawing.Point(117, 114);
-            this.textBoxFirstValue.Name = StringLookup.Get(15376);
-            this.textBoxFirstValue.Size = new System.Drawing.Size(120, 22);
-            this.textBoxFirstValue.TabIndex = 21;
+            this.textBoxAmountColumn.Location = new System.Drawing.Point(117, 114);
+            this.textBoxAmountColumn.Name = StringLookup.Get(15376);
+            this.textBoxAmountColumn.Size = new System.Drawing.Size(120, 22);
+            this.textBoxAmountColumn.TabIndex = 21;
             // 
             // checkBoxUseColors
             // 
@@ -2447,26 +2442,26 @@ Bitte {0} überprüfen!", sIni),
             this.checkBoxUseColors.UseVisualStyleBackColor = true;
             this.checkBoxUseColors.CheckedChanged += new System.EventHandler(this.checkBoxUseColors_CheckedChanged);
             // 
-            // checkBoxFirstValue
+            // checkBoxDissolve
             // 
-            this.checkBoxFirstValue.AutoSize = true;
-            this.checkBoxFirstValue.Location = new System.Drawing.Point(11, 91);
-            this.checkBoxFirstValue.Name = StringLookup.Get(15474);
-            this.checkBoxFirstValue.Size = new System.Drawing.Size(259, 17);
-            this.checkBoxFirstValue.TabIndex = 20;
-            this.checkBoxFirstValue.Text = StringLookup.Get(15498);
-            this.checkBoxFirstValue.UseVisualStyleBackColor = true;
-            this.checkBoxFirstValue.CheckedChanged += new System.EventHandler(this.checkBoxFirstValue_CheckedChanged);
+            this.checkBoxDissolve.AutoSize = true;
+            this.checkBoxDissolve.Location = new System.Drawing.Point(11, 91);
+            this.checkBoxDissolve.Name = StringLookup.Get(15474);
+            this.checkBoxDissolve.Size = new System.Drawing.Size(259, 17);
+            this.checkBoxDissolve.TabIndex = 20;
+            this.checkBoxDissolve.Text = StringLookup.Get(15498);
+            this.checkBoxDissolve.UseVisualStyleBackColor = true;
+            this.checkBoxDissolve.CheckedChanged += new System.EventHandler(this.checkBoxDissolve_CheckedChanged);
             // 
-            // pictureBoxInfoFirstValue
+            // pictureBoxInfoDissolve
             // 
-            this.pictureBoxInfoFirstValue.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(15588))));
-            this.pictureBoxInfoFirstValue.Location = new System.Drawing.Point(243, 114);
-            this.pictureBoxInfoFirstValue.Name = StringLookup.Get(15624);
-            this.pictureBoxInfoFirstValue.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoFirstValue.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoFirstValue.TabIndex = 19;
-            this.pictureBoxInfoFirstValue.TabStop = false;
+            this.pictureBoxInfoDissolve.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(15588))));
+            this.pictureBoxInfoDissolve.Location = new System.Drawing.Point(243, 114);
+            this.pictureBoxInfoDissolve.Name = StringLookup.Get(15624);
+            this.pictureBoxInfoDissolve.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoDissolve.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoDissolve.TabIndex = 19;
+            this.pictureBoxInfoDissolve.TabStop = false;
             // 
             // radioButtonSheetWhole
             // 
@@ -2500,56 +2495,56 @@ Bitte {0} überprüfen!", sIni),
             this.pictureBoxInfoSheetPerItem.TabIndex = 2;
             this.pictureBoxInfoSheetPerItem.TabStop = false;
             // 
-            // btnSIniDelMulti
+            // buttonRemoveExport
             // 
-            this.btnSIniDelMulti.Location = new System.Drawing.Point(95, 338);
-            this.btnSIniDelMulti.Name = StringLookup.Get(15924);
-            this.btnSIniDelMulti.Size = new System.Drawing.Size(73, 36);
-            this.btnSIniDelMulti.TabIndex = 9;
-            this.btnSIniDelMulti.Text = StringLookup.Get(15964);
-            this.btnSIniDelMulti.UseVisualStyleBackColor = true;
-            this.btnSIniDelMulti.Click += new System.EventHandler(this.btnSIniDelMulti_Click);
+            this.buttonRemoveExport.Location = new System.Drawing.Point(95, 338);
+            this.buttonRemoveExport.Name = StringLookup.Get(15924);
+            this.buttonRemoveExport.Size = new System.Drawing.Size(73, 36);
+            this.buttonRemoveExport.TabIndex = 9;
+            this.buttonRemoveExport.Text = StringLookup.Get(15964);
+            this.buttonRemoveExport.UseVisualStyleBackColor = true;
+            this.buttonRemoveExport.Click += new System.EventHandler(this.buttonRemoveExport_Click);
             // 
-            // btnSIniAddMulti
+            // buttonAddExport
             // 
-            this.btnSIniAddMulti.Location = new System.Drawing.Point(6, 338);
-            this.btnSIniAddMulti.Name = StringLookup.Get(16004);
-            this.btnSIniAddMulti.Size = new System.Drawing.Size(83, 36);
-            this.btnSIniAddMulti.TabIndex = 9;
-            this.btnSIniAddMulti.Text = StringLookup.Get(16038);
-            this.btnSIniAddMulti.UseVisualStyleBackColor = true;
-            this.btnSIniAddMulti.Click += new System.EventHandler(this.btnSIniAddMulti_Click);
+            this.buttonAddExport.Location = new System.Drawing.Point(6, 338);
+            this.buttonAddExport.Name = StringLookup.Get(16004);
+            this.buttonAddExport.Size = new System.Drawing.Size(83, 36);
+            this.buttonAddExport.TabIndex = 9;
+            this.buttonAddExport.Text = StringLookup.Get(16038);
+            this.buttonAddExport.UseVisualStyleBackColor = true;
+            this.buttonAddExport.Click += new System.EventHandler(this.buttonAddExport_Click);
             // 
-            // groupBoxSaveAs
+            // groupBoxSheetName
             // 
-            this.groupBoxSaveAs.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxSaveAs.Controls.Add(this.textBoxSaveAs);
-            this.groupBoxSaveAs.Controls.Add(this.pictureBoxInfoSaveAs);
-            this.groupBoxSaveAs.Location = new System.Drawing.Point(174, 124);
-            this.groupBoxSaveAs.Name = StringLookup.Get(16080);
-            this.groupBoxSaveAs.Size = new System.Drawing.Size(537, 48);
-            this.groupBoxSaveAs.TabIndex = 7;
-            this.groupBoxSaveAs.TabStop = false;
-            this.groupBoxSaveAs.Text = StringLookup.Get(16116);
+            this.groupBoxSheetName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBoxSheetName.Controls.Add(this.textBoxSheetName);
+            this.groupBoxSheetName.Controls.Add(this.pictureBoxInfoSheetName);
+            this.groupBoxSheetName.Location = new System.Drawing.Point(174, 124);
+            this.groupBoxSheetName.Name = StringLookup.Get(16080);
+            this.groupBoxSheetName.Size = new System.Drawing.Size(537, 48);
+            this.groupBoxSheetName.TabIndex = 7;
+            this.groupBoxSheetName.TabStop = false;
+            this.groupBoxSheetName.Text = StringLookup.Get(16116);
             // 
-            // textBoxSaveAs
+            // textBoxSheetName
             // 
-            this.textBoxSaveAs.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxSaveAs.Location = new System.Drawing.Point(6, 19);
-            this.textBoxSaveAs.Name = StringLookup.Get(16138);
-            this.textBoxSaveAs.Size = new System.Drawing.Size(503, 22);
-            this.textBoxSaveAs.TabIndex = 3;
+            this.textBoxSheetName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.textBoxSheetName.Location = new System.Drawing.Point(6, 19);
+            this.textBoxSheetName.Name = StringLookup.Get(16138);
+            this.textBoxSheetName.Size = new System.Drawing.Size(503, 22);
+            this.textBoxSheetName.TabIndex = 3;
             // 
-            // pictureBoxInfoSaveAs
+            // pictureBoxInfoSheetName
             // 
-            this.pictureBoxInfoSaveAs.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictureBoxInfoSaveAs.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(16172))));
-            this.pictureBoxInfoSaveAs.Location = new System.Drawing.Point(515, 21);
-            this.pictureBoxInfoSaveAs.Name = StringLookup.Get(16232);
-            this.pictureBoxInfoSaveAs.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoSaveAs.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoSaveAs.TabIndex = 3;
-            this.pictureBoxInfoSaveAs.TabStop = false;
+            this.pictureBoxInfoSheetName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pictureBoxInfoSheetName.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(16172))));
+            this.pictureBoxInfoSheetName.Location = new System.Drawing.Point(515, 21);
+            this.pictureBoxInfoSheetName.Name = StringLookup.Get(16232);
+            this.pictureBoxInfoSheetName.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoSheetName.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoSheetName.TabIndex = 3;
+            this.pictureBoxInfoSheetName.TabStop = false;
             // 
             // groupBoxTemplate
             // 
@@ -2625,48 +2620,48 @@ Bitte {0} überprüfen!", sIni),
             this.pictureBoxInfoOutputName.TabIndex = 3;
             this.pictureBoxInfoOutputName.TabStop = false;
             // 
-            // groupBoxBomPath
+            // groupBoxExportFolder
             // 
-            this.groupBoxBomPath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxBomPath.Controls.Add(this.textBoxSolidworksPathBom);
-            this.groupBoxBomPath.Controls.Add(this.pictureBoxInfoBomPath);
-            this.groupBoxBomPath.Controls.Add(this.buttonBomFolder);
-            this.groupBoxBomPath.Location = new System.Drawing.Point(174, 178);
-            this.groupBoxBomPath.Name = StringLookup.Get(16838);
-            this.groupBoxBomPath.Size = new System.Drawing.Size(537, 48);
-            this.groupBoxBomPath.TabIndex = 6;
-            this.groupBoxBomPath.TabStop = false;
-            this.groupBoxBomPath.Text = StringLookup.Get(16878);
+            this.groupBoxExportFolder.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBoxExportFolder.Controls.Add(this.textBoxExportFolder);
+            this.groupBoxExportFolder.Controls.Add(this.pictureBoxInfoExportFolder);
+            this.groupBoxExportFolder.Controls.Add(this.buttonExportFolder);
+            this.groupBoxExportFolder.Location = new System.Drawing.Point(174, 178);
+            this.groupBoxExportFolder.Name = StringLookup.Get(16838);
+            this.groupBoxExportFolder.Size = new System.Drawing.Size(537, 48);
+            this.groupBoxExportFolder.TabIndex = 6;
+            this.groupBoxExportFolder.TabStop = false;
+            this.groupBoxExportFolder.Text = StringLookup.Get(16878);
             // 
-            // textBoxSolidworksPathBom
+            // textBoxExportFolder
             // 
-            this.textBoxSolidworksPathBom.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxSolidworksPathBom.Location = new System.Drawing.Point(6, 19);
-            this.textBoxSolidworksPathBom.Name = StringLookup.Get(16902);
-            this.textBoxSolidworksPathBom.Size = new System.Drawing.Size(462, 22);
-            this.textBoxSolidworksPathBom.TabIndex = 3;
+            this.textBoxExportFolder.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.textBoxExportFolder.Location = new System.Drawing.Point(6, 19);
+            this.textBoxExportFolder.Name = StringLookup.Get(16902);
+            this.textBoxExportFolder.Size = new System.Drawing.Size(462, 22);
+            this.textBoxExportFolder.TabIndex = 3;
             // 
-            // pictureBoxInfoBomPath
+            // pictureBoxInfoExportFolder
             // 
-            this.pictureBoxInfoBomPath.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictureBoxInfoBomPath.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(16952))));
-            this.pictureBoxInfoBomPath.Location = new System.Drawing.Point(515, 21);
-            this.pictureBoxInfoBomPath.Name = StringLookup.Get(17020);
-            this.pictureBoxInfoBomPath.Size = new System.Drawing.Size(16, 16);
-            this.pictureBoxInfoBomPath.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBoxInfoBomPath.TabIndex = 3;
-            this.pictureBoxInfoBomPath.TabStop = false;
+            this.pictureBoxInfoExportFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pictureBoxInfoExportFolder.Image = ((System.Drawing.Image)(resources.GetObject(StringLookup.Get(16952))));
+            this.pictureBoxInfoExportFolder.Location = new System.Drawing.Point(515, 21);
+            this.pictureBoxInfoExportFolder.Name = StringLookup.Get(17020);
+            this.pictureBoxInfoExportFolder.Size = new System.Drawing.Size(16, 16);
+            this.pictureBoxInfoExportFolder.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBoxInfoExportFolder.TabIndex = 3;
+            this.pictureBoxInfoExportFolder.TabStop = false;
             // 
-            // buttonBomFolder
+            // buttonExportFolder
             // 
-            this.buttonBomFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonBomFolder.Location = new System.Drawing.Point(474, 19);
-            this.buttonBomFolder.Name = StringLookup.Get(17076);
-            this.buttonBomFolder.Size = new System.Drawing.Size(35, 22);
-            this.buttonBomFolder.TabIndex = 2;
-            this.buttonBomFolder.Text = StringLookup.Get(11262);
-            this.buttonBomFolder.UseVisualStyleBackColor = true;
-            this.buttonBomFolder.Click += new System.EventHandler(this.ButtonBomFolder_Click);
+            this.buttonExportFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonExportFolder.Location = new System.Drawing.Point(474, 19);
+            this.buttonExportFolder.Name = StringLookup.Get(17076);
+            this.buttonExportFolder.Size = new System.Drawing.Size(35, 22);
+            this.buttonExportFolder.TabIndex = 2;
+            this.buttonExportFolder.Text = StringLookup.Get(11262);
+            this.buttonExportFolder.UseVisualStyleBackColor = true;
+            this.buttonExportFolder.Click += new System.EventHandler(this.ButtonExportFolder_Click);
             // 
             // listBoxExport
             // 
@@ -2865,44 +2860,44 @@ Bitte {0} überprüfen!", sIni),
             this.groupBoxCfgs.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoConfigCut)).EndInit();
             this.groupBoxExports.ResumeLayout(false);
-            this.groupBoxImports.ResumeLayout(false);
-            this.groupBoxImports.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewImports)).EndInit();
+            this.groupBoxExportFormats.ResumeLayout(false);
+            this.groupBoxExportFormats.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewExportFormats)).EndInit();
             this.groupBoxPdmSettings.ResumeLayout(false);
             this.groupBoxPdmSettings.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmOption2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmOption1)).EndInit();
-            this.groupBoxExportPrio.ResumeLayout(false);
-            this.groupBoxExportPrio.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoExportPrio)).EndInit();
-            this.groupBoxConfigNames.ResumeLayout(false);
-            this.groupBoxConfigNames.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoActiveConfiguration)).EndInit();
-            this.groupBoxOutformat.ResumeLayout(false);
-            this.groupBoxOutformat.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoOutformat)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewConfigNames)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmSetReference)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoPdmFileCheckIn)).EndInit();
+            this.groupBoxExistingFiles.ResumeLayout(false);
+            this.groupBoxExistingFiles.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoOverwriteMode)).EndInit();
+            this.groupBoxBomFilter.ResumeLayout(false);
+            this.groupBoxBomFilter.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoLogicalConnection)).EndInit();
+            this.groupBoxRowsToExport.ResumeLayout(false);
+            this.groupBoxRowsToExport.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoRowsToExport)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewExportFilter)).EndInit();
             this.groupBoxExportOptions.ResumeLayout(false);
             this.groupBoxExportOptions.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSheetWhole)).EndInit();
             this.groupBoxColors.ResumeLayout(false);
             this.groupBoxColors.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSecondValue)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoBalloon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoUseColors)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoFirstValue)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoDissolve)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSheetPerItem)).EndInit();
-            this.groupBoxSaveAs.ResumeLayout(false);
-            this.groupBoxSaveAs.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSaveAs)).EndInit();
+            this.groupBoxSheetName.ResumeLayout(false);
+            this.groupBoxSheetName.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoSheetName)).EndInit();
             this.groupBoxTemplate.ResumeLayout(false);
             this.groupBoxTemplate.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoTemplate)).EndInit();
             this.groupBoxOutputName.ResumeLayout(false);
             this.groupBoxOutputName.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoOutputName)).EndInit();
-            this.groupBoxBomPath.ResumeLayout(false);
-            this.groupBoxBomPath.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoBomPath)).EndInit();
+            this.groupBoxExportFolder.ResumeLayout(false);
+            this.groupBoxExportFolder.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoExportFolder)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoMissingValues)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxInfoConfigNoCfgAll)).EndInit();
             this.groupBoxConfigFiles.ResumeLayout(false);
