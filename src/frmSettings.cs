@@ -1317,29 +1317,29 @@ Bitte {0} überprüfen!", sIni),
                     {
                         if (tc.NoCfgAll)
                         {
-                            sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(402), "yes");
+                            sharedIni.Sections["Settings"][StringLookup.Get(402)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(402), StringLookup.Get(5718));
+                            sharedIni.Sections["Settings"][StringLookup.Get(402)] = StringLookup.Get(5718);
                         }
 
                         if (tc.IgnoreMissingValues)
                         {
-                            sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(596), "yes");
+                            sharedIni.Sections["Settings"][StringLookup.Get(596)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(596), StringLookup.Get(5718));
+                            sharedIni.Sections["Settings"][StringLookup.Get(596)] = StringLookup.Get(5718);
                         }
 
                         if (tc.CfgCut)
                         {
-                            sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(786), "yes");
+                            sharedIni.Sections["Settings"][StringLookup.Get(786)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(786), StringLookup.Get(5718));
+                            sharedIni.Sections["Settings"][StringLookup.Get(786)] = StringLookup.Get(5718);
                         }
 
                         for (int i = 0; i <= listBoxExport.Items.Count - 1; i++)
@@ -1350,7 +1350,7 @@ Bitte {0} überprüfen!", sIni),
                                 sExportItems += ";";
                             }
                         }
-                        sharedIni.Sections["Settings"].TryAddOrSet(StringLookup.Get(804), sExportItems);
+                        sharedIni.Sections["Settings"][StringLookup.Get(804)] = sExportItems;
                     }
                     else
                     {
@@ -1359,108 +1359,108 @@ Bitte {0} überprüfen!", sIni),
 
                         if (tc.UsePages)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2396), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2396)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2396), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2396)] = StringLookup.Get(5718);
                         }
 
                         if (tc.PDM_FileCheckIn)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2574), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2574)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2574), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2574)] = StringLookup.Get(5718);
                         }
 
                         if (tc.PDM_SetReference)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2606), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2606)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2606), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2606)] = StringLookup.Get(5718);
                         }
 
                         if (tc.Overwrite)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2674), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2674)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2674), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2674)] = StringLookup.Get(5718);
                         }
 
                         if (tc.Dissolve)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2696), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2696)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2696), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2696)] = StringLookup.Get(5718);
                         }
 
                         if (tc.Balloon)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2716), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2716)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2716), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2716)] = StringLookup.Get(5718);
                         }
 
                         if (tc.FormatCondition)
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2640), "yes");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2640)] = "yes";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2640), StringLookup.Get(5718));
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2640)] = StringLookup.Get(5718);
                         }
 
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2774), tc.ColBalloon);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2752), tc.ColAmount);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3026), tc.Color1);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3042), tc.Color2);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(11048), tc.PdmTransitions);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(11080), tc.PdmBomFilterPattern);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2830), tc.ExportfilterProperty);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2874), tc.ExportfilterFilterValue);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2986), tc.ExportfilterLogics);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2924), tc.ExportfilterLogicalConnection);
-                        sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3094), tc.ExportBomFilter.ToString());
+                        sharedIni.Sections[tc.Name][StringLookup.Get(2774)] = tc.ColBalloon;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(2752)] = tc.ColAmount;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(3026)] = tc.Color1;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(3042)] = tc.Color2;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(11048)] = tc.PdmTransitions;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(11080)] = tc.PdmBomFilterPattern;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(2830)] = tc.ExportfilterProperty;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(2874)] = tc.ExportfilterFilterValue;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(2986)] = tc.ExportfilterLogics;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(2924)] = tc.ExportfilterLogicalConnection;
+                        sharedIni.Sections[tc.Name][StringLookup.Get(3094)] = tc.ExportBomFilter.ToString();
 
                         if (tc.ExportFolder != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(2140)))
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2140), tc.ExportFolder);
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2140)] = tc.ExportFolder;
                         }
                         if (tc.WorkSheetName != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(2120)))
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(2120), tc.WorkSheetName);
+                            sharedIni.Sections[tc.Name][StringLookup.Get(2120)] = tc.WorkSheetName;
                         }
                         if (tc.TemplatePath != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(1362)))
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(1362), tc.TemplatePath);
+                            sharedIni.Sections[tc.Name][StringLookup.Get(1362)] = tc.TemplatePath;
                         }
                         if (tc.FileName != "" || sharedIni.Sections[tc.Name].ContainsKey(StringLookup.Get(1882)))
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(1882), tc.FileName);
+                            sharedIni.Sections[tc.Name][StringLookup.Get(1882)] = tc.FileName;
                         }
 
                         if (tc.OverwriteMode == "")
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3058), "Revision");
+                            sharedIni.Sections[tc.Name][StringLookup.Get(3058)] = "Revision";
                         }
                         else
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3058), tc.OverwriteMode);
+                            sharedIni.Sections[tc.Name][StringLookup.Get(3058)] = tc.OverwriteMode;
                         }
 
                         if (tc.ExportFormats != "")
                         {
-                            sharedIni.Sections[tc.Name].TryAddOrSet(StringLookup.Get(3170), tc.ExportFormats);
+                            sharedIni.Sections[tc.Name][StringLookup.Get(3170)] = tc.ExportFormats;
                         }
                     }
                 }

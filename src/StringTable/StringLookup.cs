@@ -35,7 +35,7 @@ namespace StringTable
             { 29130, "WeldmentCutListFeat" },
             { 29456, "No BOM table annotation found" },
             { 29522, "[\\s/]" },
-            // Einstellungsdialog (src/Controls/FormSettings.cs)
+            // Einstellungsdialog (src/frmSettings.cs)
             // Meldungen
             { 202, "RenriMex" },
             { 276, "The INI file {0} was not found or can't be read." },
