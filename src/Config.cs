@@ -167,34 +167,34 @@ namespace DraveTra.RenriMex
             return true;
         }
 
-        private bool ReadRenriMexConfigSection(IniData c, string sec, string path, out ConfigExportItem configSection)
+        private bool ReadRenriMexConfigSection(IniData iniData, string sec, string path, out ConfigExportItem configSection)
         {
             string sTemplatePath = "";
-            string sDefaultbomPath = "";
-            string sTeamcenterPath = "";
-            string sFormatFileName = "";
-            string sTeamcenterFileName = "";
-            Boolean bTeamcenterAuto = false;
-            string sFormatFileId = "";
-            string sAuthorName = "";
-            string sSignature = "";
-            string sExcelFileName = "";
-            Boolean bSaveFormatFile = false;
-            string sExtraParameter1 = "";
-            string sExtraParameter2 = "";
-            string pathLibrary = "";
-            int curBomSheetIndex = 0;
-            Boolean bReadIDFile = false;
-            Boolean bExportCombined = false;
-            Boolean bCompareOperation = false;
-            Boolean bMBOMonly = false;
-            Boolean bReport = false;
-            String compareReportGridSystem = "TC";
-            String compareReportCompareSystem = "EBOM";
-            string sUpdateSNScript = "";
-            Boolean bWriteLog = false;
-            string sExtraParameter3 = "";
-            string sExtraParameter4 = "";
+            string sWorksheetName = "";
+            string sFileName = "";
+            string sExportFolder = "";
+            string sExportFolderSearchReplace = "";
+            Boolean bUsePages = false;
+            string sExportfilterProperty = "";
+            string sExportfilterFilterValue = "";
+            string sExportfilterLogics = "";
+            string sExportfilterLogicalConnection = "";
+            Boolean bFormatCondition = false;
+            string sColor1 = "";
+            string sColor2 = "";
+            string sExtension = "";
+            int iBomFilter = 0;
+            Boolean bOverwrite = false;
+            Boolean bFileCheckIn = false;
+            Boolean bDissolve = false;
+            Boolean bBalloon = false;
+            Boolean bAutofit = false;
+            String sColAmount = "TC";
+            String sColBalloon = "EBOM";
+            string sPdmTransitions = "";
+            Boolean bSetReference = false;
+            string sPdmBomFilterPattern = "";
+            string sExportFormats = "";
             configSection = null;
             string s = string.Empty;
 
@@ -223,34 +223,34 @@ namespace DraveTra.RenriMex
             }
 
             //read defaultbomPath
-            sDefaultbomPath = cfg.Sections[sec].GetKeyData("defaultbomPath")?.Value;
+            sWorksheetName = cfg.Sections[sec].GetKeyData("defaultbomPath")?.Value;
             if (cfg.Sections[sec].GetKeyData("defaultbomPath") == null)
             {
-                sDefaultbomPath = string.Format("В конфигурационном файле не найден путь к выгружаемому файлу для данного формата {0}. Продолжение невозможно.", sec);
-                WriteLog(sDefaultbomPath);
+                sWorksheetName = string.Format("В конфигурационном файле не найден путь к выгружаемому файлу для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sWorksheetName);
                 if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
-                    MessageBox.Show(sDefaultbomPath, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(sWorksheetName, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
             ///EBOMALL Путь выгрузки Teamcenter
-            sTeamcenterPath = cfg.Sections[sec].GetKeyData("teamcenterPath")?.Value;
+            sFileName = cfg.Sections[sec].GetKeyData("teamcenterPath")?.Value;
 
-            sFormatFileName = cfg.Sections[sec].GetKeyData("formatFileName")?.Value;
+            sExportFolder = cfg.Sections[sec].GetKeyData("formatFileName")?.Value;
             if (cfg.Sections[sec].GetKeyData("formatFileName") == null)
             {
-                sFormatFileName = string.Format("В конфигурационном файле не найдено имя формат-файла для данного формата {0}. Продолжение невозможно.", sec);
-                WriteLog(sFormatFileName);
+                sExportFolder = string.Format("В конфигурационном файле не найдено имя формат-файла для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(sExportFolder);
                 if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
-                    MessageBox.Show(sFormatFileName, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(sExportFolder, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
             ///EBOMALL Файл выгрузки Teamcenter
-            sTeamcenterFileName = cfg.Sections[sec].GetKeyData("teamcenterFileName")?.Value;
+            sExportFolderSearchReplace = cfg.Sections[sec].GetKeyData("teamcenterFileName")?.Value;
             if (cfg.Sections[sec].GetKeyData("teamcenterFileName") == null)
             {
-                sTeamcenterFileName = "";
+                sExportFolderSearchReplace = "";
             }
 
             ///EBOMALL Признак автовыгрузки Teamcenter
@@ -263,82 +263,82 @@ namespace DraveTra.RenriMex
                     MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            bTeamcenterAuto = iTmp != 0;
+            bUsePages = iTmp != 0;
 
-            bExportCombined = ((cfg.Sections[sec].GetKeyData("exportCombined")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("exportCombined")?.Value)) != 0;
-            bWriteLog = ((cfg.Sections[sec].GetKeyData("writeLog")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("writeLog")?.Value)) != 0;
-            bSaveFormatFile = ((cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value)) != 0;
-            bReadIDFile = ((cfg.Sections[sec].GetKeyData("readIDFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("readIDFile")?.Value)) != 0;
-            bCompareOperation = ((cfg.Sections[sec].GetKeyData("compareOperation")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("compareOperation")?.Value)) != 0;
-            bMBOMonly = ((cfg.Sections[sec].GetKeyData("mbomOnly")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("mbomOnly")?.Value)) != 0;
-            bReport = ((cfg.Sections[sec].GetKeyData("report")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("report")?.Value)) != 0;
+            bFileCheckIn = ((cfg.Sections[sec].GetKeyData("exportCombined")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("exportCombined")?.Value)) != 0;
+            bSetReference = ((cfg.Sections[sec].GetKeyData("writeLog")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("writeLog")?.Value)) != 0;
+            bFormatCondition = ((cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("saveFormatFile")?.Value)) != 0;
+            bOverwrite = ((cfg.Sections[sec].GetKeyData("readIDFile")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("readIDFile")?.Value)) != 0;
+            bDissolve = ((cfg.Sections[sec].GetKeyData("compareOperation")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("compareOperation")?.Value)) != 0;
+            bBalloon = ((cfg.Sections[sec].GetKeyData("mbomOnly")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("mbomOnly")?.Value)) != 0;
+            bAutofit = ((cfg.Sections[sec].GetKeyData("report")?.Value == string.Empty) ? 0 : ToFlag(cfg.Sections[sec].GetKeyData("report")?.Value)) != 0;
 
-            compareReportGridSystem = cfg.Sections[sec].GetKeyData("compareReportGridSystem")?.Value;
+            sColAmount = cfg.Sections[sec].GetKeyData("compareReportGridSystem")?.Value;
             if (cfg.Sections[sec].GetKeyData("compareReportGridSystem") == null)
-                compareReportGridSystem = "TC";
-            compareReportCompareSystem = cfg.Sections[sec].GetKeyData("compareReportCompareSystem")?.Value;
+                sColAmount = "TC";
+            sColBalloon = cfg.Sections[sec].GetKeyData("compareReportCompareSystem")?.Value;
             if (cfg.Sections[sec].GetKeyData("compareReportCompareSystem") == null)
-                compareReportCompareSystem = "EBOM";
+                sColBalloon = "EBOM";
 
-            sUpdateSNScript = cfg.Sections[sec].GetKeyData("updateSNScript")?.Value;
+            sPdmTransitions = cfg.Sections[sec].GetKeyData("updateSNScript")?.Value;
             if (cfg.Sections[sec].GetKeyData("updateSNScript") == null)
             {
-                sUpdateSNScript = "";
+                sPdmTransitions = "";
             }
 
-            sFormatFileId = cfg.Sections[sec].GetKeyData("formatFileId")?.Value;
+            sExportfilterProperty = cfg.Sections[sec].GetKeyData("formatFileId")?.Value;
             if (cfg.Sections[sec].GetKeyData("formatFileId") == null)
             {
-                sFormatFileId = "";
+                sExportfilterProperty = "";
             }
-            sFormatFileId = sFormatFileId.Trim();
+            sExportfilterProperty = sExportfilterProperty.Trim();
 
-            sAuthorName = cfg.Sections[sec].GetKeyData("authorName")?.Value;
+            sExportfilterFilterValue = cfg.Sections[sec].GetKeyData("authorName")?.Value;
             if (cfg.Sections[sec].GetKeyData("authorName") == null)
             {
-                sAuthorName = "";
+                sExportfilterFilterValue = "";
             }
-            sAuthorName = sAuthorName.Trim();
+            sExportfilterFilterValue = sExportfilterFilterValue.Trim();
 
-            sExcelFileName = cfg.Sections[sec].GetKeyData("excelFileName")?.Value;
+            sExportfilterLogicalConnection = cfg.Sections[sec].GetKeyData("excelFileName")?.Value;
             if (cfg.Sections[sec].GetKeyData("excelFileName") == null)
             {
-                sExcelFileName = "";
+                sExportfilterLogicalConnection = "";
             }
-            sExcelFileName = sExcelFileName.Trim();
+            sExportfilterLogicalConnection = sExportfilterLogicalConnection.Trim();
 
-            sSignature = cfg.Sections[sec].GetKeyData("signature")?.Value;
+            sExportfilterLogics = cfg.Sections[sec].GetKeyData("signature")?.Value;
             if (cfg.Sections[sec].GetKeyData("signature") == null)
             {
-                sSignature = "";
+                sExportfilterLogics = "";
             }
-            sSignature = sSignature.Trim();
+            sExportfilterLogics = sExportfilterLogics.Trim();
 
-            sExtraParameter1 = cfg.Sections[sec].GetKeyData("extraParameter1")?.Value;
-            sExtraParameter2 = cfg.Sections[sec].GetKeyData("extraParameter2")?.Value;
+            sColor1 = cfg.Sections[sec].GetKeyData("extraParameter1")?.Value;
+            sColor2 = cfg.Sections[sec].GetKeyData("extraParameter2")?.Value;
 
-            pathLibrary = cfg.Sections[sec].GetKeyData("pathlibrary")?.Value;
-            if (string.IsNullOrEmpty(pathLibrary))
-                pathLibrary = string.Empty;
+            sExtension = cfg.Sections[sec].GetKeyData("pathlibrary")?.Value;
+            if (string.IsNullOrEmpty(sExtension))
+                sExtension = string.Empty;
 
             iTmp = (cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value);
-            curBomSheetIndex = iTmp;
+            iBomFilter = iTmp;
 
-            sExtraParameter3 = cfg.Sections[sec].GetKeyData("extraParameter3")?.Value;
-            sExtraParameter4 = cfg.Sections[sec].GetKeyData("extraParameter4")?.Value;
+            sPdmBomFilterPattern = cfg.Sections[sec].GetKeyData("extraParameter3")?.Value;
+            sExportFormats = cfg.Sections[sec].GetKeyData("extraParameter4")?.Value;
 
-            var currconfigSection = new ConfigExportItem(sec, sTemplatePath, sDefaultbomPath, sTeamcenterPath,
-                sFormatFileName, sTeamcenterFileName, bTeamcenterAuto, sFormatFileId, sAuthorName, sSignature,
-                sExcelFileName, bSaveFormatFile, sExtraParameter1, sExtraParameter2, pathLibrary, bReadIDFile,
-                bExportCombined, bCompareOperation, bMBOMonly, bReport, compareReportGridSystem, compareReportCompareSystem,
-                sUpdateSNScript, bWriteLog, sExtraParameter3, sExtraParameter4, curBomSheetIndex);
+            var currconfigSection = new ConfigExportItem(sec, sTemplatePath, sWorksheetName, sFileName,
+                sExportFolder, sExportFolderSearchReplace, bUsePages, sExportfilterProperty, sExportfilterFilterValue, sExportfilterLogics,
+                sExportfilterLogicalConnection, bFormatCondition, sColor1, sColor2, sExtension, bOverwrite,
+                bFileCheckIn, bDissolve, bBalloon, bAutofit, sColAmount, sColBalloon,
+                sPdmTransitions, bSetReference, sPdmBomFilterPattern, sExportFormats, iBomFilter);
 
             if (currconfigSection == null)
             {
-                sTeamcenterPath = string.Format("Ошибка чтения настроек для данного формата {0}. Продолжение невозможно.", sec);
-                WriteLog(sTeamcenterPath);
+                s = string.Format("Ошибка чтения настроек для данного формата {0}. Продолжение невозможно.", sec);
+                WriteLog(s);
                 if (mRenriMex.Mode == BomExporter.VisibilityMode.USERINTERFACE)
-                    MessageBox.Show(sTeamcenterPath, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(s, "Выгрузка BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 

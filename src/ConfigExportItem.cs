@@ -51,7 +51,6 @@ namespace DraveTra.RenriMex
         #endregion Excel specific
         #endregion vars
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConfigExportItem(
             string name,
             string templatepath,
@@ -114,9 +113,7 @@ namespace DraveTra.RenriMex
 
         public System.Collections.Generic.Dictionary<string, DraveTra.RenriMex.Kernel.BomExporter.CTable> BomTables
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return m_Tables; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { m_Tables = value; }
         }
 
@@ -240,7 +237,6 @@ namespace DraveTra.RenriMex
             get { return m_sExportfilterLogicalConnection; }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ToString()
         { return m_sName; }
 
@@ -251,7 +247,6 @@ namespace DraveTra.RenriMex
         public bool PDM_SetReference
         { get { return m_bPDMSetReference; } }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetExportFolder(string sRefDocFolder)
         {
             return m_sExportfolder

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -25,7 +24,6 @@ public class frmTransitions : Form
 
 		public string ToStateName { get; set; }
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Transition(IEdmTransition9 item, string workflow, string fromStateName, string toStateName)
 		{
 			Item = item;
@@ -36,7 +34,6 @@ public class frmTransitions : Form
 			ToStateName = toStateName;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			return $"{ID}, {Name}, {FromStateName}, {ToStateName}";
@@ -112,7 +109,6 @@ public class frmTransitions : Form
 	[DllImport("user32.dll", EntryPoint = "SendMessage")]
 	private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void HideParentCheckBoxes(TreeView tree)
 	{
 		List<TreeNode> parentNodes = new List<TreeNode>();
@@ -143,7 +139,6 @@ public class frmTransitions : Form
 		}
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private List<TreeNode> GetParentNodes(TreeNode parent)
 	{
 		List<TreeNode> parentNodes = new List<TreeNode>();
@@ -161,7 +156,6 @@ public class frmTransitions : Form
 		return parentNodes;
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public frmTransitions(string curTransitions)
 	{
 		watchingTransitions = new List<Transition>();
@@ -186,7 +180,6 @@ public class frmTransitions : Form
 		}
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void frmTransitions_Load(object sender, EventArgs e)
 	{
 		try
@@ -214,7 +207,6 @@ public class frmTransitions : Form
 		}
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void LoadTransitions()
 	{
 		vault = (IEdmVault11)new EdmVault5();
@@ -261,13 +253,11 @@ public class frmTransitions : Form
 		}
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void vaultComboBox_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		LoadTransitions();
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void okButton_Click(object sender, EventArgs e)
 	{
 		watchingTransitions.Clear();
@@ -275,7 +265,6 @@ public class frmTransitions : Form
 		Close();
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void CollectCheckedTransitions(TreeNode parent, ref List<Transition> transitions)
 	{
 		if (parent.Nodes.Count <= 0)
@@ -291,13 +280,11 @@ public class frmTransitions : Form
 		}
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void transitionTree_AfterCheck(object sender, TreeViewEventArgs e)
 	{
 		e.Node.Parent?.Expand();
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing && components != null)
@@ -307,7 +294,6 @@ public class frmTransitions : Form
 		base.Dispose(disposing);
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void InitializeComponent()
 	{
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DraveTra.RenriMex.frmTransitions));

@@ -11,7 +11,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DraveTraLibrary;
@@ -28,7 +27,6 @@ namespace DraveTra.RenriMex.Kernel
             {
                 public string ViewRefConfig;
 
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 public CViewData(string sViewRefConfig)
                 {
                     ViewRefConfig = sViewRefConfig;
@@ -55,7 +53,6 @@ namespace DraveTra.RenriMex.Kernel
 
                 public Dictionary<string, string> Properties => propertyMap;
 
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 public string GetProperty(string propertyName)
                 {
                     IEnumerable<KeyValuePair<string, string>> enumerable = from x in propertyMap
@@ -68,7 +65,6 @@ namespace DraveTra.RenriMex.Kernel
                     return "";
                 }
 
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 public cProperties()
                 {
                     propertyMap = new Dictionary<string, string>();
@@ -109,12 +105,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public List<string> Sheets
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return sheets;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     sheets = value;
@@ -123,12 +117,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public List<string> Components
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return components;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     components = value;
@@ -137,12 +129,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public string ModelPath
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return modelPath;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     modelPath = value;
@@ -151,12 +141,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public string ModelActiveConfig
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return modelActiveConfig;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     modelActiveConfig = value;
@@ -165,12 +153,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public string SheetFormat
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return sheetFormat;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     sheetFormat = value;
@@ -179,12 +165,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public string RefModelPath
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return refModelPath;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     refModelPath = value;
@@ -193,12 +177,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public string RefModelActiveConfigName
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return refModelActiveConfigName;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     refModelActiveConfigName = value;
@@ -207,7 +189,6 @@ namespace DraveTra.RenriMex.Kernel
 
             public Dictionary<int, string> SummaryInfos
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return summaryInfos;
@@ -216,7 +197,6 @@ namespace DraveTra.RenriMex.Kernel
 
             public Dictionary<int, string> RefDocSummaryInfos
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return refDocSummaryInfos;
@@ -225,7 +205,6 @@ namespace DraveTra.RenriMex.Kernel
 
             public cProperties CustomProperties
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return customProperties;
@@ -234,7 +213,6 @@ namespace DraveTra.RenriMex.Kernel
 
             public Dictionary<string, cProperties> ConfigProperties
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return configProperties;
@@ -243,7 +221,6 @@ namespace DraveTra.RenriMex.Kernel
 
             public cProperties RefDocCustomProperties
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return refDocCustomProperties;
@@ -252,7 +229,6 @@ namespace DraveTra.RenriMex.Kernel
 
             public Dictionary<string, cProperties> RefDocConfigProperties
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return refDocConfigProperties;
@@ -261,14 +237,12 @@ namespace DraveTra.RenriMex.Kernel
 
             public Dictionary<string, string> BomBalloons
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return bomBalloons;
                 }
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public string GetSummaryInfo(int summaryInfo)
             {
                 if (summaryInfos.ContainsKey(summaryInfo))
@@ -279,7 +253,6 @@ namespace DraveTra.RenriMex.Kernel
                 return "";
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public string GetRefDocSummaryInfo(int summaryInfo)
             {
                 if (refDocSummaryInfos.ContainsKey(summaryInfo))
@@ -290,7 +263,6 @@ namespace DraveTra.RenriMex.Kernel
                 return "";
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public static CTableData Copy(CTableData other)
             {
                 CTableData cTableData = new CTableData();
@@ -313,7 +285,6 @@ namespace DraveTra.RenriMex.Kernel
                 return cTableData;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public CTableData()
             {
                 sheetFormat = "";
@@ -341,9 +312,9 @@ namespace DraveTra.RenriMex.Kernel
 
             private CTableData tableData;
 
-            private ArrayList listSummaryInfos;
+            private ArrayList listHiddenColumns;
 
-            private bool bFirst;
+            private bool bActive;
 
             public Dictionary<string, TableData2> dictTableData2;
 
@@ -351,12 +322,10 @@ namespace DraveTra.RenriMex.Kernel
 
             public CTableData TableData
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return tableData;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     tableData = value;
@@ -365,36 +334,32 @@ namespace DraveTra.RenriMex.Kernel
 
             public string TableName
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return currentTableName;
                 }
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public CTable(BomExporter renriMex)
             {
-                listSummaryInfos = new ArrayList();
-                bFirst = true;
+                listHiddenColumns = new ArrayList();
+                bActive = true;
                 dictTableData2 = new Dictionary<string, TableData2>();
                 this.renriMex = renriMex;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public static CTable Copy(CTable other)
             {
                 CTable cTable = new CTable(other.renriMex);
                 cTable.tableData = other.tableData;
-                cTable.listSummaryInfos = other.listSummaryInfos;
-                cTable.bFirst = other.bFirst;
+                cTable.listHiddenColumns = other.listHiddenColumns;
+                cTable.bActive = other.bActive;
                 cTable.dictTableData2 = other.dictTableData2;
                 cTable.currentTableName = other.currentTableName;
                 return cTable;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Bitmap ResizeImage(Image image, int width, int height)
         {
             System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(0, 0, width, height);
@@ -417,7 +382,6 @@ namespace DraveTra.RenriMex.Kernel
             return bitmap;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SelectTablesAndConfigs(ref Dictionary<string, CTable> dictBomTables, bool bShowDialog, ref bool showDialogFirstTime, string sCurDoc = "")
         {
             foreach (ConfigExportItem item in config)
@@ -450,7 +414,6 @@ namespace DraveTra.RenriMex.Kernel
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowSettings()
         {
             try
@@ -466,17 +429,16 @@ namespace DraveTra.RenriMex.Kernel
             frmSettings.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool TryFormatTableName(string s1, CTableData tableData, out string sOutput)
+        private static bool TryFormatTableName(string sTemplate, CTableData tableData, out string sOutput)
         {
             sOutput = "";
-            if (s1.Length == 0)
+            if (sTemplate.Length == 0)
             {
                 return true;
             }
 
             PropertyTemplate parser = new PropertyTemplate(0, 0, "");
-            if (!parser.ParseTemplate(s1))
+            if (!parser.ParseTemplate(sTemplate))
             {
                 return false;
             }
@@ -490,16 +452,15 @@ namespace DraveTra.RenriMex.Kernel
             sOutput = sOutput2;
             if (sOutput == "")
             {
-                sOutput = s1;
+                sOutput = sTemplate;
             }
 
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetDrawingPaperSize(ModelDoc2 pModelDoc)
         {
-            if (((IModelDoc2)pModelDoc).GetType() == 3)
+            if (((IModelDoc2)pModelDoc).GetType() == (int)swDocumentTypes_e.swDocDRAWING)
             {
                 string result = "";
                 DrawingDoc drawingDoc = (DrawingDoc)pModelDoc;
@@ -547,16 +508,14 @@ namespace DraveTra.RenriMex.Kernel
             return "";
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool TrySetWorksheetName(string sText, string sDefText, CTableData tableData, Worksheet newSheet, int nSheetIdx = 0)
+        private static bool TrySetWorksheetName(string sText, string sNameTemplate, CTableData tableData, Worksheet newSheet, int nSheetIdx = 0)
         {
-            if (sDefText.Length == 0)
+            if (sNameTemplate.Length == 0)
             {
                 return true;
             }
 
-            string s = sDefText;
-            s = sDefText.Replace("[FORMAT]", tableData.SheetFormat);
+            string s = sNameTemplate.Replace("[FORMAT]", tableData.SheetFormat);
             s = s.Replace("[FILENAME]", Path.GetFileNameWithoutExtension(tableData.ModelPath));
             PropertyTemplate parser = new PropertyTemplate(0, 0, "");
             if (!parser.ParseTemplate(s))
@@ -604,7 +563,6 @@ namespace DraveTra.RenriMex.Kernel
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void WriteLog(string sLine, bool bDate = true, bool bAppend = true)
         {
             string DataPath = "";

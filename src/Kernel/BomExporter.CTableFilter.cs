@@ -8,7 +8,6 @@ using DraveTra;
 using System.Security.Cryptography;
 using System.Security.AccessControl;
 using System.Security.Permissions;
-using System.Runtime.CompilerServices;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 
@@ -20,12 +19,10 @@ namespace DraveTra.RenriMex.Kernel
         {
             /* 목        적: ExportConfigInfo.xml에 설정된 설정을 토대로 테이블 데이터 생성
             */
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool Load(ConfigExportItem oConfigExportItem, ref TableData2 oTableData,
                 List<object[]> data, string[] filterColumns, string[] filterValues, string[] filterLogics, List<string> columnNameList,
                 ArrayList filterIndexArr, ref List<string> Errors, Feature feat = null, object tableAnno = null)
             {
-                string modelPath = string.Empty;
 				if(feat != null)
                 {
                     if(feat.GetTypeName2() == "BomFeat")
@@ -41,23 +38,23 @@ namespace DraveTra.RenriMex.Kernel
                 }
 
                 renriMex.WriteLog(string.Format("'{0}' 테이블을 적용합니다.", this.TableName), true, true);
-                string strURErr = string.Empty;
+                string sMissingColumns = string.Empty;
                 foreach (string filterColumn in filterColumns)
                 {
                     if(filterColumn != string.Empty)
                     {
                         if (!columnNameList.Contains(filterColumn.ToLower()))
                         {
-                            strURErr = strURErr + filterColumn + ",";
+                            sMissingColumns = sMissingColumns + filterColumn + ",";
                         }
                     }
                 }
-                if (strURErr.Length > 0)
+                if (sMissingColumns.Length > 0)
                 {
-                    strURErr = strURErr.Substring(0, strURErr.Length - 1);
+                    sMissingColumns = sMissingColumns.Substring(0, sMissingColumns.Length - 1);
                 }
 
-                if (oConfigExportItem.ExportfilterProperty.Length != 0 && filterIndexArr.Count > 0 && strURErr.Length == 0)
+                if (oConfigExportItem.ExportfilterProperty.Length != 0 && filterIndexArr.Count > 0 && sMissingColumns.Length == 0)
                 {
                     renriMex.WriteLog(string.Format("'{0}' 테이블에 필터링 옵션이 존재합니다.", oConfigExportItem.Name), true, true);
                     
@@ -74,17 +71,17 @@ namespace DraveTra.RenriMex.Kernel
                             bool emptyRow = true;
                             if (tableAnno != null)
                             {
-                                List<object> lv2 = new List<object>(); 
+                                List<object> annotationRow = new List<object>(); 
                                 for (int j = 0; j < ((TableAnnotation)tableAnno).ColumnCount; j++)
                                 {
-                                    lv2.Add(((TableAnnotation)tableAnno)[tempIndex, j]);
+                                    annotationRow.Add(((TableAnnotation)tableAnno)[tempIndex, j]);
                                 }
 
-                                if (data.Where(t => t.SequenceEqual(lv2.ToArray())).Any())
+                                if (data.Where(t => t.SequenceEqual(annotationRow.ToArray())).Any())
                                 {
                                     for (int j = 0; j < data.Count; j++)
                                     {
-                                        if (data[j].SequenceEqual(lv2.ToArray())) { tempIndex = j; break; }
+                                        if (data[j].SequenceEqual(annotationRow.ToArray())) { tempIndex = j; break; }
                                     }
                                 }
                                 else
@@ -217,17 +214,17 @@ namespace DraveTra.RenriMex.Kernel
 
                             if (tableAnno != null)
                             {
-                                List<object> lv2 = new List<object>();
+                                List<object> annotationRow = new List<object>();
                                 for (int j = 0; j < ((TableAnnotation)tableAnno).ColumnCount; j++)
                                 {
-                                    lv2.Add(((TableAnnotation)tableAnno)[tempIndex, j]);
+                                    annotationRow.Add(((TableAnnotation)tableAnno)[tempIndex, j]);
                                 }
 
-                                if (data.Where(t => t.SequenceEqual(lv2.ToArray())).Any())
+                                if (data.Where(t => t.SequenceEqual(annotationRow.ToArray())).Any())
                                 {
                                     for (int j = 0; j < data.Count; j++)
                                     {
-                                        if (data[j].SequenceEqual(lv2.ToArray())) { tempIndex = j; break; }
+                                        if (data[j].SequenceEqual(annotationRow.ToArray())) { tempIndex = j; break; }
                                     }
                                 }
                                 else

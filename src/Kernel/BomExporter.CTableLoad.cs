@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Microsoft.CSharp.RuntimeBinder;
 
@@ -27,37 +26,35 @@ namespace DraveTra.RenriMex.Kernel
             /// 
             /// <param name="feat"   IN   SolidWorks.Interop.sldworks.Feature</param>
             /// <param name="Errors" IN   List[Of String]</param>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void LoadIntoDataTable(Feature feat, ref List<String> Errors)
             {
                 try
                 {
                     currentTableName = feat.Name;
 
-                    dynamic obj_T = null;
+                    dynamic tableAnnotations = null;
                     if (feat.GetTypeName2() == StringTable.StringLookup.Get(29112))
                     {
-                        BomFeature BomFeature = (BomFeature)feat.GetSpecificFeature2();   // bom table
-                        obj_T = BomFeature.GetTableAnnotations();
+                        BomFeature bomFeature = (BomFeature)feat.GetSpecificFeature2();   // bom table
+                        tableAnnotations = bomFeature.GetTableAnnotations();
                     }
                     if (feat.GetTypeName2() == StringTable.StringLookup.Get(29130))   /// weldment cutlist
                     {
-                        WeldmentCutListFeature WeldmentCutListFeature = (WeldmentCutListFeature)feat.GetSpecificFeature2();
-                        obj_T = WeldmentCutListFeature.GetTableAnnotations();
+                        WeldmentCutListFeature cutListFeature = (WeldmentCutListFeature)feat.GetSpecificFeature2();
+                        tableAnnotations = cutListFeature.GetTableAnnotations();
                     }
 
-                    if (obj_T == default(object))
+                    if (tableAnnotations == default(object))
                     {
                         Errors.Add(StringTable.StringLookup.Get(29456));
                         return ;
                     }
 
 
-                    TableAnnotation ta = (TableAnnotation)obj_T[0];
+                    TableAnnotation ta = (TableAnnotation)tableAnnotations[0];
 
                     for (int r = 0; r < ta.TotalColumnCount; r++)
                     {
-                        object[] objs = new object[3];
                         if (ta.get_ColumnHidden(r))
                         {
                             ta.set_ColumnHidden(r, false);
@@ -67,23 +64,23 @@ namespace DraveTra.RenriMex.Kernel
 
                     /////    Denne foerste loop bliver kollet tallet af export variabler.
                     /////   Gemme data i   CTableData
-                    foreach (ConfigExportItem ConfigExportItem in renriMex.configuration)  
+                    foreach (ConfigExportItem oConfigExportItem in renriMex.configuration)  
                     {
 
-                        int Rs = 0;
-                        int Re = 0;
+                        int iFirstRow = 0;
+                        int iLastRow = 0;
                         if (ta.GetHeaderStyle() == (int)swTableHeaderPosition_e.swTableHeader_Top)
                         {
                             // assuming heading is on the top of the list
-                            Rs = ta.GetHeaderCount();
-                            Re = ta.RowCount - 1;
+                            iFirstRow = ta.GetHeaderCount();
+                            iLastRow = ta.RowCount - 1;
                         }
                         else
                             if (ta.GetHeaderStyle() == (int)swTableHeaderPosition_e.swTableHeader_Bottom)
                         {
                             // assuming heading is on the bottom of the list
-                            Rs = 0;
-                            Re = ta.RowCount - ta.GetHeaderCount() - 1;
+                            iFirstRow = 0;
+                            iLastRow = ta.RowCount - ta.GetHeaderCount() - 1;
                         }
                         else
                         {
@@ -95,14 +92,14 @@ namespace DraveTra.RenriMex.Kernel
 
                         ///get columnnames
                         List<string> columnnames = new List<string>();
-                        ArrayList exportcolnames = new ArrayList();
+                        ArrayList filterIndexArr = new ArrayList();
 
-                        if (ConfigExportItem.Export)
+                        if (oConfigExportItem.Export)
                         {
                             /////   af all export variabler, filtres selv til
-                            String[] filtercolnamearray = ConfigExportItem.ExportfilterProperty.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                            String[] filterailtervalue = ConfigExportItem.ExportfilterFilterValue.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                            String[] filterlogics = ConfigExportItem.ExportfilterLogics.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                            String[] filtercolnamearray = oConfigExportItem.ExportfilterProperty.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                            String[] filterValues = oConfigExportItem.ExportfilterFilterValue.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                            String[] filterlogics = oConfigExportItem.ExportfilterLogics.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                             for (int column = 0; column < ta.TotalColumnCount; column++)
                             {
@@ -117,11 +114,11 @@ namespace DraveTra.RenriMex.Kernel
                                 /////   og gem de efterfoelgende, for bagefter at haente cellevaerdierne ud
                                 /////   [0] = column (dvs. overall tableloop) / [1] = efter kolonnenavnet
                                 int index = 0;
-                                foreach (string ofilterCol in filtercolnamearray)
+                                foreach (string filterColumn in filtercolnamearray)
                                 {
-                                    if (ofilterCol.ToLower() == colname.ToLower())
+                                    if (filterColumn.ToLower() == colname.ToLower())
                                     {
-                                        exportcolnames.Add(new int[] { column, index });
+                                        filterIndexArr.Add(new int[] { column, index });
 
                                     }
                                     index++;
@@ -129,23 +126,23 @@ namespace DraveTra.RenriMex.Kernel
                             }
                             /////  gem alle rows i en liste af rows
                             List<object[]> listTableDataRow = new List<object[]>();
-                            for (int RowCount = Rs; RowCount <= Re; RowCount++)
+                            for (int iRow = iFirstRow; iRow <= iLastRow; iRow++)
                             {
-                                List<Object> l_row = new List<object>();
+                                List<Object> rowValues = new List<object>();
                                 for (int column = 0; column < ta.TotalColumnCount; column++)
                                 {
-                                    l_row.Add(ta[RowCount, column]);
+                                    rowValues.Add(ta[iRow, column]);
                                 }
-                                listTableDataRow.Add(l_row.ToArray());
+                                listTableDataRow.Add(rowValues.ToArray());
                             }
                             /////    ind med rows & columns i _TableData2 til videre behandling
-                            Load(ConfigExportItem, ref tableData2, listTableDataRow, filtercolnamearray, filterailtervalue, filterlogics,
-                                        columnnames, exportcolnames, ref Errors, feat, ta);
+                            Load(oConfigExportItem, ref tableData2, listTableDataRow, filtercolnamearray, filterValues, filterlogics,
+                                        columnnames, filterIndexArr, ref Errors, feat, ta);
 
                             /////   indlaes efter filtering til CTable - _TableData2
                             if (tableData2 != default(TableData2))
                             {
-                                dictTableData2.Add(ConfigExportItem.Name, tableData2);
+                                dictTableData2.Add(oConfigExportItem.Name, tableData2);
                             }
 
                         }  /// if export
@@ -153,9 +150,9 @@ namespace DraveTra.RenriMex.Kernel
                     /////     hvis der er skjulte column - skal de tilhraer tables vises igen
                     if (TableHiddenColumns.Count > 0)
                     {
-                        foreach (int chm in TableHiddenColumns)
+                        foreach (int iColumn in TableHiddenColumns)
                         {
-                            ta.set_ColumnHidden(chm, true);
+                            ta.set_ColumnHidden(iColumn, true);
                         }
                     }
                 }
@@ -178,27 +175,26 @@ namespace DraveTra.RenriMex.Kernel
             /// <param name="dt"         IN   System.Data.DataTable</param>
             /// <param name="TableName"  IN   String</param>
             /// <param name="Errors"     IN   List[Of String]</param>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void LoadIntoDataTable(System.Data.DataTable dt, string TableName, ref List<String> Errors)
             {
                 currentTableName = TableName;
 
                 /////    First loop, which extract the amount of variables that is going to be exported.
-                foreach (ConfigExportItem ConfigExportItem in renriMex.configuration)
+                foreach (ConfigExportItem oConfigExportItem in renriMex.configuration)
                 {
                     TableData2 tableData2 = null;
                     tableData2 = new TableData2(renriMex.IsLicensed);
 
                     ///get columnnames
                     List<string> columnnames = new List<string>();
-                    ArrayList exportcolnames = new ArrayList();
+                    ArrayList filterIndexArr = new ArrayList();
 
-                    if (ConfigExportItem.Export)
+                    if (oConfigExportItem.Export)
                     {
                         /////   af all export variabler, filtres selv til
-                        String[] filtercolnamearray = ConfigExportItem.ExportfilterProperty.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                        String[] filterailtervalue = ConfigExportItem.ExportfilterFilterValue.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                        String[] filterlogics = ConfigExportItem.ExportfilterLogics.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                        String[] filtercolnamearray = oConfigExportItem.ExportfilterProperty.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                        String[] filterValues = oConfigExportItem.ExportfilterFilterValue.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                        String[] filterlogics = oConfigExportItem.ExportfilterLogics.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                         for (int column = 0; column < dt.Columns.Count; column++)
                         {
@@ -209,11 +205,11 @@ namespace DraveTra.RenriMex.Kernel
                             /////   find de kolonner, som der skal vaeres med
                             /////   og gem de efterfoelgende, for bagefter at haente cellevaerdierne ud
                             int index = 0;
-                            foreach (string ofilterCol in filtercolnamearray)
+                            foreach (string filterColumn in filtercolnamearray)
                             {
-                                if (ofilterCol.ToLower() == colname.ToLower())
+                                if (filterColumn.ToLower() == colname.ToLower())
                                 {
-                                    exportcolnames.Add(new int[] { column, index });
+                                    filterIndexArr.Add(new int[] { column, index });
 
                                 }
                                 index++;
@@ -226,13 +222,13 @@ namespace DraveTra.RenriMex.Kernel
                             listTableDataRow.Add(dtRow.ItemArray);
                         }
                         /////    ind med rows & columns i _TableData2 til videre behandling
-                        Load(ConfigExportItem, ref tableData2, listTableDataRow, filtercolnamearray, filterailtervalue, filterlogics,
-                                    columnnames, exportcolnames, ref Errors, null, null);
+                        Load(oConfigExportItem, ref tableData2, listTableDataRow, filtercolnamearray, filterValues, filterlogics,
+                                    columnnames, filterIndexArr, ref Errors, null, null);
 
                         /////   indlaes efter filtering til CTable - _TableData2
                         if (tableData2 != default(TableData2))
                         {
-                            dictTableData2.Add(ConfigExportItem.Name, tableData2);
+                            dictTableData2.Add(oConfigExportItem.Name, tableData2);
                         }
 
                     }  /// if export
@@ -251,7 +247,6 @@ namespace DraveTra.RenriMex.Kernel
             /// <param name="components"></param> the object
             /// <param name="filterType"></param> FilterType - 1 = should only contain SLDPRT / 2 = may only contain SLDASM 
             ///     otherwise everything is possible - also drw and etc... .
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private void AddTableDataRow(List<object[]> rows, TableData2 tableData2, int rowIndex, List<string> columnNames, object[] components = null, int filterType = 0)
             {
                 TableDataRow tableDataRow = tableData2.GetEmptyTableDataRow();
@@ -326,7 +321,6 @@ namespace DraveTra.RenriMex.Kernel
             }
             #endregion
             #region PrivateMethod: GetAssemblyData
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private void OpenAssemblyDoc(string path)
             {
                 if (renriMex.SwApp == null)

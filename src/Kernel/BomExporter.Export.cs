@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 
 namespace DraveTra.RenriMex.Kernel
@@ -17,38 +16,37 @@ namespace DraveTra.RenriMex.Kernel
         /// <summary>
         /// 创建BOM文件
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private Microsoft.Office.Interop.Excel.Workbook PrepareExportWorkbook(Application sxp, CTable TableInstances, ConfigExportItem portALl, ref List<string> Errors, out string saExportPath, out string saFile)
+        private Microsoft.Office.Interop.Excel.Workbook PrepareExportWorkbook(Application xlApp, CTable firstTable, ConfigExportItem exportItem, ref List<string> Errors, out string saExportPath, out string saFile)
         {
             saExportPath = "";
             saFile = "";
-            if (sxp == null)
+            if (xlApp == null)
             {
                 Errors.Add("Excel was not found. Pleae ensure that Excel is installed correctly.");
                 return null;
             }
-            string saVersion = sxp.Version;
+            string saVersion = xlApp.Version;
             Workbooks workBooks = null;
             Microsoft.Office.Interop.Excel.Workbook workBook = null;
             try
             {
-                workBooks = sxp.Workbooks;
-                if (portALl.Export)
+                workBooks = xlApp.Workbooks;
+                if (exportItem.Export)
                 {
                     string saFilesFolder = "";
-                    if (portALl.ExportFolder.Length == 0)
+                    if (exportItem.ExportFolder.Length == 0)
                     {
-                        saFilesFolder = System.IO.Path.GetDirectoryName(TableInstances.TableData.RefModelPath);
+                        saFilesFolder = System.IO.Path.GetDirectoryName(firstTable.TableData.RefModelPath);
                     }
                     else
                     {
-                        saFilesFolder = portALl.GetExportFolder(
-                          System.IO.Path.GetDirectoryName(TableInstances.TableData.RefModelPath));
+                        saFilesFolder = exportItem.GetExportFolder(
+                          System.IO.Path.GetDirectoryName(firstTable.TableData.RefModelPath));
                     }
 
-                    if (portALl.ExportFolderSearchReplace.Length > 0)
+                    if (exportItem.ExportFolderSearchReplace.Length > 0)
                     {
-                        foreach (string ss in portALl.ExportFolderSearchReplace.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string ss in exportItem.ExportFolderSearchReplace.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             if (ss.Contains("|"))
                             {
@@ -86,22 +84,22 @@ namespace DraveTra.RenriMex.Kernel
                         return null;
                     }
 
-                    saFile = System.IO.Path.GetFileNameWithoutExtension(TableInstances.TableData.RefModelPath);
-                    bool bConfigName = GenerateExcelFileName(TableInstances, portALl, out saFile);
+                    saFile = System.IO.Path.GetFileNameWithoutExtension(firstTable.TableData.RefModelPath);
+                    bool bConfigName = GenerateExcelFileName(firstTable, exportItem, out saFile);
                     if (!bConfigName) return null;
-                    int iVersion = System.Convert.ToInt32(sxp.Version.Split('.')[0]);
+                    int iVersion = System.Convert.ToInt32(xlApp.Version.Split('.')[0]);
                     try
                     {
                         if (iVersion >= 12)	// Excel 2007 and higher
                         {
                             saExportPath = Path.GetFullPath(System.IO.Path.Combine(saFilesFolder,
-                              saFile + portALl.Extension));
-                            if (System.IO.File.Exists(saExportPath) && !portALl.Overwrite)
+                              saFile + exportItem.Extension));
+                            if (System.IO.File.Exists(saExportPath) && !exportItem.Overwrite)
                             {
                                 for (int i = 0; i < 101; i++)
                                 {
                                     saExportPath = Path.GetFullPath(System.IO.Path.Combine(saFilesFolder,
-                                        saFile + "-" + i.ToString() + portALl.Extension));
+                                        saFile + "-" + i.ToString() + exportItem.Extension));
                                     if (!System.IO.File.Exists(saExportPath))
                                         break;
                                 }
@@ -110,7 +108,7 @@ namespace DraveTra.RenriMex.Kernel
                         else
                         {
                             saExportPath = Path.GetFullPath(System.IO.Path.Combine(saFilesFolder, saFile + ".xls"));
-                            if (System.IO.File.Exists(saExportPath) && !portALl.Overwrite)
+                            if (System.IO.File.Exists(saExportPath) && !exportItem.Overwrite)
                             {
                                 for (int i = 0; i < 101; i++)
                                 {
@@ -133,70 +131,69 @@ namespace DraveTra.RenriMex.Kernel
                         return null;
                     }
 
-                    sxp.Visible = true;
+                    xlApp.Visible = true;
                     workBook = workBooks.Add();                    
                 }
             }
             catch (System.Exception ex)
             {
                 WriteLog(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, saExportPath), true);
-                sxp.Visible = true;
+                xlApp.Visible = true;
                 return null;
             }
             return workBook;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ExportBomTables(Application sxp, Dictionary<string, CTable> dictBomTables, ConfigExportItem portALl, ref bool bCurDoc, out string saExcelFilePath, ref List<string> Errors)
+        private bool ExportBomTables(Application xlApp, Dictionary<string, CTable> dictBomTables, ConfigExportItem exportItem, ref bool bDoNotQuitExcel, out string saExcelFilePath, ref List<string> Errors)
         {
             saExcelFilePath = "";
             string sFile = "";
-            string sExportFolderName = "";
+            string sBaseFileName = "";
 
-            CTable TableInstances = portALl.BomTables.First().Value;
-            Microsoft.Office.Interop.Excel.Workbook xlWorkBook = OpenExportWorkbook(sxp, TableInstances, portALl, ref Errors, out sFile, out sExportFolderName);
-            XlCalculation saveCalc = sxp.Calculation;
-            sxp.Calculation = XlCalculation.xlCalculationManual;
+            CTable firstTable = exportItem.BomTables.First().Value;
+            Microsoft.Office.Interop.Excel.Workbook xlWorkBook = OpenExportWorkbook(xlApp, firstTable, exportItem, ref Errors, out sFile, out sBaseFileName);
+            XlCalculation saveCalc = xlApp.Calculation;
+            xlApp.Calculation = XlCalculation.xlCalculationManual;
 
             Worksheet sheet1 = xlWorkBook.Worksheets[1];
             Worksheet newSheet;
-            for (int i = 1; i < portALl.BomTables.Count; i++)
+            for (int i = 1; i < exportItem.BomTables.Count; i++)
             {
-                int iWorksheetsCount = sxp.Worksheets.Count;
-                sheet1.Copy(sxp.Worksheets[i]);
+                int iWorksheetsCount = xlApp.Worksheets.Count;
+                sheet1.Copy(xlApp.Worksheets[i]);
             }
             string sSavedFile = "";
             bool bFilled = true;
             int iWorkSheetCount = 1;
-            foreach (KeyValuePair<string, CTable> kv in portALl.BomTables)
+            foreach (KeyValuePair<string, CTable> kv in exportItem.BomTables)
             {
                 CTable bomTable = kv.Value;
                 if (bomTable.Active)
                 {
-                    if ((SwApp == null) && (!config.ShowDialog) && (!Regex.IsMatch(bomTable.TableName, portALl.PdmBomFilterPattern)))
+                    if ((SwApp == null) && (!config.ShowDialog) && (!Regex.IsMatch(bomTable.TableName, exportItem.PdmBomFilterPattern)))
                     {
-                        portALl.Export = false;
-                        WriteLog("Material " + bomTable.TableName + " excluded because it doesn't match the filter pattern '" + portALl.PdmBomFilterPattern + "'.");
+                        exportItem.Export = false;
+                        WriteLog("Material " + bomTable.TableName + " excluded because it doesn't match the filter pattern '" + exportItem.PdmBomFilterPattern + "'.");
                         continue;
                     }
-                    WriteLog("Write table " + bomTable.TableName + " to worksheet " + portALl.Name + ".");
+                    WriteLog("Write table " + bomTable.TableName + " to worksheet " + exportItem.Name + ".");
                     newSheet = xlWorkBook.Sheets[iWorkSheetCount];
                     newSheet.Activate();
                     TableData2 tInstanceData;
-                    bomTable.dictTableData2.TryGetValue(portALl.Name, out tInstanceData);
+                    bomTable.dictTableData2.TryGetValue(exportItem.Name, out tInstanceData);
                     if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
                     {
                         frmCheckTableData frm = new frmCheckTableData(tInstanceData);
                         frm.ShowDialog();
                     }
-                    BomSheetWriter ExcelHelper = new BomSheetWriter(this, sxp, newSheet, tInstanceData, config, portALl, true);
+                    BomSheetWriter sheetWriter = new BomSheetWriter(this, xlApp, newSheet, tInstanceData, config, exportItem, true);
                     try
                     {
-                        bFilled &= FillWorksheet(sxp, newSheet, ExcelHelper, bomTable, portALl, false, ref Errors, iWorkSheetCount);
+                        bFilled &= FillWorksheet(xlApp, newSheet, sheetWriter, bomTable, exportItem, false, ref Errors, iWorkSheetCount);
                     }
                     catch (System.Exception ex)
                     {
-                        WriteLog("Exception in CPWBom.Export: " + ex.Message.ToString(), true);
+                        WriteLog("Exception in CPWBom.Export: " + ex.Message, true);
                         bFilled = false;
                     }
                     iWorkSheetCount++;
@@ -206,17 +203,17 @@ namespace DraveTra.RenriMex.Kernel
             try
             {
                 if (!bFilled) return false;
-                int iVersion = System.Convert.ToInt32(sxp.Version.Split('.')[0]);
+                int iVersion = System.Convert.ToInt32(xlApp.Version.Split('.')[0]);
                 if ((sFile.Length > 259) || (Path.GetDirectoryName(sFile).Length > 247))
                 {
                     WriteLog("Exceeded character limit at: " + sFile);
                 }
                 else
                 {
-                    sxp.DisplayAlerts = false;
+                    xlApp.DisplayAlerts = false;
                     if (iVersion >= 12)	// EXCEL 2007 and above
                     {
-                        if (portALl.Extension == ".xlsm")
+                        if (exportItem.Extension == ".xlsm")
                             ((_Workbook)xlWorkBook).SaveAs(sFile, XlFileFormat.xlOpenXMLWorkbookMacroEnabled,
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                 XlSaveAsAccessMode.xlNoChange,
@@ -232,9 +229,9 @@ namespace DraveTra.RenriMex.Kernel
                             XlSaveAsAccessMode.xlNoChange,
                             Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     }
-                    SaveExportFormats(portALl, xlWorkBook, TableInstances.TableData.RefModelPath, sExportFolderName);
+                    SaveExportFormats(exportItem, xlWorkBook, firstTable.TableData.RefModelPath, sBaseFileName);
 
-                    sxp.DisplayAlerts = true;
+                    xlApp.DisplayAlerts = true;
                     sSavedFile = sFile;
                 }
                 saExcelFilePath = saExcelFilePath + (saExcelFilePath == string.Empty ? sSavedFile : ";" + sSavedFile);
@@ -248,13 +245,13 @@ namespace DraveTra.RenriMex.Kernel
             {
                 WriteLog(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile), true);
                 Errors.Add(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile));
-                sxp.Visible = true;
+                xlApp.Visible = true;
                 return false;
             }
             finally
             {
-                sxp.Calculation = saveCalc;
-                if ((sxp != null) && (xlWorkBook != null))
+                xlApp.Calculation = saveCalc;
+                if ((xlApp != null) && (xlWorkBook != null))
                 {
                     if (!config.ShowExcel) ((_Workbook)xlWorkBook).Close(false, Type.Missing, Type.Missing);
                     if (System.Runtime.InteropServices.Marshal.IsComObject(xlWorkBook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
@@ -265,46 +262,45 @@ namespace DraveTra.RenriMex.Kernel
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool FillWorksheet(Application sxp, Worksheet sheetHarness, BomSheetWriter ExcelHelper, CTable bomTable, ConfigExportItem portALl, bool bAllSheets, ref List<string> Errors, int x = 0)
+        private bool FillWorksheet(Application xlApp, Worksheet xlSheet, BomSheetWriter sheetWriter, CTable bomTable, ConfigExportItem exportItem, bool bAllSheets, ref List<string> Errors, int nSheetIdx = 0)
         {
 
-            XlCalculation saveCalc = sxp.Calculation;
-            sxp.Calculation = XlCalculation.xlCalculationManual;
-            if (!bomTable.dictTableData2.ContainsKey(portALl.Name))
+            XlCalculation saveCalc = xlApp.Calculation;
+            xlApp.Calculation = XlCalculation.xlCalculationManual;
+            if (!bomTable.dictTableData2.ContainsKey(exportItem.Name))
             {
-                Errors.Add("Section " + portALl.Name + " does not exist.");
+                Errors.Add("Section " + exportItem.Name + " does not exist.");
                 return false;
             }
-            if (!ExcelHelper.ExportBom())
+            if (!sheetWriter.ExportBom())
             {
-                sxp.Calculation = saveCalc;
+                xlApp.Calculation = saveCalc;
                 return false;
             }
-            if (!ExcelHelper.WriteTableData(bomTable.TableData))
+            if (!sheetWriter.WriteTableData(bomTable.TableData))
             {
-                sxp.Calculation = saveCalc;
+                xlApp.Calculation = saveCalc;
                 return false;
             }
 
             try
             {
-                ExcelHelper.ReapplyPageBreaks();
+                sheetWriter.ReapplyPageBreaks();
             }
             catch { }
 
-            string sheetname = portALl.WorkSheetName;
+            string sheetname = exportItem.WorkSheetName;
             if (sheetname.Contains("$TableName"))
             {
-                sheetname = sheetname.Replace("$TableName", portALl.Name).ToString();
+                sheetname = sheetname.Replace("$TableName", exportItem.Name);
             }
 
             if (sheetname.Contains("$PdmBomEntry"))
             {
-                sheetname = sheetname.Replace("$PdmBomEntry", bomTable.TableName).ToString();
+                sheetname = sheetname.Replace("$PdmBomEntry", bomTable.TableName);
             }
 
-            if (!TrySetWorksheetName(bomTable.TableData.RefModelPath, sheetname, bomTable.TableData, sheetHarness, x))
+            if (!TrySetWorksheetName(bomTable.TableData.RefModelPath, sheetname, bomTable.TableData, xlSheet, nSheetIdx))
             {
                 if (Mode == VisibilityMode.USERINTERFACE)
                 {
@@ -321,18 +317,18 @@ namespace DraveTra.RenriMex.Kernel
 
             if (bAllSheets)
             {
-                foreach (Worksheet sheet in sxp.ActiveWorkbook.Worksheets)
+                foreach (Worksheet sheet in xlApp.ActiveWorkbook.Worksheets)
                 {
-                    if (sheet.Name != sheetHarness.Name)
+                    if (sheet.Name != xlSheet.Name)
                     {
 
                         sheet.Activate();
 
-                        if (ExcelHelper.LoadBindings(999))
+                        if (sheetWriter.LoadBindings(999))
                         {
-                            if (!ExcelHelper.WriteNumericValues(bomTable.TableData))
+                            if (!sheetWriter.WriteNumericValues(bomTable.TableData))
                             {
-                                sxp.Calculation = saveCalc;
+                                xlApp.Calculation = saveCalc;
                                 return false;
                             }
 
@@ -341,54 +337,53 @@ namespace DraveTra.RenriMex.Kernel
                     }
                 }
             }
-            sheetHarness.Activate();
-            sxp.CalculateFull();
-            sxp.Calculation = saveCalc;
+            xlSheet.Activate();
+            xlApp.CalculateFull();
+            xlApp.Calculation = saveCalc;
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ExportSingleTable(Application sxp, Microsoft.Office.Interop.Excel.Workbook xlWorkBook,
-            CTable BomTable, ConfigExportItem exprtItem, string sFile, string sCurModel, ref bool bDoRenameTab, out string sExportFilePath, ref List<string> Errors)
+        private bool ExportSingleTable(Application xlApp, Microsoft.Office.Interop.Excel.Workbook xlWorkBook,
+            CTable BomTable, ConfigExportItem exportItem, string sFile, string sBaseFileName, ref bool bDoNotQuitExcel, out string sExportFilePath, ref List<string> Errors)
         {
             sExportFilePath = "";
-            if (sxp == null) return false;
+            if (xlApp == null) return false;
             if (xlWorkBook == null) return false;
 
-            Worksheet sheetHarness = xlWorkBook.ActiveSheet;
+            Worksheet xlSheet = xlWorkBook.ActiveSheet;
             TableData2 tInstanceData;
-            BomTable.dictTableData2.TryGetValue(exprtItem.Name, out tInstanceData);
+            BomTable.dictTableData2.TryGetValue(exportItem.Name, out tInstanceData);
             if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
             {
                 frmCheckTableData frm = new frmCheckTableData(tInstanceData);
                 frm.ShowDialog();
             }
-            BomSheetWriter ExcelHelper = new BomSheetWriter(this, sxp, sheetHarness, tInstanceData, config, exprtItem, true);
+            BomSheetWriter sheetWriter = new BomSheetWriter(this, xlApp, xlSheet, tInstanceData, config, exportItem, true);
 
             bool bRes = false;
             try
             {
-                bRes = FillWorksheet(sxp, sheetHarness, ExcelHelper, BomTable, exprtItem, true, ref Errors);
+                bRes = FillWorksheet(xlApp, xlSheet, sheetWriter, BomTable, exportItem, true, ref Errors);
             }
             catch (System.Exception ex)
             {
-                WriteLog("Exception in CPWBom.Export: " + ex.Message.ToString(), true);
+                WriteLog("Exception in CPWBom.Export: " + ex.Message, true);
             }
             if (!bRes) return bRes;
 
             try
             {
-                int iVersion = System.Convert.ToInt32(sxp.Version.Split('.')[0]);
+                int iVersion = System.Convert.ToInt32(xlApp.Version.Split('.')[0]);
                 if ((sFile.Length > 259) || (System.IO.Path.GetDirectoryName(sFile).Length > 247))
                 {
                     WriteLog("Exceeded character limit at: " + sFile);
                 }
                 else
                 {
-                    sxp.DisplayAlerts = false;
+                    xlApp.DisplayAlerts = false;
                     if (iVersion >= 12)	// EXCEL 2007 and above
                     {
-                        if (exprtItem.Extension == ".xlsm")
+                        if (exportItem.Extension == ".xlsm")
                             ((_Workbook)xlWorkBook).SaveAs(sFile, XlFileFormat.xlOpenXMLWorkbookMacroEnabled,
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                 XlSaveAsAccessMode.xlNoChange,
@@ -404,10 +399,10 @@ namespace DraveTra.RenriMex.Kernel
                             XlSaveAsAccessMode.xlNoChange,
                             Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     }
-                    SaveExportFormats(exprtItem, xlWorkBook, BomTable.TableData.RefModelPath, sCurModel);
+                    SaveExportFormats(exportItem, xlWorkBook, BomTable.TableData.RefModelPath, sBaseFileName);
 
-                    sxp.DisplayAlerts = true;
-                    ExcelHelper = null;
+                    xlApp.DisplayAlerts = true;
+                    sheetWriter = null;
                     sExportFilePath = sFile;
                 }
                 return true;
@@ -416,12 +411,12 @@ namespace DraveTra.RenriMex.Kernel
             {
                 WriteLog(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile), true);
                 Errors.Add(String.Format("Excel export failed! File - \"{0}\" is already opened or taken by other procces. Message - " + ex.Message, sFile));
-                sxp.Visible = true;
+                xlApp.Visible = true;
                 return false;
             }
             finally
             {
-                if ((sxp != null) && (xlWorkBook != null))
+                if ((xlApp != null) && (xlWorkBook != null))
                 {
                     if (!config.ShowExcel) ((_Workbook)xlWorkBook).Close(false, Type.Missing, Type.Missing);
                     if (System.Runtime.InteropServices.Marshal.IsComObject(xlWorkBook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
@@ -433,12 +428,11 @@ namespace DraveTra.RenriMex.Kernel
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SaveExportFormats(ConfigExportItem exprtItem, Microsoft.Office.Interop.Excel.Workbook xlWorkBook, string s1, string s2)
+        private void SaveExportFormats(ConfigExportItem exportItem, Microsoft.Office.Interop.Excel.Workbook xlWorkBook, string sRefModelPath, string sBaseFileName)
         {
-            if (exprtItem.ExportFormats != null)
+            if (exportItem.ExportFormats != null)
             {
-                foreach (string str1 in exprtItem.ExportFormats.Split(';'))
+                foreach (string str1 in exportItem.ExportFormats.Split(';'))
                 {
                     string[] Formats = str1.Split('|');
                     if ((Formats[0] != string.Empty) && Convert.ToBoolean(Formats[0]))
@@ -448,11 +442,11 @@ namespace DraveTra.RenriMex.Kernel
                         {
                             case "pdf":
                                 if (Formats[2] != string.Empty)
-                                    sSaveAs = System.IO.Path.Combine(Formats[2], s2 + ".pdf");
+                                    sSaveAs = System.IO.Path.Combine(Formats[2], sBaseFileName + ".pdf");
                                 else
-                                    sSaveAs = System.IO.Path.Combine(exprtItem.ExportFolder, s2 + ".pdf");
-                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(s1));
-                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(s1));
+                                    sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + ".pdf");
+                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
+                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
                                 xlWorkBook.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF,
                                 sSaveAs,
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
@@ -461,11 +455,11 @@ namespace DraveTra.RenriMex.Kernel
 
                             case "csv":
                                 if (Formats[2] != string.Empty)
-                                    sSaveAs = System.IO.Path.Combine(Formats[2], s2 + ".csv");
+                                    sSaveAs = System.IO.Path.Combine(Formats[2], sBaseFileName + ".csv");
                                 else
-                                    sSaveAs = System.IO.Path.Combine(exprtItem.ExportFolder, s2 + ".csv");
-                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(s1));
-                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(s1));
+                                    sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + ".csv");
+                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
+                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
                                 xlWorkBook.SaveAs(sSaveAs,
                                     XlFileFormat.xlCSV,
                                     Type.Missing, Type.Missing, Type.Missing, false,
@@ -475,11 +469,11 @@ namespace DraveTra.RenriMex.Kernel
 
                             default:
                                 if (Formats[2] != string.Empty)
-                                    sSaveAs = System.IO.Path.Combine(Formats[2], s2 + Formats[1].Replace("$PRPSHEET.", ""));
+                                    sSaveAs = System.IO.Path.Combine(Formats[2], sBaseFileName + Formats[1].Replace("$PRPSHEET.", ""));
                                 else
-                                    sSaveAs = System.IO.Path.Combine(exprtItem.ExportFolder, s2 + Formats[1].Replace("$PRPSHEET.", ""));
-                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(s1));
-                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(s1));
+                                    sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + Formats[1].Replace("$PRPSHEET.", ""));
+                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
+                                sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
                                 xlWorkBook.SaveAs(sSaveAs,
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing, false,
                                 XlSaveAsAccessMode.xlNoChange,
@@ -491,25 +485,24 @@ namespace DraveTra.RenriMex.Kernel
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ExportFromAPI(Dictionary<string, CTable> dictBomTables, out string saExcelFilePath, out List<string> Errors, out string sStatus, string sCurDoc)
         {
             WriteLog("Export from API", false);
             WriteLog("Process excel export", true);
 
-            bool bCurDoc = true;
+            bool bShowDialogFirstTime = true;
 
             Errors = new List<string>();
             saExcelFilePath = string.Empty;        
             sStatus = string.Empty;
-            if (!SelectTablesAndConfigs(ref dictBomTables, config.ShowDialog, ref bCurDoc, sCurDoc))
+            if (!SelectTablesAndConfigs(ref dictBomTables, config.ShowDialog, ref bShowDialogFirstTime, sCurDoc))
             {
                 // Abort
                 sStatus = "Abort process excel export";
                 return false;
             }
-            bool bIsUse = false;
-            return InitExcel(out saExcelFilePath, out bIsUse, ref Errors, out sStatus);
+            bool bDoNotQuitExcel = false;
+            return InitExcel(out saExcelFilePath, out bDoNotQuitExcel, ref Errors, out sStatus);
         }
     }
 }

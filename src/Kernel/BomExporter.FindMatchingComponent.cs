@@ -12,15 +12,15 @@ namespace DraveTra.RenriMex.Kernel
     {
         #region Métodos
 
-        private Component2 FindMatchingComponent(Annotation c, SilhouetteEdge g)
+        private Component2 FindMatchingComponent(Annotation annotation, SilhouetteEdge edge)
         {
             try
             {
-                View v = c.Owner;
+                View view = annotation.Owner;
 
-                foreach (Component2 de in v.GetVisibleComponents())
+                foreach (Component2 component in view.GetVisibleComponents())
                 {
-                    object[] visibleEntities = v.GetVisibleEntities2(de, (int)swViewEntityType_e.swViewEntityType_SilhouetteEdge);
+                    object[] visibleEntities = view.GetVisibleEntities2(component, (int)swViewEntityType_e.swViewEntityType_SilhouetteEdge);
 
                     if (visibleEntities == null)
                     {
@@ -41,8 +41,8 @@ namespace DraveTra.RenriMex.Kernel
                             var s1 = entity.GetStartPoint();
                             var e1 = entity.GetEndPoint();
 
-                            var s2 = g.GetStartPoint();
-                            var e2 = g.GetEndPoint();
+                            var s2 = edge.GetStartPoint();
+                            var e2 = edge.GetEndPoint();
 
                             if (s1.ArrayData[0] == s2.ArrayData[0] &&
                                 s1.ArrayData[1] == s2.ArrayData[1] &&
@@ -51,7 +51,7 @@ namespace DraveTra.RenriMex.Kernel
                                 e1.ArrayData[1] == e2.ArrayData[1] &&
                                 e1.ArrayData[2] == e2.ArrayData[2])
                             {
-                                return de;
+                                return component;
                             }
                         }
                         else

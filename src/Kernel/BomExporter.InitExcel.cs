@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -21,19 +20,18 @@ namespace DraveTra.RenriMex.Kernel
     {
         #region Methods
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool InitExcel(out string sExcelFiles, out bool doNotQuitExcel,ref List<String> Errors, out String sStatus)
         {
             sStatus = String.Empty;
             sExcelFiles = String.Empty;
             doNotQuitExcel = false;
            
-            Excel.Application c = null;
+            Excel.Application xlApp = null;
             try
             {
                 try
                 {
-                    c = new Excel.Application();
+                    xlApp = new Excel.Application();
                 }
                 catch
                 {
@@ -41,11 +39,11 @@ namespace DraveTra.RenriMex.Kernel
                     return false;
                 }
 
-                if (c == null) return false;
+                if (xlApp == null) return false;
 
                 int iCount = 0;
                 bool bConfigSummary = false;
-                Dictionary<string, ConfigExportItem> ssss = new Dictionary<string, ConfigExportItem>();
+                Dictionary<string, ConfigExportItem> dictExportedFiles = new Dictionary<string, ConfigExportItem>();
                 foreach (ConfigExportItem oConfigExportItem in this.config)
                 {
                     if (oConfigExportItem.Export)
@@ -107,24 +105,24 @@ namespace DraveTra.RenriMex.Kernel
 
                                     Workbook oExcelDocument;
                                     string sFileName = "";
-                                    string templatePath = "";
+                                    string sBaseFileName = "";
 
-                                    oExcelDocument = OpenExportWorkbook(c, cBomData, oConfigExportItem, ref Errors, out sFileName,out templatePath);
+                                    oExcelDocument = OpenExportWorkbook(xlApp, cBomData, oConfigExportItem, ref Errors, out sFileName,out sBaseFileName);
 
                                     String sFile2;
-                                    ExportSingleTable(c, oExcelDocument, cBomData, oConfigExportItem, sFileName, templatePath, ref doNotQuitExcel, out sFile2,ref Errors);
+                                    ExportSingleTable(xlApp, oExcelDocument, cBomData, oConfigExportItem, sFileName, sBaseFileName, ref doNotQuitExcel, out sFile2,ref Errors);
 
                                     sExcelFiles = sExcelFiles + (sExcelFiles == String.Empty ? sFile2 : ";" + sFile2);
                                     if (sFile2 != String.Empty && File.Exists(sFile2))
                                     {
                                         this.WriteLog("Created: " + sFile2, true);
-                                        if (!ssss.ContainsKey(sFile2))
+                                        if (!dictExportedFiles.ContainsKey(sFile2))
                                         {
-                                            ssss.Add(sFile2, oConfigExportItem);
+                                            dictExportedFiles.Add(sFile2, oConfigExportItem);
                                         }
                                         else
                                         {
-                                            ssss[sFile2] = oConfigExportItem;
+                                            dictExportedFiles[sFile2] = oConfigExportItem;
                                         }
                                     }
                                     iCount++;
@@ -133,33 +131,33 @@ namespace DraveTra.RenriMex.Kernel
                         }
                         else
                         {
-                            this.ExportBomTables(c, oConfigExportItem.BomTables, oConfigExportItem, ref doNotQuitExcel,
+                            this.ExportBomTables(xlApp, oConfigExportItem.BomTables, oConfigExportItem, ref doNotQuitExcel,
                                 out sExcelFiles, ref Errors);
                         }
                     }
                 }
-                if (this.RVal.mergeExcelSheets && ssss.Count > 0)
+                if (this.RVal.mergeExcelSheets && dictExportedFiles.Count > 0)
                 {
-                    string tempalte2 = "";
+                    string sMergedBaseFileName = "";
                     string sFileName = "";
-                    Workbook xlDocument2 = PrepareExportWorkbook(c, ssss.First().Value.BomTables.First().Value, ssss.First().Value, ref Errors, out sFileName,out tempalte2);
+                    Workbook xlDocument2 = PrepareExportWorkbook(xlApp, dictExportedFiles.First().Value.BomTables.First().Value, dictExportedFiles.First().Value, ref Errors, out sFileName,out sMergedBaseFileName);
                     string s = xlDocument2.Name;
 
-                    foreach (KeyValuePair<string, ConfigExportItem> oName in ssss)
+                    foreach (KeyValuePair<string, ConfigExportItem> oName in dictExportedFiles)
                     {
-                        c.Workbooks.Open(oName.Key, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);                        
+                        xlApp.Workbooks.Open(oName.Key, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);                        
                     }
-                    foreach (Workbook t in c.Workbooks)
+                    foreach (Workbook t in xlApp.Workbooks)
                     {
                         if (t.Name != s)
                         {
                             foreach (Worksheet ws in t.Worksheets)
                             {
-                                ws.Move(After: c.Workbooks[s].Sheets[(object)xlDocument2.Worksheets.Count]);
+                                ws.Move(After: xlApp.Workbooks[s].Sheets[(object)xlDocument2.Worksheets.Count]);
                             }
                         }
                     }
-                    foreach (Workbook wb in c.Workbooks)
+                    foreach (Workbook wb in xlApp.Workbooks)
                     {
                         if (wb.Name != s)
                         {
@@ -167,7 +165,7 @@ namespace DraveTra.RenriMex.Kernel
                         }
                     }
 
-                    c.DisplayAlerts = false;
+                    xlApp.DisplayAlerts = false;
 
                     xlDocument2.Sheets[1].Delete();
 
@@ -175,7 +173,7 @@ namespace DraveTra.RenriMex.Kernel
 
                     try
                     {
-                        int iVersion = Convert.ToInt32(c.Version.Split('.')[0]);
+                        int iVersion = Convert.ToInt32(xlApp.Version.Split('.')[0]);
 
                         if (sFileName.Length > 259 || Path.GetDirectoryName(sFileName).Length > 247)
                         {
@@ -185,7 +183,7 @@ namespace DraveTra.RenriMex.Kernel
                         {
                             if (iVersion >= 12)
                             {
-                                if (ssss.Where(c1 => c1.Value.Extension == ".xlsm").Any())
+                                if (dictExportedFiles.Where(c1 => c1.Value.Extension == ".xlsm").Any())
                                 {
                                     xlDocument2.SaveAs(sFileName,
                                                  Excel.XlFileFormat.xlOpenXMLWorkbookMacroEnabled,
@@ -214,10 +212,9 @@ namespace DraveTra.RenriMex.Kernel
                                     Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             }
 
-                            var firstConfig = ssss.First().Value;
-                            KeyValuePair<string, ConfigExportItem> first = ssss.First();
-                            
-                            SaveExportFormats(firstConfig, xlDocument2, first.Value.BomTables.First().Value.TableData.RefModelPath, tempalte2);
+                            var firstConfig = dictExportedFiles.First().Value;
+
+                            SaveExportFormats(firstConfig, xlDocument2, firstConfig.BomTables.First().Value.TableData.RefModelPath, sMergedBaseFileName);
 
                             return true;
                         }
@@ -228,12 +225,12 @@ namespace DraveTra.RenriMex.Kernel
                         this.WriteLog(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message,
                             bDate: true);
                         Errors.Add(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message);
-                        c.Visible = true;
+                        xlApp.Visible = true;
                         return false;
                     }
                     finally
                     {
-                        if (c != null)
+                        if (xlApp != null)
                         {
                             if (xlDocument2 != null)
                             {
@@ -256,19 +253,19 @@ namespace DraveTra.RenriMex.Kernel
             {
                 this.WriteLog("Error: Unable to convert the bom! : " + ex.Message, true);
                 Errors.Add("Error: Unable to convert the bom! : " + ex.Message);
-                if (c != null) c.Visible = true;
+                if (xlApp != null) xlApp.Visible = true;
                 return false;
             }
             finally
             {
-                if (c != null)
+                if (xlApp != null)
                 {
-                    c.DisplayAlerts = true;
+                    xlApp.DisplayAlerts = true;
                     if (!doNotQuitExcel && !this.config.ShowExcel)
                     {
-                        c.Quit();
-                        if (Marshal.IsComObject(c)) Marshal.ReleaseComObject(c);
-                        c = null;
+                        xlApp.Quit();
+                        if (Marshal.IsComObject(xlApp)) Marshal.ReleaseComObject(xlApp);
+                        xlApp = null;
                     }
 
                     GC.Collect();
@@ -278,15 +275,13 @@ namespace DraveTra.RenriMex.Kernel
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GenerateExcelFileName(BomExporter.CTable cBomTable, ConfigExportItem oConfigExportItem, out string sFileName)
         {
             sFileName = Path.GetFileNameWithoutExtension(cBomTable.TableData.RefModelPath);
 
             if (oConfigExportItem.FileName.Length != 0)
             {
-                var debilsig = TryFormatTableName(oConfigExportItem.FileName, cBomTable.TableData, out sFileName);
-                if (!debilsig)
+                if (!TryFormatTableName(oConfigExportItem.FileName, cBomTable.TableData, out sFileName))
                 {
                     return false;
                 }
@@ -294,12 +289,12 @@ namespace DraveTra.RenriMex.Kernel
 
             if (sFileName.Contains(this.RVal.FileNameConfigName))
             {
-                sFileName = sFileName.Replace(this.RVal.FileNameConfigName, oConfigExportItem.Name).ToString();
+                sFileName = sFileName.Replace(this.RVal.FileNameConfigName, oConfigExportItem.Name);
             }
 
             if (sFileName.Contains("DrawingFileName"))
             {
-                sFileName = sFileName.Replace("DrawingFileName", cBomTable.TableName).ToString();
+                sFileName = sFileName.Replace("DrawingFileName", cBomTable.TableName);
             }
 
             Regex rSearchDate = new Regex("({DateTime_([.-]?[a-zA-Z]+)+})");
@@ -320,26 +315,25 @@ namespace DraveTra.RenriMex.Kernel
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private Workbook OpenExportWorkbook(Excel.Application c, BomExporter.CTable cBomTable, ConfigExportItem oConfigExportItem,  ref List<String> Errors, out String sFileName,out string sBaseFileName)
+        private Workbook OpenExportWorkbook(Excel.Application xlApp, BomExporter.CTable cBomTable, ConfigExportItem oConfigExportItem,  ref List<String> Errors, out String sFileName,out string sBaseFileName)
         {
 
 
             sFileName = "";
             sBaseFileName = "";
-            if (c == null )
+            if (xlApp == null )
             {
                 Errors.Add("Excel Instance failure");
                 return null;
             }
 
-            string sVersion = c.Version;
+            string sVersion = xlApp.Version;
             Workbooks oWorkbooks = null;
             Workbook oExcelDocument = null;
 
             try
             {
-                oWorkbooks = c.Workbooks;
+                oWorkbooks = xlApp.Workbooks;
                 if (oConfigExportItem.Export == true)
                 {
                     #region create local folder
@@ -408,7 +402,7 @@ namespace DraveTra.RenriMex.Kernel
                     if (!this.GenerateExcelFileName(cBomTable, oConfigExportItem, out sBaseFileName)) return null;
                     #endregion
 
-                    int iVersion = Convert.ToInt32(c.Version.Split('.')[0]);
+                    int iVersion = Convert.ToInt32(xlApp.Version.Split('.')[0]);
                     try
                     {
                         #region create full name for local file
@@ -453,7 +447,7 @@ namespace DraveTra.RenriMex.Kernel
                         return null;
                     }
 
-                    c.Visible = config.ShowExcel;
+                    xlApp.Visible = config.ShowExcel;
 
                     oExcelDocument = oWorkbooks.Open(oConfigExportItem.TemplatePath,
                                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
@@ -464,7 +458,7 @@ namespace DraveTra.RenriMex.Kernel
             catch (Exception ex)
             {
                 this.WriteLog(string.Format(@"my Sorry, process abort. Error description : {0}", sFileName) + ex.Message, bDate: true);
-                c.Visible = true;
+                xlApp.Visible = true;
                 return null;
             }
             return oExcelDocument;

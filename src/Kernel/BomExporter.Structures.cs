@@ -6,7 +6,7 @@ namespace DraveTra.RenriMex.Kernel
 {
     public partial class BomExporter
     {
-        #region "Define UAPP internal structures" 
+        #region "Define internal structures" 
         
         public struct RegValues
         {
@@ -22,13 +22,13 @@ namespace DraveTra.RenriMex.Kernel
         {
             public ArrayList TableHiddenColumns
             {
-                get { return listSummaryInfos; }
+                get { return listHiddenColumns; }
             }
 
             public bool Active
             {
-                get { return bFirst; }
-                set { bFirst = value; }
+                get { return bActive; }
+                set { bActive = value; }
             }
         }
 
@@ -36,14 +36,14 @@ namespace DraveTra.RenriMex.Kernel
         internal class PictureHost : AxHost
         {
             private PictureHost() : base("") { }
-            public static stdole.IPictureDisp ToPictureDisp(Image c)
+            public static stdole.IPictureDisp ToPictureDisp(Image image)
             {
-                return (stdole.IPictureDisp) GetIPictureDispFromPicture(c);
+                return (stdole.IPictureDisp) GetIPictureDispFromPicture(image);
             }
 
-            public static Image ToImage(stdole.IPictureDisp c)
+            public static Image ToImage(stdole.IPictureDisp picture)
             {
-                return GetPictureFromIPicture(c);
+                return GetPictureFromIPicture(picture);
             }
         }
     }
