@@ -17,11 +17,11 @@ namespace DraveTra.RenriMex
 
         private bool bToggleInAllExports = false;
 
-        private bool jb_JigTree;
+        private bool bUpdatingTree;
 
-        private IContainer icomp;
+        private IContainer components;
 
-        private Button btnClose;
+        private Button btnCancel;
 
         private Button btnSave;
 
@@ -53,7 +53,7 @@ namespace DraveTra.RenriMex
 
         internal Panel bodyPanel;
 
-        private GroupBox panService;
+        private GroupBox grpConfigurations;
 
         private NoClickTree tvConfigurations;
 
@@ -63,15 +63,15 @@ namespace DraveTra.RenriMex
 
         private Label lbCustomConfigure;
 
-        private CheckBox cbFlatten;
+        private CheckBox cbToggleInAllExports;
 
-        private ToolTip tp_FlattenGroup;
+        private ToolTip toolTip;
 
-        private CheckBox cbMultilinePreExport;
+        private CheckBox cbEditTableData;
 
         private TableLayoutPanel tableLayoutPanel1;
 
-        private CheckBox cbExcelGroupFiles;
+        private CheckBox cbMergeExcelSheets;
 
         public frmConfig(BomExporter renriMex, string sCurDoc = "")
         {
@@ -86,9 +86,9 @@ namespace DraveTra.RenriMex
             tbModelPath.SelectionLength = 0;
             renriMex.LoadRegValues();
             bToggleInAllExports = renriMex.RVal.toggleInAllExports;
-            cbFlatten.Checked = bToggleInAllExports;
-            cbMultilinePreExport.Checked = renriMex.RVal.editTableData;
-            cbExcelGroupFiles.Checked = renriMex.RVal.mergeExcelSheets;
+            cbToggleInAllExports.Checked = bToggleInAllExports;
+            cbEditTableData.Checked = renriMex.RVal.editTableData;
+            cbMergeExcelSheets.Checked = renriMex.RVal.mergeExcelSheets;
             UpdateExportFolderControls();
         }
 
@@ -223,7 +223,7 @@ namespace DraveTra.RenriMex
 
         private void tvConfigurations_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            if (jb_JigTree)
+            if (bUpdatingTree)
             {
                 return;
             }
@@ -248,39 +248,39 @@ namespace DraveTra.RenriMex
                     }
                     if (e.Node.Nodes.Count == 0)
                     {
-                        jb_JigTree = true;
+                        bUpdatingTree = true;
                         e.Node.Checked = false;
-                        jb_JigTree = false;
+                        bUpdatingTree = false;
                     }
-                    jb_JigTree = true;
+                    bUpdatingTree = true;
                     e.Node.Nodes.Cast<TreeNode>().ToList().ForEach(delegate (TreeNode x)
                     {
                         x.Checked = true;
                     });
-                    jb_JigTree = false;
+                    bUpdatingTree = false;
                     return;
                 }
-                jb_JigTree = true;
+                bUpdatingTree = true;
                 e.Node.Nodes.Cast<TreeNode>().ToList().ForEach(delegate (TreeNode x)
                 {
                     x.Checked = false;
                 });
-                jb_JigTree = false;
+                bUpdatingTree = false;
                 return;
             }
             if (e.Node.Level == 1)
             {
                 if (bToggleInAllExports)
                 {
-                    foreach (TreeNode item in tvConfigurations.Nodes.Cast<TreeNode>().ToList().ToList())
+                    foreach (TreeNode item in tvConfigurations.Nodes.Cast<TreeNode>().ToList())
                     {
                         foreach (TreeNode node in item.Nodes)
                         {
                             if (node.Text == e.Node.Text)
                             {
-                                jb_JigTree = true;
+                                bUpdatingTree = true;
                                 node.Checked = e.Node.Checked;
-                                jb_JigTree = false;
+                                bUpdatingTree = false;
                             }
                             if (!node.Checked)
                             {
@@ -291,9 +291,9 @@ namespace DraveTra.RenriMex
                             }
                             else if (!item.Checked && item.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
                             {
-                                jb_JigTree = true;
+                                bUpdatingTree = true;
                                 item.Checked = true;
-                                jb_JigTree = false;
+                                bUpdatingTree = false;
                             }
                         }
                     }
@@ -308,9 +308,9 @@ namespace DraveTra.RenriMex
                 }
                 else if (!e.Node.Parent.Checked && e.Node.Parent.Nodes.Cast<TreeNode>().Where((TreeNode n) => n.Checked).Any())
                 {
-                    jb_JigTree = true;
+                    bUpdatingTree = true;
                     e.Node.Parent.Checked = true;
-                    jb_JigTree = false;
+                    bUpdatingTree = false;
                 }
             }
         }
@@ -321,23 +321,23 @@ namespace DraveTra.RenriMex
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && icomp != null)
+            if (disposing && components != null)
             {
-                icomp.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            icomp = new Container();
+            components = new Container();
             System.ComponentModel.ComponentResourceManager resources = new ComponentResourceManager(typeof(frmConfig));
-            btnClose = new Button();
+            btnCancel = new Button();
             btnSave = new Button();
             btnSelectAll = new Button();
             btnUnselectAll = new Button();
             grpB_BuildOptions = new GroupBox();
-            cbExcelGroupFiles = new CheckBox();
+            cbMergeExcelSheets = new CheckBox();
             btnSelectExportFolder = new Button();
             cb_ExportToFolder = new CheckBox();
             tbExportFolder = new TextBox();
@@ -350,27 +350,27 @@ namespace DraveTra.RenriMex
             separatorPanel = new Panel();
             bodyPanel = new Panel();
             tableLayoutPanel1 = new TableLayoutPanel();
-            panService = new GroupBox();
-            cbMultilinePreExport = new CheckBox();
-            cbFlatten = new CheckBox();
+            grpConfigurations = new GroupBox();
+            cbEditTableData = new CheckBox();
+            cbToggleInAllExports = new CheckBox();
             lbCustomConfigure = new Label();
             tbModelPath = new TextBox();
             lbPartName = new Label();
             tvConfigurations = new NoClickTree();
-            tp_FlattenGroup = new ToolTip(icomp);
+            toolTip = new ToolTip(components);
             grpB_BuildOptions.SuspendLayout();
             ((ISupportInitialize)lnk_logo).BeginInit();
             bannerPanel.SuspendLayout();
             titlePanel.SuspendLayout();
             bodyPanel.SuspendLayout();
             tableLayoutPanel1.SuspendLayout();
-            panService.SuspendLayout();
+            grpConfigurations.SuspendLayout();
             SuspendLayout();
-            resources.ApplyResources(btnClose, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICzJWcNlCa5CANIPi3degPEA==");
-            btnClose.DialogResult = DialogResult.Cancel;
-            btnClose.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICzJWcNlCa5CANIPi3degPEA==";
-            btnClose.UseVisualStyleBackColor = true;
-            btnClose.Click += new EventHandler(btnCancel_Click);
+            resources.ApplyResources(btnCancel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICzJWcNlCa5CANIPi3degPEA==");
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICzJWcNlCa5CANIPi3degPEA==";
+            btnCancel.UseVisualStyleBackColor = true;
+            btnCancel.Click += new EventHandler(btnCancel_Click);
             resources.ApplyResources(btnSave, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGOolqJDJ9h2m2PBAnrMx2tw==");
             btnSave.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGOolqJDJ9h2m2PBAnrMx2tw==";
             btnSave.UseVisualStyleBackColor = true;
@@ -386,7 +386,7 @@ namespace DraveTra.RenriMex
             btnUnselectAll.UseVisualStyleBackColor = false;
             btnUnselectAll.Click += new EventHandler(btnUnselectAll_Click);
             grpB_BuildOptions.BackColor = Color.WhiteSmoke;
-            grpB_BuildOptions.Controls.Add(cbExcelGroupFiles);
+            grpB_BuildOptions.Controls.Add(cbMergeExcelSheets);
             grpB_BuildOptions.Controls.Add(btnSelectExportFolder);
             grpB_BuildOptions.Controls.Add(cb_ExportToFolder);
             grpB_BuildOptions.Controls.Add(tbExportFolder);
@@ -394,12 +394,12 @@ namespace DraveTra.RenriMex
             grpB_BuildOptions.FlatStyle = FlatStyle.System;
             grpB_BuildOptions.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIiV2IZtyNb31dEq73vzJTnuaEm+jgaznq";
             grpB_BuildOptions.TabStop = false;
-            resources.ApplyResources(cbExcelGroupFiles, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICCpuVDJSLcDYO45NoydIRQYTrFOiKKILJC4FcHEVbdYity6ThrccoODnSWkvJsZm");
-            cbExcelGroupFiles.BackColor = Color.WhiteSmoke;
-            cbExcelGroupFiles.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICCpuVDJSLcDYO45NoydIRQYTrFOiKKILJC4FcHEVbdYity6ThrccoODnSWkvJsZm";
-            tp_FlattenGroup.SetToolTip(cbExcelGroupFiles, resources.GetString("cbExcelGroupFiles.ToolTip"));
-            cbExcelGroupFiles.UseVisualStyleBackColor = false;
-            cbExcelGroupFiles.CheckedChanged += new EventHandler(cbExcelGroupFiles_CheckedChanged);
+            resources.ApplyResources(cbMergeExcelSheets, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICCpuVDJSLcDYO45NoydIRQYTrFOiKKILJC4FcHEVbdYity6ThrccoODnSWkvJsZm");
+            cbMergeExcelSheets.BackColor = Color.WhiteSmoke;
+            cbMergeExcelSheets.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xICCpuVDJSLcDYO45NoydIRQYTrFOiKKILJC4FcHEVbdYity6ThrccoODnSWkvJsZm";
+            toolTip.SetToolTip(cbMergeExcelSheets, resources.GetString("cbMergeExcelSheets.ToolTip"));
+            cbMergeExcelSheets.UseVisualStyleBackColor = false;
+            cbMergeExcelSheets.CheckedChanged += new EventHandler(cbMergeExcelSheets_CheckedChanged);
             resources.ApplyResources(btnSelectExportFolder, "btnSelectExportFolder");
             btnSelectExportFolder.Name = "btnSelectExportFolder";
             btnSelectExportFolder.UseVisualStyleBackColor = true;
@@ -442,39 +442,39 @@ namespace DraveTra.RenriMex
             resources.ApplyResources(bodyPanel, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI0L3q8fJs2W3kljo5Xvm9zddAi3x81WV26CP4VukGzZllb0M=");
             bodyPanel.Controls.Add(tableLayoutPanel1);
             bodyPanel.Controls.Add(lnk_logo);
-            bodyPanel.Controls.Add(btnClose);
+            bodyPanel.Controls.Add(btnCancel);
             bodyPanel.Controls.Add(btnSave);
             bodyPanel.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI0L3q8fJs2W3kljo5Xvm9zddAi3x81WV26CP4VukGzZllb0M=";
             resources.ApplyResources(tableLayoutPanel1, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIctBPDDY8XmdHNyjjeCg8QuVCJG3H4YQed+Cwc6iKYem3fDnKbw==");
             tableLayoutPanel1.BackColor = Color.WhiteSmoke;
-            tableLayoutPanel1.Controls.Add(panService, 0, 0);
+            tableLayoutPanel1.Controls.Add(grpConfigurations, 0, 0);
             tableLayoutPanel1.Controls.Add(grpB_BuildOptions, 0, 1);
             tableLayoutPanel1.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIctBPDDY8XmdHNyjjeCg8QuVCJG3H4YQed+Cwc6iKYem3fDnKbw==";
-            panService.BackColor = Color.WhiteSmoke;
-            panService.Controls.Add(cbMultilinePreExport);
-            panService.Controls.Add(cbFlatten);
-            panService.Controls.Add(lbCustomConfigure);
-            panService.Controls.Add(tbModelPath);
-            panService.Controls.Add(btnSelectAll);
-            panService.Controls.Add(btnUnselectAll);
-            panService.Controls.Add(lbPartName);
-            panService.Controls.Add(tvConfigurations);
-            resources.ApplyResources(panService, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI57xlmLkms1aYN2h89DaktKrvL2miTZqc");
-            panService.FlatStyle = FlatStyle.System;
-            panService.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI57xlmLkms1aYN2h89DaktKrvL2miTZqc";
-            panService.TabStop = false;
-            resources.ApplyResources(cbMultilinePreExport, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIfz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR");
-            cbMultilinePreExport.BackColor = Color.WhiteSmoke;
-            cbMultilinePreExport.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIfz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR";
-            tp_FlattenGroup.SetToolTip(cbMultilinePreExport, resources.GetString("i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGvRC09+qY/FLW84CtmR7+SX6YrJXmbPw1ZA="));
-            cbMultilinePreExport.UseVisualStyleBackColor = false;
-            cbMultilinePreExport.CheckedChanged += new EventHandler(cbMultilinePreExport_CheckedChanged);
-            resources.ApplyResources(cbFlatten, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIB/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH");
-            cbFlatten.BackColor = Color.WhiteSmoke;
-            cbFlatten.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIB/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH";
-            tp_FlattenGroup.SetToolTip(cbFlatten, resources.GetString("i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI58X/WCyxGG1JjmSOU/4CxHH2fk0mBB9fvYjEDSyJDtQpznE0PVtwwRdUMF/Qo7wzx"));
-            cbFlatten.UseVisualStyleBackColor = false;
-            cbFlatten.CheckedChanged += new EventHandler(cbFlatten_CheckedChanged);
+            grpConfigurations.BackColor = Color.WhiteSmoke;
+            grpConfigurations.Controls.Add(cbEditTableData);
+            grpConfigurations.Controls.Add(cbToggleInAllExports);
+            grpConfigurations.Controls.Add(lbCustomConfigure);
+            grpConfigurations.Controls.Add(tbModelPath);
+            grpConfigurations.Controls.Add(btnSelectAll);
+            grpConfigurations.Controls.Add(btnUnselectAll);
+            grpConfigurations.Controls.Add(lbPartName);
+            grpConfigurations.Controls.Add(tvConfigurations);
+            resources.ApplyResources(grpConfigurations, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI57xlmLkms1aYN2h89DaktKrvL2miTZqc");
+            grpConfigurations.FlatStyle = FlatStyle.System;
+            grpConfigurations.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI57xlmLkms1aYN2h89DaktKrvL2miTZqc";
+            grpConfigurations.TabStop = false;
+            resources.ApplyResources(cbEditTableData, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIfz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR");
+            cbEditTableData.BackColor = Color.WhiteSmoke;
+            cbEditTableData.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIfz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR";
+            toolTip.SetToolTip(cbEditTableData, resources.GetString("i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIGvRC09+qY/FLW84CtmR7+SX6YrJXmbPw1ZA="));
+            cbEditTableData.UseVisualStyleBackColor = false;
+            cbEditTableData.CheckedChanged += new EventHandler(cbEditTableData_CheckedChanged);
+            resources.ApplyResources(cbToggleInAllExports, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIB/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH");
+            cbToggleInAllExports.BackColor = Color.WhiteSmoke;
+            cbToggleInAllExports.Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIB/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH";
+            toolTip.SetToolTip(cbToggleInAllExports, resources.GetString("i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI58X/WCyxGG1JjmSOU/4CxHH2fk0mBB9fvYjEDSyJDtQpznE0PVtwwRdUMF/Qo7wzx"));
+            cbToggleInAllExports.UseVisualStyleBackColor = false;
+            cbToggleInAllExports.CheckedChanged += new EventHandler(cbToggleInAllExports_CheckedChanged);
             resources.ApplyResources(lbCustomConfigure, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xIJyqXLtxLRmIHaEfPvlVoVR6A2Tz+LwAXJkqfXvvwY=");
             lbCustomConfigure.BackColor = Color.WhiteSmoke;
             lbCustomConfigure.FlatStyle = FlatStyle.System;
@@ -494,14 +494,14 @@ namespace DraveTra.RenriMex
             AcceptButton = btnSave;
             resources.ApplyResources(this, "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xItxHyrzrwf5A2wffFRhjrykfJkJzrHO8jr7MyT03uag==");
             AutoScaleMode = AutoScaleMode.Font;
-            CancelButton = btnClose;
+            CancelButton = btnCancel;
             Controls.Add(bodyPanel);
             Controls.Add(titlePanel);
             Controls.Add(bannerPanel);
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xItHIbqqCzHPJ4gS38DzGdntBtn6oONguX6n5EoQBJUaU=";
-            Load += new EventHandler(Form1_Load);
+            Load += new EventHandler(frmConfig_Load);
             grpB_BuildOptions.ResumeLayout(false);
             grpB_BuildOptions.PerformLayout();
             ((ISupportInitialize)lnk_logo).EndInit();
@@ -511,12 +511,12 @@ namespace DraveTra.RenriMex
             bodyPanel.ResumeLayout(false);
             bodyPanel.PerformLayout();
             tableLayoutPanel1.ResumeLayout(false);
-            panService.ResumeLayout(false);
-            panService.PerformLayout();
+            grpConfigurations.ResumeLayout(false);
+            grpConfigurations.PerformLayout();
             ResumeLayout(false);
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmConfig_Load(object sender, EventArgs e)
         {
             string text = string.Empty;
             try
@@ -532,22 +532,22 @@ namespace DraveTra.RenriMex
             }
         }
 
-        private void cbFlatten_CheckedChanged(object sender, EventArgs e)
+        private void cbToggleInAllExports_CheckedChanged(object sender, EventArgs e)
         {
-            bToggleInAllExports = cbFlatten.Checked;
+            bToggleInAllExports = cbToggleInAllExports.Checked;
             oRenriMex.RVal.toggleInAllExports = bToggleInAllExports;
             oRenriMex.SaveRegValues();
         }
 
-        private void cbMultilinePreExport_CheckedChanged(object sender, EventArgs e)
+        private void cbEditTableData_CheckedChanged(object sender, EventArgs e)
         {
-            oRenriMex.RVal.editTableData = cbMultilinePreExport.Checked;
+            oRenriMex.RVal.editTableData = cbEditTableData.Checked;
             oRenriMex.SaveRegValues();
         }
 
-        private void cbExcelGroupFiles_CheckedChanged(object sender, EventArgs e)
+        private void cbMergeExcelSheets_CheckedChanged(object sender, EventArgs e)
         {
-            oRenriMex.RVal.mergeExcelSheets = cbExcelGroupFiles.Checked;
+            oRenriMex.RVal.mergeExcelSheets = cbMergeExcelSheets.Checked;
             oRenriMex.SaveRegValues();
         }
     }
