@@ -12,10 +12,9 @@ namespace DraveTra.RenriMex.Tests
     /// <summary>frmConfig and frmCheckTableData, driven from Application.Idle while they are open (needs a display).</summary>
     public class DialogTests : IDisposable
     {
-        private const string P = "i18n:YQbTegIS32EgNEGgL542OMYBLRXxN7xI";
-        private const string Save = P + "GOolqJDJ9h2m2PBAnrMx2tw==", Cancel = P + "CzJWcNlCa5CANIPi3degPEA==", UnselectAll = P + "URYHLSC1r0Eg89DzFx+wP7YpGgYplrVXz5WrrxKA",
-            Tree = P + "nudc00glx3Gk4ALCOZK + EA==", InAll = P + "B/Umf3eLQgpOTDES3OSzfAg34KJ7gSpiAq+UHxNCMKwlKHWH",
-            EditData = P + "fz8E2Sn+A0R8IWW4DRbqLp7lrHCIcLz9P4m8rMKcA/TiLR", ExportFolder = P + "EBZd6Z2wjl0mfCe+KSchqg==";
+        private const string Save = "btnSave", Cancel = "btnCancel", UnselectAll = "btnUnselectAll",
+            Tree = "tvConfigurations", InAll = "cbToggleInAllExports",
+            EditData = "cbEditTableData", ExportFolder = "tbExportFolder";
         private TestEnvironment env;
 
         /// <summary>The registry toggles outlive the run: each test leaves them off.</summary>
