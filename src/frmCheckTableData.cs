@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace DraveTra.RenriMex
@@ -17,15 +16,15 @@ namespace DraveTra.RenriMex
 
 		public TableData2 tableData;
 
-		private int columnDataSta;
+		private int columnDataStart;
 
-		private int columnSelect;
+		private int columnQuantity;
 
-		private int columnPartNumber;
+		private int columnItemNumber;
 
 		private frmCheckTableData.RowNode rootNode;
 
-		private bool hasLoadHasData;
+		private bool bUpdatingCells;
 
 		private IContainer components;
 
@@ -55,70 +54,65 @@ namespace DraveTra.RenriMex
 
 		private CheckBox viewConfiguration;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public frmCheckTableData(TableData2 tableData)
 		{
-			this.columnDataSta = 1;
-			this.columnSelect = -1;
-			this.columnPartNumber = -1;
+			this.columnDataStart = 1;
+			this.columnQuantity = -1;
+			this.columnItemNumber = -1;
 			this.InitializeComponent();
 			this.tableData = tableData;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Form1_Load(object sender, EventArgs e)
+		private void frmCheckTableData_Load(object sender, EventArgs e)
 		{
 			base.BringToFront();
 			this.updateTable();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void updateTable()
 		{
 			base.DialogResult = DialogResult.None;
 			if (this.tableData != null)
 			{
-				frmCheckTableData frmCheckTableDatum = this;
-				object[] columnNameArray = this.tableData.ColumnNames.ToArray<object>();
-				frmCheckTableDatum.columnNames = columnNameArray;
+				this.columnNames = this.tableData.ColumnNames.ToArray<object>();
 				this.resultTable.Columns.Clear();
 				this.resultTable.Rows.Clear();
-				this.resultTable.ColumnCount = this.columnNames.Count<object>() + this.columnDataSta;
+				this.resultTable.ColumnCount = this.columnNames.Count<object>() + this.columnDataStart;
 				this.resultTable.Columns[0].HeaderText = "ชิ้นส่วน";
 				this.resultTable.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 				this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
 				this.resultTable.Columns[0].DefaultCellStyle.BackColor = Color.LightGoldenrodYellow;
-				for (int i = this.columnDataSta; i < this.resultTable.ColumnCount; i++)
+				for (int i = this.columnDataStart; i < this.resultTable.ColumnCount; i++)
 				{
 					if (this.columnNames.Length >= i)
 					{
-						this.resultTable.Columns[i].HeaderText = this.columnNames[i - this.columnDataSta].ToString();
+						this.resultTable.Columns[i].HeaderText = this.columnNames[i - this.columnDataStart].ToString();
 					}
 				}
-				if (this.columnSelect == -1)
+				if (this.columnQuantity == -1)
 				{
-					IEnumerable<DataGridViewColumn> dataGridViewColumns = 
+					IEnumerable<DataGridViewColumn> quantityColumns = 
 						from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
 						where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("qty.")
 						select x;
-					if (dataGridViewColumns.Any<DataGridViewColumn>())
+					if (quantityColumns.Any<DataGridViewColumn>())
 					{
-						this.columnSelect = dataGridViewColumns.First<DataGridViewColumn>().Index;
+						this.columnQuantity = quantityColumns.First<DataGridViewColumn>().Index;
 					}
 				}
 				else if (this.resultTable.SelectedColumns.Count > 0)
 				{
-					this.columnSelect = this.resultTable.SelectedColumns[0].Index;
+					this.columnQuantity = this.resultTable.SelectedColumns[0].Index;
 				}
-				if (this.columnPartNumber == -1)
+				if (this.columnItemNumber == -1)
 				{
-					IEnumerable<DataGridViewColumn> dataGridViewColumns1 = 
+					IEnumerable<DataGridViewColumn> itemNumberColumns = 
 						from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
 						where x.HeaderText.Equals("Item Number") || x.HeaderText.Equals("👍") || x.HeaderText.Equals("itemno.")
 						select x;
-					if (dataGridViewColumns1.Any<DataGridViewColumn>())
+					if (itemNumberColumns.Any<DataGridViewColumn>())
 					{
-						this.columnPartNumber = dataGridViewColumns1.First<DataGridViewColumn>().Index;
+						this.columnItemNumber = itemNumberColumns.First<DataGridViewColumn>().Index;
 					}
 				}
 				this.rootNode = new frmCheckTableData.RowNode("", "all", null);
@@ -134,25 +128,25 @@ namespace DraveTra.RenriMex
 					{
 						row.Cells[0].Value = string.Concat(this.tableData.TableDataRows[j].ModelDocPath, "|", this.tableData.TableDataRows[j].ModelDocConfiguration);
 					}
-					for (int k = this.columnDataSta; k < this.resultTable.ColumnCount; k++)
+					for (int k = this.columnDataStart; k < this.resultTable.ColumnCount; k++)
 					{
 						row.Cells[k].Value = this.tableData.TableDataRows[j].CellValueDict[this.resultTable.Columns[k].HeaderText];
 					}
 					this.resultTable.Rows.Add(row);
-					if (this.columnSelect != -1)
+					if (this.columnQuantity != -1)
 					{
-						int itemColumn = this.columnPartNumber == -1 ? 1 : this.columnPartNumber;
-						string[] str = row.Cells[itemColumn].Value.ToString().Split(new char[] { '.' });
-						frmCheckTableData.RowNode rowNode = new frmCheckTableData.RowNode(row.Cells[itemColumn].Value.ToString(), row.Cells[this.columnSelect].Value.ToString(), row);
-						string str1 = string.Join(".", ((IEnumerable<string>)str).Take<string>(str.Length - 1).ToArray<string>());
-						if (str1 == string.Empty)
+						int itemColumn = this.columnItemNumber == -1 ? this.columnDataStart : this.columnItemNumber;
+						string[] itemParts = row.Cells[itemColumn].Value.ToString().Split(new char[] { '.' });
+						frmCheckTableData.RowNode rowNode = new frmCheckTableData.RowNode(row.Cells[itemColumn].Value.ToString(), row.Cells[this.columnQuantity].Value.ToString(), row);
+						string parentItemNumber = string.Join(".", itemParts.Take(itemParts.Length - 1).ToArray<string>());
+						if (parentItemNumber == string.Empty)
 						{
 							rowNode.Parent = this.rootNode;
 							this.rootNode.Children.Add(rowNode);
 						}
 						else
 						{
-							frmCheckTableData.RowNode parentNode = frmCheckTableData.RowNode.FindNodeByText(this.rootNode, str1);
+							frmCheckTableData.RowNode parentNode = frmCheckTableData.RowNode.FindNodeByText(this.rootNode, parentItemNumber);
 							if (parentNode != null)
 							{
 								rowNode.Parent = parentNode;
@@ -168,7 +162,6 @@ namespace DraveTra.RenriMex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void frmCheckTableData_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (base.DialogResult == DialogResult.OK)
@@ -179,16 +172,16 @@ namespace DraveTra.RenriMex
 					if (!this.resultTable.Rows[i].IsNewRow)
 					{
 						TableDataRow tableDataRow = new TableDataRow(this.resultTable.Columns.Cast<DataGridViewColumn>().Select<DataGridViewColumn, string>((DataGridViewColumn x) => x.HeaderText).ToList<string>());
-						string[] strArrays = this.resultTable.Rows[i].Cells[0].Value.ToString().Split(new char[] { '|' });
-						if (strArrays.Length >= 1)
+						string[] pathAndConfiguration = this.resultTable.Rows[i].Cells[0].Value.ToString().Split(new char[] { '|' });
+						if (pathAndConfiguration.Length >= 1)
 						{
-							tableDataRow.ModelDocPath = strArrays[0];
+							tableDataRow.ModelDocPath = pathAndConfiguration[0];
 						}
-						if (strArrays.Length >= 2)
+						if (pathAndConfiguration.Length >= 2)
 						{
-							tableDataRow.ModelDocConfiguration = strArrays[1];
+							tableDataRow.ModelDocConfiguration = pathAndConfiguration[1];
 						}
-						for (int j = this.columnDataSta; j < this.resultTable.Columns.Count; j++)
+						for (int j = this.columnDataStart; j < this.resultTable.Columns.Count; j++)
 						{
 							tableDataRow.SetCellValue(this.resultTable.Columns[j].HeaderText, this.resultTable.Rows[i].Cells[j].Value.ToString());
 						}
@@ -198,10 +191,9 @@ namespace DraveTra.RenriMex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Cells_ValueChanged(int currentRow)
 		{
-			if (this.hasLoadHasData)
+			if (this.bUpdatingCells)
 			{
 				return;
 			}
@@ -218,20 +210,19 @@ namespace DraveTra.RenriMex
 			{
 				return;
 			}
-			if (currentNode.Row.Cells[this.columnSelect].Value == null)
+			if (currentNode.Row.Cells[this.columnQuantity].Value == null)
 			{
-				this.CanCalcQtyParent(currentNode);
+				this.RestoreQuantity(currentNode);
 			}
 			int num = -1;
-			if (!int.TryParse(currentNode.Row.Cells[this.columnSelect].Value.ToString(), out num))
+			if (!int.TryParse(currentNode.Row.Cells[this.columnQuantity].Value.ToString(), out num))
 			{
 				return;
 			}
 			this.QtyCalcChildren(currentNode, num);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void CanCalcQtyParent(frmCheckTableData.RowNode rowNode)
+		private void RestoreQuantity(frmCheckTableData.RowNode rowNode)
 		{
 			if (rowNode == null)
 			{
@@ -241,21 +232,20 @@ namespace DraveTra.RenriMex
 			{
 				return;
 			}
-			this.hasLoadHasData = true;
-			rowNode.Row.Cells[this.columnSelect].Value = rowNode.Value.ToString();
-			rowNode.Row.Cells[this.columnSelect].ReadOnly = false;
-			rowNode.Row.Cells[this.columnSelect].Style.BackColor = this.resultTable.DefaultCellStyle.BackColor;
-			this.hasLoadHasData = false;
+			this.bUpdatingCells = true;
+			rowNode.Row.Cells[this.columnQuantity].Value = rowNode.Value.ToString();
+			rowNode.Row.Cells[this.columnQuantity].ReadOnly = false;
+			rowNode.Row.Cells[this.columnQuantity].Style.BackColor = this.resultTable.DefaultCellStyle.BackColor;
+			this.bUpdatingCells = false;
 			if (rowNode.Children.Count > 0)
 			{
 				foreach (frmCheckTableData.RowNode childNode in rowNode.Children)
 				{
-					this.CanCalcQtyParent(childNode);
+					this.RestoreQuantity(childNode);
 				}
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void QtyCalcChildren(frmCheckTableData.RowNode rowNode, int qtyParent)
 		{
 			if (rowNode.Children.Count > 0)
@@ -265,82 +255,81 @@ namespace DraveTra.RenriMex
 					int num = int.TryParse(childNode.Value, out num) ? num : -1;
 					if (qtyParent != -1 && num != -1)
 					{
-						this.hasLoadHasData = true;
-						childNode.Row.Cells[this.columnSelect].Value = Convert.ToString(qtyParent * num);
-						childNode.Row.Cells[this.columnSelect].ReadOnly = true;
-						childNode.Row.Cells[this.columnSelect].Style.BackColor = Color.LightYellow;
-						this.hasLoadHasData = false;
+						this.bUpdatingCells = true;
+						childNode.Row.Cells[this.columnQuantity].Value = Convert.ToString(qtyParent * num);
+						childNode.Row.Cells[this.columnQuantity].ReadOnly = true;
+						childNode.Row.Cells[this.columnQuantity].Style.BackColor = Color.LightYellow;
+						this.bUpdatingCells = false;
 					}
 					this.QtyCalcChildren(childNode, qtyParent == -1 || num == -1 ? -1 : qtyParent * num);
 				}
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ConfigKey_CheckedChanged(object sender, EventArgs e)
+		private void mergeData_CheckedChanged(object sender, EventArgs e)
 		{
-			if (this.columnSelect == -1)
+			if (this.columnQuantity == -1)
 			{
-				IEnumerable<DataGridViewColumn> dataGridViewColumns = 
+				IEnumerable<DataGridViewColumn> quantityColumns = 
 					from x in this.resultTable.Columns.Cast<DataGridViewColumn>()
 					where x.HeaderText.Equals("จำนวน") || x.HeaderText.Equals("qty.")
 					select x;
-				if (dataGridViewColumns.Any<DataGridViewColumn>())
+				if (quantityColumns.Any<DataGridViewColumn>())
 				{
-					this.columnSelect = dataGridViewColumns.First<DataGridViewColumn>().Index;
+					this.columnQuantity = quantityColumns.First<DataGridViewColumn>().Index;
 				}
 			}
 			else if (this.resultTable.SelectedColumns.Count > 0)
 			{
-				this.columnSelect = this.resultTable.SelectedColumns[0].Index;
+				this.columnQuantity = this.resultTable.SelectedColumns[0].Index;
 			}
 			if (this.mergeData.Checked)
 			{
-				if (this.columnSelect == -1 && this.resultTable.SelectedColumns.Count == 0)
+				if (this.columnQuantity == -1 && this.resultTable.SelectedColumns.Count == 0)
 				{
 					MessageBox.Show("เลือกเเละตรวจสอบค่าทีเพิ่มลงในคอลัมน์คอมเเละดับเบิ้ลคลิกเพื่อทำการคำนวณ" + Environment.NewLine + "กรณีให้บวกยอดเมื่อรวมชิ้นส่วน\r\n");
 					return;
 				}
-				List<KeyValuePair<string, DataGridViewRow[]>> list = (
+				List<KeyValuePair<string, DataGridViewRow[]>> rowGroups = (
 					from DataGridViewRow r in this.resultTable.Rows
 					where !r.IsNewRow
 					group r by r.Cells[0].Value.ToString()).Select<IGrouping<string, DataGridViewRow>, KeyValuePair<string, DataGridViewRow[]>>((IGrouping<string, DataGridViewRow> g) => new KeyValuePair<string, DataGridViewRow[]>(g.Key, g.ToArray<DataGridViewRow>())).ToList<KeyValuePair<string, DataGridViewRow[]>>();
-				List<string> strs = new List<string>();
+				List<string> mergedKeys = new List<string>();
 				this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
-				foreach (DataGridViewRow rows in this.resultTable.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>())
+				foreach (DataGridViewRow row in this.resultTable.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>())
 				{
-					if (!rows.IsNewRow)
+					if (!row.IsNewRow)
 					{
-						if (!strs.Contains(rows.Cells[0].Value.ToString()))
+						if (!mergedKeys.Contains(row.Cells[0].Value.ToString()))
 						{
-							foreach (KeyValuePair<string, DataGridViewRow[]> list1 in list)
+							foreach (KeyValuePair<string, DataGridViewRow[]> group in rowGroups)
 							{
-								if (!rows.Cells[0].Value.ToString().Equals(list1.Key))
+								if (!row.Cells[0].Value.ToString().Equals(group.Key))
 								{
 									continue;
 								}
-								for (int i = this.columnDataSta; i < this.resultTable.Columns.Count; i++)
+								for (int i = this.columnDataStart; i < this.resultTable.Columns.Count; i++)
 								{
-									if (i == this.columnSelect && list1.Value.Count<DataGridViewRow>() > 1)
+									if (i == this.columnQuantity && group.Value.Count<DataGridViewRow>() > 1)
 									{
-										rows.Cells[i].Value = list1.Value.Where<DataGridViewRow>((DataGridViewRow c) => decimal.TryParse(Convert.ToString(c.Cells[this.columnSelect].Value), out _)).Sum<DataGridViewRow>((DataGridViewRow c) => Convert.ToDecimal(c.Cells[this.columnSelect].Value)).ToString();
+										row.Cells[i].Value = group.Value.Where<DataGridViewRow>((DataGridViewRow c) => decimal.TryParse(Convert.ToString(c.Cells[this.columnQuantity].Value), out _)).Sum<DataGridViewRow>((DataGridViewRow c) => Convert.ToDecimal(c.Cells[this.columnQuantity].Value)).ToString();
 									}
-									if (list1.Value.Count<DataGridViewRow>() <= 1)
+									if (group.Value.Count<DataGridViewRow>() <= 1)
 									{
-										rows.Cells[i].Style.BackColor = this.resultTable.DefaultCellStyle.BackColor;
+										row.Cells[i].Style.BackColor = this.resultTable.DefaultCellStyle.BackColor;
 									}
 									else
 									{
-										rows.Cells[i].Style.BackColor = Color.LightGray;
+										row.Cells[i].Style.BackColor = Color.LightGray;
 									}
 								}
-								strs.Add(rows.Cells[0].Value.ToString());
+								mergedKeys.Add(row.Cells[0].Value.ToString());
 								break;
 							}
 						}
 						else
 						{
-							this.resultTable.Rows.Remove(rows);
+							this.resultTable.Rows.Remove(row);
 						}
 					}
 				}
@@ -351,37 +340,31 @@ namespace DraveTra.RenriMex
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void viewPartNumber_CheckedChanged(object sender, EventArgs e)
 		{
 			this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			base.Close();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			base.Close();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void viewConfiguration_CheckedChanged(object sender, EventArgs e)
 		{
 			this.updateTable();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void resultTable_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 			this.Cells_ValueChanged(e.RowIndex);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
@@ -391,7 +374,6 @@ namespace DraveTra.RenriMex
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmCheckTableData));
@@ -443,7 +425,7 @@ namespace DraveTra.RenriMex
 			this.mergeData.BackColor = Color.Transparent;
 			this.mergeData.Name = "mergeData";
 			this.mergeData.UseVisualStyleBackColor = false;
-			this.mergeData.CheckedChanged += new EventHandler(this.ConfigKey_CheckedChanged);
+			this.mergeData.CheckedChanged += new EventHandler(this.mergeData_CheckedChanged);
 			componentResourceManager.ApplyResources(this.btnOK, "btnOK");
 			this.btnOK.DialogResult = DialogResult.OK;
 			this.btnOK.Name = "btnOK";
@@ -500,7 +482,7 @@ namespace DraveTra.RenriMex
 			base.Name = "frmCheckTableData";
 			base.TopMost = true;
 			base.FormClosing += new FormClosingEventHandler(this.frmCheckTableData_FormClosing);
-			base.Load += new EventHandler(this.Form1_Load);
+			base.Load += new EventHandler(this.frmCheckTableData_Load);
 			((ISupportInitialize)this.resultTable).EndInit();
 			this.headerPanel.ResumeLayout(false);
 			this.headerPanel.PerformLayout();
@@ -522,29 +504,27 @@ namespace DraveTra.RenriMex
 
 			public frmCheckTableData.RowNode Parent;
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			public RowNode(string itemNumber, string itemValue, DataGridViewRow a)
+			public RowNode(string itemNumber, string itemValue, DataGridViewRow row)
 			{
 				this.Children = new List<frmCheckTableData.RowNode>();
 				this.Key = itemNumber;
 				this.Value = itemValue;
-				this.Row = a;
+				this.Row = row;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			public static frmCheckTableData.RowNode FindNodeByText(frmCheckTableData.RowNode rootNode2, string ReferCompare01)
+			public static frmCheckTableData.RowNode FindNodeByText(frmCheckTableData.RowNode parent, string itemNumber)
 			{
-				if (rootNode2.Children.Count > 0)
+				if (parent.Children.Count > 0)
 				{
-					foreach (frmCheckTableData.RowNode rowNode in rootNode2.Children)
+					foreach (frmCheckTableData.RowNode rowNode in parent.Children)
 					{
-						if (rowNode.Key == ReferCompare01)
+						if (rowNode.Key == itemNumber)
 						{
 							return rowNode;
 						}
 						if (rowNode.Children.Count > 0)
 						{
-							frmCheckTableData.RowNode found = frmCheckTableData.RowNode.FindNodeByText(rowNode, ReferCompare01);
+							frmCheckTableData.RowNode found = frmCheckTableData.RowNode.FindNodeByText(rowNode, itemNumber);
 							if (found != null)
 							{
 								return found;
@@ -555,12 +535,11 @@ namespace DraveTra.RenriMex
 				return null;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			public static frmCheckTableData.RowNode FindNodeByRowIndex(frmCheckTableData.RowNode RootNode2, int rowIndex)
+			public static frmCheckTableData.RowNode FindNodeByRowIndex(frmCheckTableData.RowNode parent, int rowIndex)
 			{
-				if (RootNode2.Children.Count > 0)
+				if (parent.Children.Count > 0)
 				{
-					foreach (frmCheckTableData.RowNode rowNode in RootNode2.Children)
+					foreach (frmCheckTableData.RowNode rowNode in parent.Children)
 					{
 						if (rowNode.Row.Index == rowIndex)
 						{
