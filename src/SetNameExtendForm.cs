@@ -23,12 +23,12 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// This is the constructor for SetNameExtendForm class
         /// </summary>
-        /// <param name="oParentFormIN">oParentFormIN frmSettings instance</param>
-        public SetNameExtendForm(frmSettings oParentFormIN)
+        /// <param name="parentForm">parentForm frmSettings instance</param>
+        public SetNameExtendForm(frmSettings parentForm)
         {
             NonFilenameRegex = new Regex("[\\\\/:*?\"<>|]");
             InitializeComponent();
-            originForm = oParentFormIN;
+            originForm = parentForm;
             edtValue.Focus();
             edtValue.SelectionStart = 0;
         }
@@ -36,12 +36,12 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// This is the constructor for SetNameExtendForm class
         /// </summary>
-        /// <param name="oParentFormIN">oParentFormIN frmSettings 2 instance</param>
-        public SetNameExtendForm(frmSettings2 oParentFormIN)
+        /// <param name="parentForm">parentForm frmSettings 2 instance</param>
+        public SetNameExtendForm(frmSettings2 parentForm)
         {
             NonFilenameRegex = new Regex("[\\\\/:*?\"<>|]");
             InitializeComponent();
-            originForm2 = oParentFormIN;
+            originForm2 = parentForm;
             edtValue.Focus();
             edtValue.SelectionStart = 0;
         }
@@ -49,7 +49,7 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// Handles the btnCancel_Click event
         /// </summary>
-        private void btnCancel_Click(object c, EventArgs g)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             edtValue.BackColor = Color.White;
             edtValue.Text = "";
@@ -67,22 +67,22 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// Handles the btnOk_Click event
         /// </summary>
-        private void btnOk_Click(object c, EventArgs g)
+        private void btnOk_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool bNameTaken = false;
 
             if (originForm != null)
             {
                 
-                flag = originForm.NameAlreadyTaken(edtValue.Text);
+                bNameTaken = originForm.NameAlreadyTaken(edtValue.Text);
             }
             if (originForm2 != null)
             {
 
-                flag = originForm2.NameAlreadyTaken(edtValue.Text);
+                bNameTaken = originForm2.NameAlreadyTaken(edtValue.Text);
             }
 
-            if (edtValue.Text == "" || edtValue.Text.Contains("\\") || edtValue.Text.Contains("/") || flag == true)
+            if (edtValue.Text == "" || edtValue.Text.Contains("\\") || edtValue.Text.Contains("/") || bNameTaken == true)
             {
                 edtValue.BackColor = Color.Tomato;
                 return;
@@ -114,7 +114,7 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// Handles the edtValue_TextChanged event
         /// </summary>
-        private void edtValue_TextChanged(object c, EventArgs g)
+        private void edtValue_TextChanged(object sender, EventArgs e)
         {
             if (NonFilenameRegex.IsMatch(edtValue.Text))
             {
