@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,7 +10,6 @@ namespace SplashProgress
 {
 	internal class ProgressOverlay : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal ProgressOverlay(int minimum, int maximum, SldWorks application)
 		{
 			this.InitializeComponent();
@@ -20,8 +18,7 @@ namespace SplashProgress
 			base.TopMost = true;
 			this.progressBar.Visible = true;
 			base.Height = 60;
-			object obj = application.Frame();
-			Frame frame = (Frame)obj;
+			Frame frame = (Frame)application.Frame();
 			this.hostScreen = null;
 			try
 			{
@@ -39,7 +36,6 @@ namespace SplashProgress
 			this.progressBar.Maximum = maximum;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void CenterOnScreen()
 		{
 			base.SetBounds(this.hostScreen.Bounds.Left + this.hostScreen.WorkingArea.Width / 2 - base.Width / 2, this.hostScreen.Bounds.Top + this.hostScreen.Bounds.Height / 3 - base.Height / 2, base.Width, base.Height);
@@ -47,19 +43,16 @@ namespace SplashProgress
 
 		internal int Progress
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.progressBar.Value;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.progressBar.Value = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ProgressOverlay));
