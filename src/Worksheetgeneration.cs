@@ -55,46 +55,46 @@ namespace Rendering
 
         public bool ExportBom()
         {
-            Microsoft.Office.Interop.Excel.Names nds = this.excelApp.ActiveWorkbook.Names;
-            int cnt = nds.Count;
-            Microsoft.Office.Interop.Excel.Name rng = null;
+            Microsoft.Office.Interop.Excel.Names names = this.excelApp.ActiveWorkbook.Names;
+            int nameCount = names.Count;
+            Microsoft.Office.Interop.Excel.Name definedName = null;
 
-            for (int i = 1; i <= cnt; i++)
+            for (int i = 1; i <= nameCount; i++)
             {
-                Microsoft.Office.Interop.Excel.Name name = nds.Item(i, System.Type.Missing, System.Type.Missing);
+                Microsoft.Office.Interop.Excel.Name name = names.Item(i, System.Type.Missing, System.Type.Missing);
 
-                if (name.Name.ToString() == "TableArea")
+                if (name.Name == "TableArea")
                 {
-                    rng = name;
+                    definedName = name;
                     break;
                 }
             }
 
-            if (rng == null)
+            if (definedName == null)
             {
                 MessageBox.Show("An error occured. Sheet incorrectly set.", "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
-            Microsoft.Office.Interop.Excel.Range rn0 = rng.RefersToRange;
+            Microsoft.Office.Interop.Excel.Range tableArea = definedName.RefersToRange;
 
-            Microsoft.Office.Interop.Excel.Interior cellInterior = rn0[2, 1].Interior;
+            Microsoft.Office.Interop.Excel.Interior cellInterior = tableArea[2, 1].Interior;
 
             if (this.exportItem.FormatCondition)
             {
-                Microsoft.Office.Interop.Excel.FormatConditions fc = rn0.FormatConditions;
+                Microsoft.Office.Interop.Excel.FormatConditions formatConditions = tableArea.FormatConditions;
 
                 var colorParts = this.exportItem.Color1.Split(',');
                 if (colorParts.Length == 3)
                 {
                     try
                     {
-                        Microsoft.Office.Interop.Excel.FormatCondition condition = fc.Add(Microsoft.Office.Interop.Excel.XlFormatConditionType.xlExpression, null, "=$W$4>2");
+                        Microsoft.Office.Interop.Excel.FormatCondition condition = formatConditions.Add(Microsoft.Office.Interop.Excel.XlFormatConditionType.xlExpression, null, "=$W$4>2");
                         var interior = condition.Interior;
-                        var c0 = Convert.ToInt16(colorParts[0]);
-                        var c1 = Convert.ToInt16(colorParts[1]);
-                        var c2 = Convert.ToInt16(colorParts[2]);
-                        condition.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(c0, c1, c2));
+                        var red = Convert.ToInt16(colorParts[0]);
+                        var green = Convert.ToInt16(colorParts[1]);
+                        var blue = Convert.ToInt16(colorParts[2]);
+                        condition.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(red, green, blue));
                     }
                     catch
                     {
@@ -106,12 +106,12 @@ namespace Rendering
                 {
                     try
                     {
-                        Microsoft.Office.Interop.Excel.FormatCondition condition = fc.Add(Microsoft.Office.Interop.Excel.XlFormatConditionType.xlExpression, null, "=SUMME($F3:$V3)>0");
+                        Microsoft.Office.Interop.Excel.FormatCondition condition = formatConditions.Add(Microsoft.Office.Interop.Excel.XlFormatConditionType.xlExpression, null, "=SUMME($F3:$V3)>0");
                         var interior = condition.Interior;
-                        var c0 = Convert.ToInt16(colorParts[0]);
-                        var c1 = Convert.ToInt16(colorParts[1]);
-                        var c2 = Convert.ToInt16(colorParts[2]);
-                        condition.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(c0, c1, c2));
+                        var red = Convert.ToInt16(colorParts[0]);
+                        var green = Convert.ToInt16(colorParts[1]);
+                        var blue = Convert.ToInt16(colorParts[2]);
+                        condition.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(red, green, blue));
                     }
                     catch
                     {
@@ -119,18 +119,17 @@ namespace Rendering
                 }
             }
 
-            int nCntPages = 0;
+            int pageRowCount = 0;
 
             if (this.exportItem.UsePages)
             {
-                int row0 = rn0.Row;
+                int row0 = tableArea.Row;
 
-                Microsoft.Office.Interop.Excel.Range rn1 = rn0.Rows;
 
-                int nCntRows = this.tableData.RowCount;
+                int requiredRowCount = this.tableData.RowCount;
                 if (this.exportItem.Dissolve && this.tableData.ColumnNames.Contains(this.exportItem.ColAmount.ToString()))
                 {
-                    nCntRows = 0;
+                    requiredRowCount = 0;
                     for (int col = 0; col < this.tableData.ColumnNames.Count(); col++)
                     {
                         if (this.tableData.ColumnNames[col].ToLower().Equals(this.exportItem.ColAmount.ToLower()))
@@ -139,118 +138,118 @@ namespace Rendering
                             {
                                 string amount;
                                 this.tableData.TableDataRows[row].TryGetCellValue(this.tableData.ColumnNames[col], out amount);
-                                if (IsNumeric(amount)) nCntRows += Convert.ToInt32(amount);
-                                else nCntRows++;
+                                if (IsNumeric(amount)) requiredRowCount += Convert.ToInt32(amount);
+                                else requiredRowCount++;
                             }
                             break;
                         }
                     }
                 }
 
-                int nCntRows1 = rn1.Count;
+                int tableAreaRowCount = tableArea.Rows.Count;
 
-                if (!this.pageRanges.AddRange(row0, row0 + nCntRows1 - 1, "TableArea"))
+                if (!this.pageRanges.AddRange(row0, row0 + tableAreaRowCount - 1, "TableArea"))
                 {
                     MessageBox.Show("No enough free rows on Sheet for the Table. Insert enough rows below Pagename in the template", "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                if (nCntRows > nCntRows1)
+                if (requiredRowCount > tableAreaRowCount)
                 {
-                    rng = null;
+                    definedName = null;
 
-                    for (int i = 1; i <= cnt; i++)
+                    for (int i = 1; i <= nameCount; i++)
                     {
-                        Microsoft.Office.Interop.Excel.Name name = nds.Item(i, System.Type.Missing, System.Type.Missing);
+                        Microsoft.Office.Interop.Excel.Name name = names.Item(i, System.Type.Missing, System.Type.Missing);
 
-                        if (name.Name.ToString() == "Pagename")
+                        if (name.Name == "Pagename")
                         {
-                            rng = name;
+                            definedName = name;
                             break;
                         }
                     }
 
-                    if (rng == null)
+                    if (definedName == null)
                     {
                         MessageBox.Show("An error occured. Sheet incorrectly set.", "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
 
-                    Microsoft.Office.Interop.Excel.Range rn2 = rng.RefersToRange;
+                    Microsoft.Office.Interop.Excel.Range pageArea = definedName.RefersToRange;
 
-                    this.pageCount = Convert.ToInt32(nCntRows / nCntRows1);
-                    if ((nCntRows % nCntRows1) > 0) this.pageCount++;
+                    this.pageCount = requiredRowCount / tableAreaRowCount;
+                    if ((requiredRowCount % tableAreaRowCount) > 0) this.pageCount++;
 
-                    int i0 = 1;
-                    bool b0 = true;
-                    double[] h0 = null;
+                    int pageIndex = 1;
+                    bool firstCopy = true;
+                    double[] rowHeights = null;
 
-                    while (i0 < this.pageCount)
+                    while (pageIndex < this.pageCount)
                     {
-                        this.excelApp.StatusBar = string.Format("Power BOM: Generating page {0}/{1} in Excel...", i0, pageCount);
+                        this.excelApp.StatusBar = string.Format("Power BOM: Generating page {0}/{1} in Excel...", pageIndex, pageCount);
                         if (this.bomExporter.SwStatusBarFrame != null)
                         {
-                            this.bomExporter.SwStatusBarFrame.SetStatusBarText(string.Format("Power BOM: Generating page {0}/{1} in Excel...", i0, pageCount));
+                            this.bomExporter.SwStatusBarFrame.SetStatusBarText(string.Format("Power BOM: Generating page {0}/{1} in Excel...", pageIndex, pageCount));
                         }
 
-                        nCntPages = rn2.Rows.Count;
+                        pageRowCount = pageArea.Rows.Count;
 
-                        var address = "A" + ((nCntPages * i0) + 1).ToString();
-                        Microsoft.Office.Interop.Excel.Range rn3 = this.worksheet.Range[address];
+                        var address = "A" + ((pageRowCount * pageIndex) + 1).ToString();
+                        Microsoft.Office.Interop.Excel.Range pageTarget = this.worksheet.Range[address];
 
-                        rn2.Copy(rn3);
+                        pageArea.Copy(pageTarget);
 
-                        var wnd = this.excelApp.ActiveWindow;
-                        if (wnd != null)
+                        var window = this.excelApp.ActiveWindow;
+                        if (window != null)
                         {
-                            XlWindowView wv = wnd.View;
-                            wnd.View = XlWindowView.xlPageBreakPreview;
+                            XlWindowView previousView = window.View;
+                            window.View = XlWindowView.xlPageBreakPreview;
 
-                            int cntPB = this.worksheet.HPageBreaks.Count;
-                            if (cntPB > 0 && cntPB <= this.pageCount)
+                            int pageBreakCount = this.worksheet.HPageBreaks.Count;
+                            if (pageBreakCount > 0 && pageBreakCount <= this.pageCount)
                             {
-                                rn3 = this.worksheet.HPageBreaks[i0].Location;
+                                pageTarget = this.worksheet.HPageBreaks[pageIndex].Location;
                             }
-                            wnd.View = wv;
+                            window.View = previousView;
                         }
 
-                        Microsoft.Office.Interop.Excel.Range rn4 = rn2.get_Offset(nCntPages * i0, 0);
-                        if (!ClearFieldComments(rn4))
+                        Microsoft.Office.Interop.Excel.Range pageCopy = pageArea.get_Offset(pageRowCount * pageIndex, 0);
+                        if (!ClearFieldComments(pageCopy))
                         {
                             return false;
                         }
 
-                        i0++;
+                        pageIndex++;
 
-                        int i1 = row0 + nCntPages * (i0 - 1);
-                        int i2 = i1 + nCntRows1 - 1;
+                        int pageStartRow = row0 + pageRowCount * (pageIndex - 1);
+                        int pageEndRow = pageStartRow + tableAreaRowCount - 1;
 
-                        if (!this.pageRanges.AddRange(i1, i2, "Pagename" + i0.ToString()))
+                        if (!this.pageRanges.AddRange(pageStartRow, pageEndRow, "Pagename" + pageIndex.ToString()))
                         {
                             return false;
                         }
 
-                        if (b0)
+                        if (firstCopy)
                         {
-                            h0 = new double[nCntPages];
-                            for (int i = 1; i <= nCntPages; i++)
+                            rowHeights = new double[pageRowCount];
+                            for (int i = 1; i <= pageRowCount; i++)
                             {
-                                h0[i - 1] = (double)((Microsoft.Office.Interop.Excel.Range)rn2.Rows[i]).RowHeight;
-                                ((Microsoft.Office.Interop.Excel.Range)rn3.Rows[i]).RowHeight = h0[i - 1];
+                                rowHeights[i - 1] = (double)((Microsoft.Office.Interop.Excel.Range)pageArea.Rows[i]).RowHeight;
+                                ((Microsoft.Office.Interop.Excel.Range)pageTarget.Rows[i]).RowHeight = rowHeights[i - 1];
                             }
-                            b0 = false;
+                            firstCopy = false;
                         }
                         else
                         {
-                            for (int i = 1; i <= nCntPages; i++)
+                            for (int i = 1; i <= pageRowCount; i++)
                             {
-                                ((Microsoft.Office.Interop.Excel.Range)rn3.Rows[i]).RowHeight = h0[i - 1];
+                                ((Microsoft.Office.Interop.Excel.Range)pageTarget.Rows[i]).RowHeight = rowHeights[i - 1];
                             }
                         }
                     }
                 }
             }
 
-            if (!LoadBindings(nCntPages * this.pageCount)) return false;
+            if (!LoadBindings(pageRowCount * this.pageCount)) return false;
 
             if (!ComputeTableStart()) return false;
 
@@ -261,69 +260,69 @@ namespace Rendering
 
         public void ReapplyPageBreaks()
         {
-            Microsoft.Office.Interop.Excel.Names nds = this.excelApp.ActiveWorkbook.Names;
-            int cnt = nds.Count;
-            Microsoft.Office.Interop.Excel.Name rng = null;
+            Microsoft.Office.Interop.Excel.Names names = this.excelApp.ActiveWorkbook.Names;
+            int nameCount = names.Count;
+            Microsoft.Office.Interop.Excel.Name definedName = null;
 
-            for (int i = 1; i <= cnt; i++)
+            for (int i = 1; i <= nameCount; i++)
             {
-                Microsoft.Office.Interop.Excel.Name name = nds.Item(i, System.Type.Missing, System.Type.Missing);
+                Microsoft.Office.Interop.Excel.Name name = names.Item(i, System.Type.Missing, System.Type.Missing);
 
-                if (name.Name.ToString() == "TableArea")
+                if (name.Name == "TableArea")
                 {
-                    rng = name;
+                    definedName = name;
                     break;
                 }
             }
 
-            Microsoft.Office.Interop.Excel.Range rn0 = rng?.RefersToRange;
+            Microsoft.Office.Interop.Excel.Range tableArea = definedName?.RefersToRange;
 
-            rng = null;
+            definedName = null;
 
-            for (int i = 1; i <= cnt; i++)
+            for (int i = 1; i <= nameCount; i++)
             {
-                Microsoft.Office.Interop.Excel.Name name = nds.Item(i, System.Type.Missing, System.Type.Missing);
+                Microsoft.Office.Interop.Excel.Name name = names.Item(i, System.Type.Missing, System.Type.Missing);
 
-                if (name.Name.ToString() == "Pagename")
+                if (name.Name == "Pagename")
                 {
-                    rng = name;
+                    definedName = name;
                     break;
                 }
             }
 
-            Microsoft.Office.Interop.Excel.Range rn1 = rng?.RefersToRange;
+            Microsoft.Office.Interop.Excel.Range pageArea = definedName?.RefersToRange;
 
-            if ((rn0 != null) && (rn1 != null))
+            if ((tableArea != null) && (pageArea != null))
             {
-                int rw = rn0.Row;
-                int nCntRows = rn0.Rows.Count;
+                int rw = tableArea.Row;
+                int tableAreaRowCount = tableArea.Rows.Count;
 
                 if (this.exportItem.UsePages)
                 {
-                    int nCntPages = 0;
+                    int pageRowCount = 0;
 
-                    this.pageCount = Convert.ToInt32(this.tableData.RowCount / nCntRows);
-                    if ((this.tableData.RowCount % nCntRows) > 0) this.pageCount++;
+                    this.pageCount = this.tableData.RowCount / tableAreaRowCount;
+                    if ((this.tableData.RowCount % tableAreaRowCount) > 0) this.pageCount++;
 
-                    for (int i0 = 1; i0 < this.pageCount; i0++)
+                    for (int pageIndex = 1; pageIndex < this.pageCount; pageIndex++)
                     {
-                        nCntPages = rn1.Rows.Count;
+                        pageRowCount = pageArea.Rows.Count;
 
-                        var address = "G" + ((nCntPages * i0) + 1).ToString();
-                        Microsoft.Office.Interop.Excel.Range rn3 = this.excelApp.Range[address];
+                        var address = "G" + ((pageRowCount * pageIndex) + 1).ToString();
+                        Microsoft.Office.Interop.Excel.Range breakCell = this.excelApp.Range[address];
 
-                        var wnd = this.excelApp.ActiveWindow;
-                        if (wnd != null)
+                        var window = this.excelApp.ActiveWindow;
+                        if (window != null)
                         {
-                            XlWindowView wv = wnd.View;
-                            wnd.View = XlWindowView.xlPageBreakPreview;
+                            XlWindowView previousView = window.View;
+                            window.View = XlWindowView.xlPageBreakPreview;
 
-                            int cntPB = this.worksheet.HPageBreaks.Count;
-                            if (cntPB > 0 && cntPB <= this.pageCount)
+                            int pageBreakCount = this.worksheet.HPageBreaks.Count;
+                            if (pageBreakCount > 0 && pageBreakCount <= this.pageCount)
                             {
-                                this.worksheet.HPageBreaks[i0].Location = rn3;
+                                this.worksheet.HPageBreaks[pageIndex].Location = breakCell;
                             }
-                            wnd.View = wv;
+                            window.View = previousView;
                         }
                     }
                 }
@@ -334,13 +333,13 @@ namespace Rendering
         {
             template = null;
 
-            Microsoft.Office.Interop.Excel.Comment cm = cell.Comment;
-            if (cm == null)
+            Microsoft.Office.Interop.Excel.Comment comment = cell.Comment;
+            if (comment == null)
             {
                 return false;
             }
 
-            string text = cm.Text();
+            string text = comment.Text();
 
             if (text.Length > 0)
             {
@@ -349,11 +348,7 @@ namespace Rendering
                     text = text.Replace('\n', ' ');
                 }
 
-                int i_row = cell.Row;
-                int i_col = cell.Column;
-                object address = cell.get_Address();
-
-                PropertyTemplate parsed = new PropertyTemplate(i_row, i_col, (string)address);
+                PropertyTemplate parsed = new PropertyTemplate(cell.Row, cell.Column, cell.get_Address());
 
                 if (!parsed.ParseTemplate(text))
                 {
@@ -444,17 +439,17 @@ namespace Rendering
                 this.bindings.Clear();
                 while (found != null)
                 {
-                    PropertyTemplate columnInfo = null;
+                    PropertyTemplate binding = null;
 
-                    if (TryParseComment(found, out columnInfo) && !IsDuplicateBinding(this.bindings, columnInfo))
+                    if (TryParseComment(found, out binding) && !IsDuplicateBinding(this.bindings, binding))
                     {
-                        this.bindings.Add(columnInfo);
+                        this.bindings.Add(binding);
                     }
                     else
                     {
-                        if (columnInfo != null)
+                        if (binding != null)
                         {
-                            Microsoft.Office.Interop.Excel.Range templateCell = this.worksheet.Range[columnInfo.Template()];
+                            Microsoft.Office.Interop.Excel.Range templateCell = this.worksheet.Range[binding.Address()];
                         }
                         found.Select();
                         found.ClearComments();
@@ -478,7 +473,7 @@ namespace Rendering
 
                 }
 
-                this.bindings = this.bindings.OrderBy(b => b.Id()).ThenBy(b => b.Index()).ToList();
+                this.bindings = this.bindings.OrderBy(b => b.Row()).ThenBy(b => b.Column()).ToList();
             }
 
             return true;
@@ -493,14 +488,14 @@ namespace Rendering
             {
                 if (template.HasFieldItem())
                 {
-                    if (template.Id() > maxRow)
+                    if (template.Row() > maxRow)
                     {
-                        maxRow = template.Id();
+                        maxRow = template.Row();
                     }
 
-                    if (template.Index() < minColumn)
+                    if (template.Column() < minColumn)
                     {
-                        minColumn = template.Index();
+                        minColumn = template.Column();
                     }
                 }
             }
@@ -518,11 +513,10 @@ namespace Rendering
 
             int currentRow = 0;
 
-            bool written = WriteNumericValues(modelData);
 
-            if (!written)
+            if (!WriteCustomInfoValues(modelData))
             {
-                return written;
+                return false;
             }
 
             int areaIndex = 1;
@@ -548,7 +542,7 @@ namespace Rendering
             }
 
             int rowCount = this.tableData.RowCount;
-            int nRowstoMerge = 1;
+            int dissolveCount = 1;
             PropertyTemplate amountBinding = null;
 
 
@@ -624,7 +618,7 @@ namespace Rendering
             var dataRowCount = tableData.RowCount;
             int columnCount = tableRange.Columns.Count;
             var values = new object[rowCount, columnCount];
-            List<PropertyTemplate> collect = this.bindings.Cast<PropertyTemplate>().Where(b => b.HasFieldItem()).ToList();
+            List<PropertyTemplate> fieldBindings = this.bindings.Where(b => b.HasFieldItem()).ToList();
             int idx = 0;
             for (int j = 0; j < dataRowCount; j++)
             {
@@ -634,15 +628,15 @@ namespace Rendering
                     break;
                 }
 
-                nRowstoMerge = 1;
-                string mergeCount;
-                if (this.exportItem.Dissolve && amountBinding != null && amountBinding.ResolveFromTable(tableData, out mergeCount))
+                dissolveCount = 1;
+                string amount;
+                if (this.exportItem.Dissolve && amountBinding != null && amountBinding.ResolveFromTable(tableData, out amount))
                 {
-                    if (IsNumeric(mergeCount)) nRowstoMerge = Convert.ToInt32(mergeCount);
-                    else nRowstoMerge = 1;
+                    if (IsNumeric(amount)) dissolveCount = Convert.ToInt32(amount);
+                    else dissolveCount = 1;
                 }
 
-                for (int mergedRow = 0; mergedRow < nRowstoMerge; mergedRow++)
+                for (int mergedRow = 0; mergedRow < dissolveCount; mergedRow++)
                 {
                     this.excelApp.StatusBar = System.String.Format("Power BOM: Collecting row {0}/{1} from table...", (idx + 1), rowCount);
                     if (bomExporter.SwStatusBarFrame != null)
@@ -662,15 +656,15 @@ namespace Rendering
                         }
                         Microsoft.Office.Interop.Excel.Range templateCell = tableRange.Areas[areaIndex][row, col];
 
-                        if (bindingIndex >= collect.Count)
+                        if (bindingIndex >= fieldBindings.Count)
                         {
                             values[idx, v] = (templateCell.FormulaLocal != "") ? templateCell.FormulaLocal : templateCell.get_Value();
                             continue;
                         }
 
-                        PropertyTemplate binding = collect[bindingIndex];
+                        PropertyTemplate binding = fieldBindings[bindingIndex];
 
-                        if (v == binding.Index() - 1)
+                        if (v == binding.Column() - 1)
                         {
                             if (binding.HasFieldItem())
                             {
@@ -681,11 +675,10 @@ namespace Rendering
                                     bindingIndex++;
                                     continue;
                                 }
-                                string address = binding.Template().Split('$')[1] + currentRow.ToString();
+                                string address = binding.Address().Split('$')[1] + currentRow.ToString();
                                 cell = worksheet.Range[address];
 
-                                var format = cell.NumberFormat;
-                                string nf = (string)format;
+                                string nf = (string)cell.NumberFormat;
                                 nf = nf.Replace('\'', '/');
 
                                 try
@@ -703,7 +696,7 @@ namespace Rendering
                                             value = value.Replace(',', '.');
                                             if (!IsNumeric(value))
                                             {
-                                                this.bomExporter.WriteLog(String.Format("Power BOM: Column {0}(Line: {1} Pos: {2}) is set to NUMERIC but contains alphanumeric values", value, currentRow, binding.Index()), true, true);
+                                                this.bomExporter.WriteLog(String.Format("Power BOM: Column {0}(Line: {1} Pos: {2}) is set to NUMERIC but contains alphanumeric values", value, currentRow, binding.Column()), true, true);
                                                 cell = null;
                                                 bindingIndex++;
                                                 continue;
@@ -800,27 +793,27 @@ namespace Rendering
             }
             else
             {
-                var Area = 1;
+                var area = 1;
                 foreach (var namedRange in this.pageRanges.GetRanges())
                 {
-                    var areaValues = tableRange.Areas[Area].get_Value();
+                    var areaValues = tableRange.Areas[area].get_Value();
                     {
                         //copy data array to the all on page defined rows
                         for (int rowIdx = 1; rowIdx <= areaValues.GetLength(0); rowIdx++)
                         {
-                            if (rowIdx + (Area - 1) * areaValues.GetLength(0) <= values.GetLength(0))
+                            if (rowIdx + (area - 1) * areaValues.GetLength(0) <= values.GetLength(0))
                             {
                                 for (int colIdx = 1; colIdx <= areaValues.GetLength(1); colIdx++)
                                 {
-                                    areaValues.SetValue(values.GetValue(rowIdx + (Area - 1) * areaValues.GetLength(0) - 1, colIdx - 1), rowIdx, colIdx);
+                                    areaValues.SetValue(values.GetValue(rowIdx + (area - 1) * areaValues.GetLength(0) - 1, colIdx - 1), rowIdx, colIdx);
                                 }
                             }
                         }
 
-                        tableRange.Areas[Area].FormulaLocal = areaValues;
-                        tableRange.Areas[Area].Calculate();
+                        tableRange.Areas[area].FormulaLocal = areaValues;
+                        tableRange.Areas[area].Calculate();
                     }
-                    Area++;
+                    area++;
                 }
             }
 
@@ -829,8 +822,8 @@ namespace Rendering
             {
                 tableRange.Rows.AutoFit();
             }
-            List<PropertyTemplate> collect1 = this.bindings.Cast<PropertyTemplate>().Where(b => b.HasFunctionItem()).ToList();
-            ConcurrentDictionary<string, System.Drawing.Image> image_list = new ConcurrentDictionary<string, System.Drawing.Image>();
+            List<PropertyTemplate> imageBindings = this.bindings.Where(b => b.HasFunctionItem()).ToList();
+            ConcurrentDictionary<string, System.Drawing.Image> images = new ConcurrentDictionary<string, System.Drawing.Image>();
             if (this.exportItem.UsePages && this.pageRanges.HasRanges())
             {
                 this.pageRanges.SetCurrentIndex(-1);
@@ -852,15 +845,15 @@ namespace Rendering
                     break;
                 }
 
-                nRowstoMerge = 1;
-                string mergeCount;
-                if (this.exportItem.Dissolve && amountBinding != null && amountBinding.ResolveFromTableById(tableData, dataRow, out mergeCount))
+                dissolveCount = 1;
+                string amount;
+                if (this.exportItem.Dissolve && amountBinding != null && amountBinding.ResolveFromTableById(tableData, dataRow, out amount))
                 {
-                    if (IsNumeric(mergeCount)) nRowstoMerge = Convert.ToInt32(mergeCount);
-                    else nRowstoMerge = 1;
+                    if (IsNumeric(amount)) dissolveCount = Convert.ToInt32(amount);
+                    else dissolveCount = 1;
                 }
 
-                for (int mergedRow = 0; mergedRow < nRowstoMerge; mergedRow++)
+                for (int mergedRow = 0; mergedRow < dissolveCount; mergedRow++)
                 {
                     this.excelApp.StatusBar = System.String.Format("Power BOM: Loading BOM image {0}/{1} from Solidworks...", idx + 1, rowCount);
                     if (bomExporter.SwStatusBarFrame != null)
@@ -868,7 +861,7 @@ namespace Rendering
                         bomExporter.SwStatusBarFrame.SetStatusBarText(System.String.Format("Power BOM: Loading BOM image {0}/{1} from Solidworks...", idx + 1, rowCount));
                     }
 
-                    foreach (PropertyTemplate imageBinding in collect1)
+                    foreach (PropertyTemplate imageBinding in imageBindings)
                     {
                         if (imageBinding.HasFunctionItem())
                         {
@@ -878,7 +871,7 @@ namespace Rendering
 
                             if (imageBinding.ResolveModelDocsById(this.tableData, dataRow, out modelPath, out configName))
                             {
-                                string address = imageBinding.Template().Split('$')[1] + currentRow.ToString();
+                                string address = imageBinding.Address().Split('$')[1] + currentRow.ToString();
                                 stdole.StdPicture stdPicture = null;
                                 SwDMDocument22 swDoc = null;
                                 SwDmPreviewError previewError = SwDmPreviewError.swDmPreviewErrorNone;
@@ -954,8 +947,7 @@ namespace Rendering
                                 }
                                 if (stdPicture != null)
                                 {
-                                    System.Drawing.Image bmp = BomExporter.PictureHost.ToImage((stdole.IPictureDisp)stdPicture);
-                                    image_list.TryAdd(address, bmp);
+                                    images.TryAdd(address, BomExporter.PictureHost.ToImage((stdole.IPictureDisp)stdPicture));
                                 }
                             }
                         }
@@ -984,16 +976,16 @@ namespace Rendering
                 }                
             }
             
-            foreach (var item in image_list.OrderBy(x => int.Parse(string.Join(string.Empty, Regex.Matches(x.Key, @"\d+").OfType<Match>().Select(match => match.Value)))))
+            foreach (var item in images.OrderBy(x => int.Parse(string.Join(string.Empty, Regex.Matches(x.Key, @"\d+").OfType<Match>().Select(match => match.Value)))))
             {
                 if (!bomExporter.IsLicensed && pastedCount > 20)
                 {
                     break;
                 }
-                this.excelApp.StatusBar = System.String.Format("Power BOM: Paste BOM image {0}/{1} to sheet...", pastedCount+1, image_list.Count);
+                this.excelApp.StatusBar = System.String.Format("Power BOM: Paste BOM image {0}/{1} to sheet...", pastedCount+1, images.Count);
                 if (bomExporter.SwStatusBarFrame != null)
                 {
-                    bomExporter.SwStatusBarFrame.SetStatusBarText(System.String.Format("Power BOM: Paste BOM image {0}/{1} to sheet...", pastedCount + 1, image_list.Count));
+                    bomExporter.SwStatusBarFrame.SetStatusBarText(System.String.Format("Power BOM: Paste BOM image {0}/{1} to sheet...", pastedCount + 1, images.Count));
                 }
 
                 cell = this.worksheet.Range[item.Key];
@@ -1009,7 +1001,7 @@ namespace Rendering
                 System.Windows.Forms.Clipboard.SetImage(img);
                 bool success = false;
 
-                DateTime dt = DateTime.Now.AddMinutes(5);
+                DateTime deadline = DateTime.Now.AddMinutes(5);
                 while (!success)
                 {
                     try
@@ -1023,7 +1015,7 @@ namespace Rendering
                         System.Threading.Thread.Sleep(100);
                     }
 
-                    if (DateTime.Now > dt) break;
+                    if (DateTime.Now > deadline) break;
                 }
 
                 Clipboard.Clear();
@@ -1056,32 +1048,32 @@ namespace Rendering
             {        
                 cell = null;
 
-                Microsoft.Office.Interop.Excel.Names nds = this.excelApp.ActiveWorkbook.Names;
-                int cnt = nds.Count;
-                Microsoft.Office.Interop.Excel.Name rng = null;
+                Microsoft.Office.Interop.Excel.Names names = this.excelApp.ActiveWorkbook.Names;
+                int nameCount = names.Count;
+                Microsoft.Office.Interop.Excel.Name definedName = null;
 
-                for (int nameIdx = 1; nameIdx <= cnt; nameIdx++)
+                for (int nameIdx = 1; nameIdx <= nameCount; nameIdx++)
                 {
-                    Microsoft.Office.Interop.Excel.Name name = nds.Item(nameIdx, System.Type.Missing, System.Type.Missing);
+                    Microsoft.Office.Interop.Excel.Name name = names.Item(nameIdx, System.Type.Missing, System.Type.Missing);
 
-                    if (name.Name.ToString() == "TableArea")
+                    if (name.Name == "TableArea")
                     {
-                        rng = name;
+                        definedName = name;
                         break;
                     }
                 }
 
-                if (rng == null)
+                if (definedName == null)
                 {
                     System.Windows.Forms.MessageBox.Show("An error occured. Sheet incorrectly set.", "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 
-                Microsoft.Office.Interop.Excel.Range rn0 = rng.RefersToRange;
+                Microsoft.Office.Interop.Excel.Range tableArea = definedName.RefersToRange;
 
 
-                int row0 = rn0.Row;
-                int rowsToDelete = rn0.Rows.Count - currentRow + row0;
+                int row0 = tableArea.Row;
+                int rowsToDelete = tableArea.Rows.Count - currentRow + row0;
 
                 cell = worksheet.Range[currentRow.ToString() + ":" + ((currentRow + rowsToDelete)).ToString()];
 
@@ -1117,7 +1109,7 @@ namespace Rendering
         }
 
 
-        public bool WriteNumericValues(BomExporter.CTableData modelData)
+        public bool WriteCustomInfoValues(BomExporter.CTableData modelData)
         {
             string value = "";
 
@@ -1136,10 +1128,9 @@ namespace Rendering
 
                     if (value.Length>0)
                     {
-                        cell = this.excelApp.Range[binding.Template()];
+                        cell = this.excelApp.Range[binding.Address()];
 
-                        var format = cell.NumberFormat;
-                        string nf = (string)format;
+                        string nf = (string)cell.NumberFormat;
                         nf = nf.Replace('\'', '/');
 
                         //Format ist Default oder einer mit {2} Nachkommastellen 
@@ -1153,7 +1144,7 @@ namespace Rendering
                                     value = value.Replace(',', '.');
                                     if (!IsNumeric(value))
                                     {
-                                        MessageBox.Show(String.Format("Power BOM: Column {0}(Line: {1} Pos: {2}) is set to NUMERIC but contains alphanumeric values", value, binding.Id(), binding.Index()), "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        MessageBox.Show(String.Format("Power BOM: Column {0}(Line: {1} Pos: {2}) is set to NUMERIC but contains alphanumeric values", value, binding.Row(), binding.Column()), "Power BOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         cell = null;
                                         this.excelApp.ScreenUpdating = true;
                                         continue;

@@ -76,9 +76,9 @@ namespace DraveTra.RenriMex
         /// This function returns TableDataRow object with the column name
         /// </summary>
         /// <returns>TableDataRow object with the column name</returns>
-        private TableDataRow CreateTableDataRow(string c, string g)
+        private TableDataRow CreateTableDataRow(string modelDocPath, string modelDocConfiguration)
         {
-            return new TableDataRow(columnNames, c, g);
+            return new TableDataRow(columnNames, modelDocPath, modelDocConfiguration);
         }
 
         /// <summary>
@@ -154,12 +154,12 @@ namespace DraveTra.RenriMex
         /// <returns>True if it succeeds otherwise returns false</returns>
         public bool GetValue(string columnname, out string value)
         {
-            string text = columnname.ToUpper();
+            string wantedName = columnname.ToUpper();
             value = "";
             for (int i = 0; i < columnNames.Count; i++)
             {
-                string a = StripPropertyMarkers(columnNames[i]).ToUpper();
-                if (text.CompareTo(a) == 0)
+                string candidateName = StripPropertyMarkers(columnNames[i]).ToUpper();
+                if (wantedName.CompareTo(candidateName) == 0)
                 {
                     if (currentRow - 1 < 0)
                     {
@@ -181,12 +181,12 @@ namespace DraveTra.RenriMex
         /// <returns>True if it succeeds otherwise returns false</returns>
         public bool GetValueById(string columnname, int rowIndex, out string value)
         {
-            string text = columnname.ToUpper();
+            string wantedName = columnname.ToUpper();
             value = "";
             for (int i = 0; i < columnNames.Count; i++)
             {
-                string a = StripPropertyMarkers(columnNames[i]).ToUpper();
-                if (text.CompareTo(a) == 0)
+                string candidateName = StripPropertyMarkers(columnNames[i]).ToUpper();
+                if (wantedName.CompareTo(candidateName) == 0)
                 {
                     if (rowIndex < 0 || rowIndex >= rows.Count)
                     {
@@ -248,29 +248,29 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// This funciton processes the given column name to get modified column name
         /// </summary>
-        /// <param name="c">The original column name</param>
+        /// <param name="columnName">The original column name</param>
         /// <returns>The modified column name</returns>
-        private string StripPropertyMarkers(string c)
+        private string StripPropertyMarkers(string columnName)
         {
-            string text = "";
-            string text2 = c;
-            int num = text2.IndexOf("$PRPWRK", 0);
-            while (num >= 0)
+            string result = "";
+            string remaining = columnName;
+            int markerIndex = remaining.IndexOf("$PRPWRK", 0);
+            while (markerIndex >= 0)
             {
-                int num2 = text2.IndexOf("\"", num);
-                if (num2 < 0)
+                int quoteIndex = remaining.IndexOf("\"", markerIndex);
+                if (quoteIndex < 0)
                 {
                     break;
                 }
-                if (num > 0)
+                if (markerIndex > 0)
                 {
-                    text += text2.Substring(0, num);
+                    result += remaining.Substring(0, markerIndex);
                 }
-                text2 = text2.Substring(num2 + 1);
-                num = text2.IndexOf("$PRPWRK");
+                remaining = remaining.Substring(quoteIndex + 1);
+                markerIndex = remaining.IndexOf("$PRPWRK");
             }
-            text += text2;
-            return text;
+            result += remaining;
+            return result;
         }
 
         /// <summary>
@@ -387,8 +387,6 @@ namespace DraveTra.RenriMex
         internal bool SetCellValue(string columnname, string value)
         {
             bool result = false;
-            columnname = Convert.ToString(columnname);
-            value = Convert.ToString(value);
             foreach (string column in columnNamesDict.Values)
             {
                 if (columnname.Equals(column, StringComparison.InvariantCultureIgnoreCase))
@@ -411,18 +409,16 @@ namespace DraveTra.RenriMex
         internal bool TryGetCellValue(string columnname, out string value)
         {
             bool result = false;
-            columnname = Convert.ToString(columnname);
             value = "";
-            foreach (string columnName in columnNamesDict.Values)
+            foreach (string column in columnNamesDict.Values)
             {
-                if (columnname.Equals(columnName, StringComparison.InvariantCultureIgnoreCase))
+                if (columnname.Equals(column, StringComparison.InvariantCultureIgnoreCase))
                 {
                     foreach (string key in cellValues.Keys)
                     {
                         if (key.Equals(columnname, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            result = cellValues.TryGetValue(key, out value);
-                            return result;
+                            return cellValues.TryGetValue(key, out value);
                         }
                     }
                 }
@@ -471,9 +467,9 @@ namespace BomProperties
         /// <summary>
         /// This function sets the parameters for bom props
         /// </summary>
-        public bool TrySetTypeFromName(string val1st, string val2nd)
+        public bool TrySetTypeFromName(string typeText, string nameText)
         {
-            switch(val1st.ToUpper())
+            switch(typeText.ToUpper())
             {
                 case "BOM":
                     {
@@ -500,7 +496,7 @@ namespace BomProperties
                     return false;
                 }
             }
-            propertyName = val2nd;
+            propertyName = nameText;
             return true;
         }
 
@@ -611,21 +607,21 @@ namespace RangeCollections
         /// <summary>
         /// This function adds a NamedRange object for the given data to the collection 
         /// </summary>
-        /// <param name="rnow">The start index</param>
-        /// <param name="cnow">The end index</param>
-        /// <param name="ctype">The range name</param>
+        /// <param name="start">The start index</param>
+        /// <param name="end">The end index</param>
+        /// <param name="rangeName">The range name</param>
         /// <returns>True if it succeds otherwise returns false</returns>
-        public bool AddRange(int rnow, int cnow, string ctype)
+        public bool AddRange(int start, int end, string rangeName)
         {
-            NamedRange range = new NamedRange(rnow, cnow, ctype);
-            ranges.Add(ctype, range);
-            if (rnow < minStart)
+            NamedRange range = new NamedRange(start, end, rangeName);
+            ranges.Add(rangeName, range);
+            if (start < minStart)
             {
-                minStart = rnow;
+                minStart = start;
             }
-            if (cnow > maxEnd)
+            if (end > maxEnd)
             {
-                maxEnd = cnow;
+                maxEnd = end;
             }
             return true;
         }
@@ -633,11 +629,11 @@ namespace RangeCollections
         /// <summary>
         /// This function gets a NamedRange object from the dictionary based on the given range name
         /// </summary>
-        /// <param name="mtype">The range name</param>
+        /// <param name="rangeName">The range name</param>
         /// <returns>The NamedRange object</returns>
-        public NamedRange GetRange(string mtype)
+        public NamedRange GetRange(string rangeName)
         {
-           return ranges[mtype];
+           return ranges[rangeName];
         }
 
         /// <summary>
@@ -646,46 +642,46 @@ namespace RangeCollections
         /// <returns>True if is successful otherwise returns false</returns>
         public bool Advance()
         {
-            int num = currentIndex;
-            bool flag = false;
-            int num2 = 1;
+            int index = currentIndex;
+            bool bMoveToNextRange = false;
+            int rangeNumber = 1;
             foreach (var current in ranges.Values)
             {
-                if (num == -1)
+                if (index == -1)
                 {
                     currentIndex = current.GetStartIndex();
                     return true;
                 }
-                if (flag)
+                if (bMoveToNextRange)
                 {
                     currentIndex = current.GetStartIndex();
                     return true;
                 }
-                if (num >= current.GetStartIndex() && num <= current.GetEndIndex())
+                if (index >= current.GetStartIndex() && index <= current.GetEndIndex())
                 {
-                    if (num == current.GetEndIndex() && num2 == ranges.Values.Count)
+                    if (index == current.GetEndIndex() && rangeNumber == ranges.Values.Count)
                     {
-                        flag = true;
-                        num++;
+                        bMoveToNextRange = true;
+                        index++;
                     }
                     else
                     {
-                        if (num == current.GetEndIndex())
+                        if (index == current.GetEndIndex())
                         {
-                            flag = true;
+                            bMoveToNextRange = true;
                         }
                         else
                         {
-                            num++;
+                            index++;
                             break;
                         }
                     }
                 }
-                num2++;
+                rangeNumber++;
             }
-            if (num != currentIndex)
+            if (index != currentIndex)
             {
-                currentIndex = num;
+                currentIndex = index;
                 return true;
             }
             return false;
@@ -710,9 +706,9 @@ namespace RangeCollections
         /// <summary>
         /// This function sets the current row number.
         /// </summary>
-        public void SetCurrentIndex(int curr)
+        public void SetCurrentIndex(int index)
         {
-            currentIndex = curr;
+            currentIndex = index;
         }
 
         /// <summary>

@@ -11,9 +11,9 @@ namespace BomPropertyResolver
     class PropertyTemplate
     {
         /////Variables/////
-        int id;
-        int index;
-        string template;
+        int row;
+        int column;
+        string address;
         List<BomProperty> items;
         /////Property/////
         public List<BomProperty> Items()
@@ -22,17 +22,17 @@ namespace BomPropertyResolver
         }
         ////Methods/////
         //Konstruktor
-        public PropertyTemplate(int id, int index, string template)
+        public PropertyTemplate(int row, int column, string address)
         {
             //Variablen Initialisieren
-            this.id = -1;
-            this.index = -1;
-            this.template = "";
+            this.row = -1;
+            this.column = -1;
+            this.address = "";
             items = new List<BomProperty>();
             //Variablen Belegen
-            this.id = id;
-            this.index = index;
-            this.template = template;
+            this.row = row;
+            this.column = column;
+            this.address = address;
         }
         //Parsen des Property Strings
         public bool ParseTemplate(string cellText)
@@ -158,7 +158,7 @@ namespace BomPropertyResolver
                         string sheetKey = property.GetPropertyName().ToUpper();
                         if (sheetKey == StringTable.StringLookup.Get(3484))
                         {
-                            text += tableData.GetRefDocSummaryInfo(2);
+                            text += tableData.GetRefDocSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoAuthor);
                             continue;
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3506))
@@ -168,7 +168,7 @@ namespace BomPropertyResolver
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3528))
                         {
-                            text += tableData.GetRefDocSummaryInfo(6);
+                            text += tableData.GetRefDocSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoCreateDate);
                             continue;
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3562))
@@ -178,12 +178,12 @@ namespace BomPropertyResolver
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3590))
                         {
-                            text += tableData.GetRefDocSummaryInfo(5);
+                            text += tableData.GetRefDocSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoSavedBy);
                             continue;
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3626))
                         {
-                            text += tableData.GetRefDocSummaryInfo(7);
+                            text += tableData.GetRefDocSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoSaveDate);
                             continue;
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3666))
@@ -192,19 +192,19 @@ namespace BomPropertyResolver
                         }
                         if (sheetKey == StringTable.StringLookup.Get(3696))
                         {
-                            text += tableData.GetRefDocSummaryInfo(2);
+                            text += tableData.GetRefDocSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoAuthor);
                             continue;
                         }
                         try
                         {
                             //check if desired configuration properties are defined
-                            var CDocProperties = tableData.RefDocConfigProperties.Where(x => x.Key.ToLower().Equals(tableData.RefModelActiveConfigName.ToLower()));
+                            var configProperties = tableData.RefDocConfigProperties.Where(x => x.Key.ToLower().Equals(tableData.RefModelActiveConfigName.ToLower()));
                             //get value of desired configuration properties if present
-                            if (tableData.RefModelActiveConfigName != String.Empty && CDocProperties.Any())
+                            if (tableData.RefModelActiveConfigName != String.Empty && configProperties.Any())
                             {
-                                var CDocProperty = CDocProperties.First().Value.Properties.Where(x => x.Key.ToLower().Equals(property.GetPropertyName().ToLower()));
-                                if (CDocProperty.Any())
-                                    text += CDocProperty.First().Value;
+                                var configProperty = configProperties.First().Value.Properties.Where(x => x.Key.ToLower().Equals(property.GetPropertyName().ToLower()));
+                                if (configProperty.Any())
+                                    text += configProperty.First().Value;
                                 else
                                     text += tableData.RefDocCustomProperties.GetProperty(property.GetPropertyName());
                             }
@@ -220,7 +220,7 @@ namespace BomPropertyResolver
                         string modelKey = property.GetPropertyName().ToUpper();
                         if (modelKey == StringTable.StringLookup.Get(3484))
                         {
-                            text += tableData.GetSummaryInfo(2);
+                            text += tableData.GetSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoAuthor);
                             continue;
                         }
                         if (modelKey == StringTable.StringLookup.Get(3506))
@@ -230,7 +230,7 @@ namespace BomPropertyResolver
                         }
                         if (modelKey == StringTable.StringLookup.Get(3528))
                         {
-                            text += tableData.GetSummaryInfo(6);
+                            text += tableData.GetSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoCreateDate);
                             continue;
                         }
                         if (modelKey == StringTable.StringLookup.Get(3562))
@@ -240,12 +240,12 @@ namespace BomPropertyResolver
                         }
                         if (modelKey == StringTable.StringLookup.Get(3590))
                         {
-                            text += tableData.GetSummaryInfo(5);
+                            text += tableData.GetSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoSavedBy);
                             continue;
                         }
                         if (modelKey == StringTable.StringLookup.Get(3626))
                         {
-                            text += tableData.GetSummaryInfo(7);
+                            text += tableData.GetSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoSaveDate);
                             continue;
                         }
                         if (modelKey == StringTable.StringLookup.Get(3666))
@@ -254,19 +254,19 @@ namespace BomPropertyResolver
                         }
                         if (modelKey == StringTable.StringLookup.Get(3696))
                         {
-                            text += tableData.GetSummaryInfo(2);
+                            text += tableData.GetSummaryInfo((int)BomExporter.CTableData.SumInfoField_e.SumInfoAuthor);
                             continue;
                         }
                         try
                         {
                             //check if desired configuration properties are defined
-                            var CDocProperties = tableData.ConfigProperties.Where(x => x.Key.ToLower().Equals(tableData.ModelActiveConfig.ToLower()));
+                            var configProperties = tableData.ConfigProperties.Where(x => x.Key.ToLower().Equals(tableData.ModelActiveConfig.ToLower()));
                             //get value of desired configuration properties if present
-                            if (tableData.ModelActiveConfig != String.Empty && CDocProperties.Any())
+                            if (tableData.ModelActiveConfig != String.Empty && configProperties.Any())
                             {
-                                var CDocProperty = CDocProperties.First().Value.Properties.Where(x => x.Key.ToLower().Equals(property.GetPropertyName().ToLower()));
-                                if (CDocProperty.Any())
-                                    text += CDocProperty.First().Value;
+                                var configProperty = configProperties.First().Value.Properties.Where(x => x.Key.ToLower().Equals(property.GetPropertyName().ToLower()));
+                                if (configProperty.Any())
+                                    text += configProperty.First().Value;
                                 else
                                     text += tableData.CustomProperties.GetProperty(property.GetPropertyName());
                             }
@@ -400,19 +400,19 @@ namespace BomPropertyResolver
         }
 
         #region Utilities
-        public int Id()
+        public int Row()
         {
-            return id;
+            return row;
         }
 
-        public int Index()
+        public int Column()
         {
-            return index;
+            return column;
         }
 
-        public string Template()
+        public string Address()
         {
-            return template;
+            return address;
         }
 
         public string ExtractBetween(string text, string startMarker, string endMarker)

@@ -326,7 +326,7 @@ namespace DraveTra.RenriMex.Kernel
 
                         if (sheetWriter.LoadBindings(999))
                         {
-                            if (!sheetWriter.WriteNumericValues(bomTable.TableData))
+                            if (!sheetWriter.WriteCustomInfoValues(bomTable.TableData))
                             {
                                 xlApp.Calculation = saveCalc;
                                 return false;
