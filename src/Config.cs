@@ -321,8 +321,7 @@ namespace DraveTra.RenriMex
             if (string.IsNullOrEmpty(sExtension))
                 sExtension = string.Empty;
 
-            iTmp = (cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value);
-            iBomFilter = iTmp;
+            iBomFilter = (cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value == string.Empty) ? 0 : Convert.ToInt16(cfg.Sections[sec].GetKeyData("dimPackTemplate")?.Value);
 
             sPdmBomFilterPattern = cfg.Sections[sec].GetKeyData("extraParameter3")?.Value;
             sExportFormats = cfg.Sections[sec].GetKeyData("extraParameter4")?.Value;

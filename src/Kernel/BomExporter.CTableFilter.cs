@@ -68,7 +68,7 @@ namespace DraveTra.RenriMex.Kernel
                         {
                             int tempIndex = ti;
 
-                            bool emptyRow = true;
+                            bool bRowFound = true;
                             if (tableAnno != null)
                             {
                                 List<object> annotationRow = new List<object>(); 
@@ -85,7 +85,7 @@ namespace DraveTra.RenriMex.Kernel
                                     }
                                 }
                                 else
-                                    emptyRow = false;
+                                    bRowFound = false;
                             }
 
                             if (tempIndex < data.ToArray().Length)
@@ -159,7 +159,7 @@ namespace DraveTra.RenriMex.Kernel
                                     catch { }
                                 }
 
-                                if (emptyRow)
+                                if (bRowFound)
                                 {
                                     if (oConfigExportItem.ExportfilterLogicalConnection == "AND" || oConfigExportItem.ExportfilterLogicalConnection == "all")
                                     {
@@ -210,7 +210,7 @@ namespace DraveTra.RenriMex.Kernel
                         for (int i = tableAnnoRowCount, ti = 0; ti < i; ti++)
                         {
                             int tempIndex = ti;
-                            bool emptyRow = true;
+                            bool bRowFound = true;
 
                             if (tableAnno != null)
                             {
@@ -228,7 +228,7 @@ namespace DraveTra.RenriMex.Kernel
                                     }
                                 }
                                 else
-                                    emptyRow = false;
+                                    bRowFound = false;
                             }
 
                             if (tempIndex < data.ToArray().Length)
@@ -262,7 +262,7 @@ namespace DraveTra.RenriMex.Kernel
                                     catch { }
                                 }
 
-                                if (emptyRow)
+                                if (bRowFound)
                                 {
                                     AddTableDataRow(data, oTableData, tempIndex, columnNameList, components, oConfigExportItem.ExportBomFilter);
                                 }

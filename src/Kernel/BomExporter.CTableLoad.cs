@@ -286,21 +286,21 @@ namespace DraveTra.RenriMex.Kernel
                 }
                 else
                 {
-                    Component2 oc = (Component2)components[0];
-                    if (oc != default(Component2))
+                    Component2 component = (Component2)components[0];
+                    if (component != default(Component2))
                     {
-                        tableDataRow.ModelDocPath = oc.GetPathName();
-                        tableDataRow.ModelDocConfiguration = oc.ReferencedConfiguration;
+                        tableDataRow.ModelDocPath = component.GetPathName();
+                        tableDataRow.ModelDocConfiguration = component.ReferencedConfiguration;
                         switch (filterType)
                         {
                             case 1:      /// should only contain SLDPRT
-                                if (System.IO.Path.GetExtension(oc.GetPathName()).ToLower() != StringTable.StringLookup.Get(6594))
+                                if (System.IO.Path.GetExtension(component.GetPathName()).ToLower() != StringTable.StringLookup.Get(6594))
                                 {
                                     return;
                                 }
                                 break;
                             case 2:      /// may only contain SLDASM
-                                if (System.IO.Path.GetExtension(oc.GetPathName()).ToLower() != StringTable.StringLookup.Get(6630))
+                                if (System.IO.Path.GetExtension(component.GetPathName()).ToLower() != StringTable.StringLookup.Get(6630))
                                 {
                                     return;
                                 }

@@ -46,13 +46,13 @@ namespace DraveTra.RenriMex.Kernel
 
                     if (exportItem.ExportFolderSearchReplace.Length > 0)
                     {
-                        foreach (string ss in exportItem.ExportFolderSearchReplace.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string sSearchReplace in exportItem.ExportFolderSearchReplace.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            if (ss.Contains("|"))
+                            if (sSearchReplace.Contains("|"))
                             {
-                                string[] sTemp = ss.Split('|');
-                                saFilesFolder = saFilesFolder.Replace(sTemp[0], sTemp[1]);
-                                WriteLog("Replacing export folder via search and replace string " + ss + ":" + saFilesFolder);
+                                string[] sParts = sSearchReplace.Split('|');
+                                saFilesFolder = saFilesFolder.Replace(sParts[0], sParts[1]);
+                                WriteLog("Replacing export folder via search and replace string " + sSearchReplace + ":" + saFilesFolder);
                             }
                         }
                     }
@@ -84,9 +84,7 @@ namespace DraveTra.RenriMex.Kernel
                         return null;
                     }
 
-                    saFile = System.IO.Path.GetFileNameWithoutExtension(firstTable.TableData.RefModelPath);
-                    bool bConfigName = GenerateExcelFileName(firstTable, exportItem, out saFile);
-                    if (!bConfigName) return null;
+                    if (!GenerateExcelFileName(firstTable, exportItem, out saFile)) return null;
                     int iVersion = System.Convert.ToInt32(xlApp.Version.Split('.')[0]);
                     try
                     {
@@ -179,14 +177,14 @@ namespace DraveTra.RenriMex.Kernel
                     WriteLog("Write table " + bomTable.TableName + " to worksheet " + exportItem.Name + ".");
                     newSheet = xlWorkBook.Sheets[iWorkSheetCount];
                     newSheet.Activate();
-                    TableData2 tInstanceData;
-                    bomTable.dictTableData2.TryGetValue(exportItem.Name, out tInstanceData);
+                    TableData2 oTableData;
+                    bomTable.dictTableData2.TryGetValue(exportItem.Name, out oTableData);
                     if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
                     {
-                        frmCheckTableData frm = new frmCheckTableData(tInstanceData);
+                        frmCheckTableData frm = new frmCheckTableData(oTableData);
                         frm.ShowDialog();
                     }
-                    BomSheetWriter sheetWriter = new BomSheetWriter(this, xlApp, newSheet, tInstanceData, config, exportItem, true);
+                    BomSheetWriter sheetWriter = new BomSheetWriter(this, xlApp, newSheet, oTableData, config, exportItem, true);
                     try
                     {
                         bFilled &= FillWorksheet(xlApp, newSheet, sheetWriter, bomTable, exportItem, false, ref Errors, iWorkSheetCount);
@@ -351,14 +349,14 @@ namespace DraveTra.RenriMex.Kernel
             if (xlWorkBook == null) return false;
 
             Worksheet xlSheet = xlWorkBook.ActiveSheet;
-            TableData2 tInstanceData;
-            BomTable.dictTableData2.TryGetValue(exportItem.Name, out tInstanceData);
+            TableData2 oTableData;
+            BomTable.dictTableData2.TryGetValue(exportItem.Name, out oTableData);
             if (RVal.editTableData && Mode == VisibilityMode.USERINTERFACE)
             {
-                frmCheckTableData frm = new frmCheckTableData(tInstanceData);
+                frmCheckTableData frm = new frmCheckTableData(oTableData);
                 frm.ShowDialog();
             }
-            BomSheetWriter sheetWriter = new BomSheetWriter(this, xlApp, xlSheet, tInstanceData, config, exportItem, true);
+            BomSheetWriter sheetWriter = new BomSheetWriter(this, xlApp, xlSheet, oTableData, config, exportItem, true);
 
             bool bRes = false;
             try
@@ -432,17 +430,17 @@ namespace DraveTra.RenriMex.Kernel
         {
             if (exportItem.ExportFormats != null)
             {
-                foreach (string str1 in exportItem.ExportFormats.Split(';'))
+                foreach (string sFormatSpec in exportItem.ExportFormats.Split(';'))
                 {
-                    string[] Formats = str1.Split('|');
-                    if ((Formats[0] != string.Empty) && Convert.ToBoolean(Formats[0]))
+                    string[] sFormatParts = sFormatSpec.Split('|');
+                    if ((sFormatParts[0] != string.Empty) && Convert.ToBoolean(sFormatParts[0]))
                     {
                         string sSaveAs = "";
-                        switch (Formats[1].ToLower())
+                        switch (sFormatParts[1].ToLower())
                         {
                             case "pdf":
-                                if (Formats[2] != string.Empty)
-                                    sSaveAs = System.IO.Path.Combine(Formats[2], sBaseFileName + ".pdf");
+                                if (sFormatParts[2] != string.Empty)
+                                    sSaveAs = System.IO.Path.Combine(sFormatParts[2], sBaseFileName + ".pdf");
                                 else
                                     sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + ".pdf");
                                 sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
@@ -454,8 +452,8 @@ namespace DraveTra.RenriMex.Kernel
                                 break;
 
                             case "csv":
-                                if (Formats[2] != string.Empty)
-                                    sSaveAs = System.IO.Path.Combine(Formats[2], sBaseFileName + ".csv");
+                                if (sFormatParts[2] != string.Empty)
+                                    sSaveAs = System.IO.Path.Combine(sFormatParts[2], sBaseFileName + ".csv");
                                 else
                                     sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + ".csv");
                                 sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
@@ -468,10 +466,10 @@ namespace DraveTra.RenriMex.Kernel
                                 break;
 
                             default:
-                                if (Formats[2] != string.Empty)
-                                    sSaveAs = System.IO.Path.Combine(Formats[2], sBaseFileName + Formats[1].Replace("$PRPSHEET.", ""));
+                                if (sFormatParts[2] != string.Empty)
+                                    sSaveAs = System.IO.Path.Combine(sFormatParts[2], sBaseFileName + sFormatParts[1].Replace("$PRPSHEET.", ""));
                                 else
-                                    sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + Formats[1].Replace("$PRPSHEET.", ""));
+                                    sSaveAs = System.IO.Path.Combine(exportItem.ExportFolder, sBaseFileName + sFormatParts[1].Replace("$PRPSHEET.", ""));
                                 sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
                                 sSaveAs = sSaveAs.Replace("$PRPSHEET.\"FILE NAME\"", System.IO.Path.GetDirectoryName(sRefModelPath));
                                 xlWorkBook.SaveAs(sSaveAs,

@@ -50,19 +50,19 @@ namespace DraveTra.RenriMex.Kernel
                     {
                         if (bConfigSummary == false)
                         {
-                            foreach (var oBomFeatureEx in oConfigExportItem.BomTables)
+                            foreach (var kvBomTable in oConfigExportItem.BomTables)
                             {
-                                BomExporter.CTable cBomData = oBomFeatureEx.Value;
+                                BomExporter.CTable cBomTable = kvBomTable.Value;
                                 
-                                if (cBomData.Active)
+                                if (cBomTable.Active)
                                 {
-                                    string[] ssFilter = oConfigExportItem.ExportfilterProperty.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                                    string[] sFilterColumns = oConfigExportItem.ExportfilterProperty.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                                     ArrayList index = new ArrayList();
-                                    for (int i = 0; i < cBomData.dictTableData2[oConfigExportItem.Name].ColumnNames.Count; i++)
+                                    for (int i = 0; i < cBomTable.dictTableData2[oConfigExportItem.Name].ColumnNames.Count; i++)
                                     {
-                                        string col = cBomData.dictTableData2[oConfigExportItem.Name].ColumnNames[i];
+                                        string col = cBomTable.dictTableData2[oConfigExportItem.Name].ColumnNames[i];
                                         int ii = 0;
-                                        foreach (string s in ssFilter)
+                                        foreach (string s in sFilterColumns)
                                         {
                                             if (s.ToLower() == col.ToLower())
                                             {
@@ -71,35 +71,35 @@ namespace DraveTra.RenriMex.Kernel
                                             ii++;
                                         }
                                     }
-                                    string ssError = "";
-                                    foreach (string s in ssFilter)
+                                    string sMissingColumns = "";
+                                    foreach (string s in sFilterColumns)
                                     {
-                                        if((s != "")&& !cBomData.dictTableData2[oConfigExportItem.Name].ColumnNames.Contains(s.ToLower()))
+                                        if((s != "")&& !cBomTable.dictTableData2[oConfigExportItem.Name].ColumnNames.Contains(s.ToLower()))
                                         { 
-                                            ssError = ssError + s + ";";
+                                            sMissingColumns = sMissingColumns + s + ";";
                                         }
                                     }
-                                    if (ssError.Length > 0)
+                                    if (sMissingColumns.Length > 0)
                                     {
-                                        ssError = ssError.Substring(0, ssError.Length - 1);
+                                        sMissingColumns = sMissingColumns.Substring(0, sMissingColumns.Length - 1);
                                     }
-                                    if((oConfigExportItem.ExportfilterProperty.Length > 0 && index.Count> 0) || ssError.Length > 0)
+                                    if((oConfigExportItem.ExportfilterProperty.Length > 0 && index.Count> 0) || sMissingColumns.Length > 0)
                                     {
-                                        if (ssError.Length > 0)
+                                        if (sMissingColumns.Length > 0)
                                         { 
-                                        this.WriteLog("Filterproperty missing: " +ssError + " in: " + cBomData.TableName, true);
-                                            Errors.Add(@"Reduce Bom failure: " + oConfigExportItem.Name + "; Filterproperty missing: " + ssError +" in: "+ cBomData.TableName);
+                                        this.WriteLog("Filterproperty missing: " +sMissingColumns + " in: " + cBomTable.TableName, true);
+                                            Errors.Add(@"Reduce Bom failure: " + oConfigExportItem.Name + "; Filterproperty missing: " + sMissingColumns +" in: "+ cBomTable.TableName);
                                         }
                                     }
 
-                                    if (this.SwApp == null && !this.config.ShowDialog && !Regex.IsMatch(cBomData.TableName, oConfigExportItem.PdmBomFilterPattern))
+                                    if (this.SwApp == null && !this.config.ShowDialog && !Regex.IsMatch(cBomTable.TableName, oConfigExportItem.PdmBomFilterPattern))
                                     {
                                         oConfigExportItem.Export = false;
-                                        this.WriteLog("Not exporting "+cBomData.TableName+". NO SolidWorks and no SLDWorks file!, try "+ oConfigExportItem.PdmBomFilterPattern,true);
+                                        this.WriteLog("Not exporting "+cBomTable.TableName+". NO SolidWorks and no SLDWorks file!, try "+ oConfigExportItem.PdmBomFilterPattern,true);
                                         continue;
                                     }
 
-                                    this.WriteLog("Multi Excel: Found Feature: " + cBomData.TableName +
+                                    this.WriteLog("Multi Excel: Found Feature: " + cBomTable.TableName +
                                                   " Generating Excel: " + oConfigExportItem.Name, true);
 
 
@@ -107,10 +107,10 @@ namespace DraveTra.RenriMex.Kernel
                                     string sFileName = "";
                                     string sBaseFileName = "";
 
-                                    oExcelDocument = OpenExportWorkbook(xlApp, cBomData, oConfigExportItem, ref Errors, out sFileName,out sBaseFileName);
+                                    oExcelDocument = OpenExportWorkbook(xlApp, cBomTable, oConfigExportItem, ref Errors, out sFileName,out sBaseFileName);
 
                                     String sFile2;
-                                    ExportSingleTable(xlApp, oExcelDocument, cBomData, oConfigExportItem, sFileName, sBaseFileName, ref doNotQuitExcel, out sFile2,ref Errors);
+                                    ExportSingleTable(xlApp, oExcelDocument, cBomTable, oConfigExportItem, sFileName, sBaseFileName, ref doNotQuitExcel, out sFile2,ref Errors);
 
                                     sExcelFiles = sExcelFiles + (sExcelFiles == String.Empty ? sFile2 : ";" + sFile2);
                                     if (sFile2 != String.Empty && File.Exists(sFile2))
@@ -140,12 +140,12 @@ namespace DraveTra.RenriMex.Kernel
                 {
                     string sMergedBaseFileName = "";
                     string sFileName = "";
-                    Workbook xlDocument2 = PrepareExportWorkbook(xlApp, dictExportedFiles.First().Value.BomTables.First().Value, dictExportedFiles.First().Value, ref Errors, out sFileName,out sMergedBaseFileName);
-                    string s = xlDocument2.Name;
+                    Workbook xlMergedWorkbook = PrepareExportWorkbook(xlApp, dictExportedFiles.First().Value.BomTables.First().Value, dictExportedFiles.First().Value, ref Errors, out sFileName,out sMergedBaseFileName);
+                    string s = xlMergedWorkbook.Name;
 
-                    foreach (KeyValuePair<string, ConfigExportItem> oName in dictExportedFiles)
+                    foreach (KeyValuePair<string, ConfigExportItem> kvExportedFile in dictExportedFiles)
                     {
-                        xlApp.Workbooks.Open(oName.Key, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);                        
+                        xlApp.Workbooks.Open(kvExportedFile.Key, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);                        
                     }
                     foreach (Workbook t in xlApp.Workbooks)
                     {
@@ -153,7 +153,7 @@ namespace DraveTra.RenriMex.Kernel
                         {
                             foreach (Worksheet ws in t.Worksheets)
                             {
-                                ws.Move(After: xlApp.Workbooks[s].Sheets[(object)xlDocument2.Worksheets.Count]);
+                                ws.Move(After: xlApp.Workbooks[s].Sheets[xlMergedWorkbook.Worksheets.Count]);
                             }
                         }
                     }
@@ -167,7 +167,7 @@ namespace DraveTra.RenriMex.Kernel
 
                     xlApp.DisplayAlerts = false;
 
-                    xlDocument2.Sheets[1].Delete();
+                    xlMergedWorkbook.Sheets[1].Delete();
 
                     #region SaveAs
 
@@ -185,7 +185,7 @@ namespace DraveTra.RenriMex.Kernel
                             {
                                 if (dictExportedFiles.Where(c1 => c1.Value.Extension == ".xlsm").Any())
                                 {
-                                    xlDocument2.SaveAs(sFileName,
+                                    xlMergedWorkbook.SaveAs(sFileName,
                                                  Excel.XlFileFormat.xlOpenXMLWorkbookMacroEnabled,
                                                  Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                                  Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing,
@@ -193,7 +193,7 @@ namespace DraveTra.RenriMex.Kernel
                                 }
                                 else
                                 {
-                                    xlDocument2.SaveAs(sFileName,
+                                    xlMergedWorkbook.SaveAs(sFileName,
                                                  Type.Missing,
                                                  Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                                  Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing,
@@ -202,7 +202,7 @@ namespace DraveTra.RenriMex.Kernel
                             }
                             else
                             {
-                                xlDocument2.SaveAs(
+                                xlMergedWorkbook.SaveAs(
                                     sFileName,
                                     Type.Missing,
                                     Type.Missing,
@@ -214,7 +214,7 @@ namespace DraveTra.RenriMex.Kernel
 
                             var firstConfig = dictExportedFiles.First().Value;
 
-                            SaveExportFormats(firstConfig, xlDocument2, firstConfig.BomTables.First().Value.TableData.RefModelPath, sMergedBaseFileName);
+                            SaveExportFormats(firstConfig, xlMergedWorkbook, firstConfig.BomTables.First().Value.TableData.RefModelPath, sMergedBaseFileName);
 
                             return true;
                         }
@@ -232,12 +232,12 @@ namespace DraveTra.RenriMex.Kernel
                     {
                         if (xlApp != null)
                         {
-                            if (xlDocument2 != null)
+                            if (xlMergedWorkbook != null)
                             {
                                 if (!this.config.ShowExcel)
-                                    xlDocument2.Close(false);
-                                if (Marshal.IsComObject(xlDocument2)) Marshal.ReleaseComObject(xlDocument2);
-                                xlDocument2 = null;
+                                    xlMergedWorkbook.Close(false);
+                                if (Marshal.IsComObject(xlMergedWorkbook)) Marshal.ReleaseComObject(xlMergedWorkbook);
+                                xlMergedWorkbook = null;
                                 GC.Collect();
                                 GC.Collect();
                             }
@@ -395,8 +395,6 @@ namespace DraveTra.RenriMex.Kernel
                         return null;
                     }
                     #endregion
-
-                    sBaseFileName = Path.GetFileNameWithoutExtension(cBomTable.TableData.RefModelPath);
 
                     #region Create a dynamic fileName
                     if (!this.GenerateExcelFileName(cBomTable, oConfigExportItem, out sBaseFileName)) return null;
