@@ -30,7 +30,7 @@ namespace DraveTra.RenriMex
 
 		private DataGridView resultTable;
 
-		private CheckBox viewPartNumber;
+		private CheckBox viewModelPath;
 
 		private CheckBox mergeData;
 
@@ -44,13 +44,13 @@ namespace DraveTra.RenriMex
 
 		internal Label noteLabel;
 
-		internal Panel labelPanel;
+		internal Panel separatorPanel;
 
 		internal Panel middlePanel;
 
 		internal Panel innerPanel;
 
-		internal Panel buttonPanel;
+		internal Panel bodyPanel;
 
 		private CheckBox viewConfiguration;
 
@@ -80,7 +80,7 @@ namespace DraveTra.RenriMex
 				this.resultTable.ColumnCount = this.columnNames.Count<object>() + this.columnDataStart;
 				this.resultTable.Columns[0].HeaderText = "ชิ้นส่วน";
 				this.resultTable.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-				this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
+				this.resultTable.Columns[0].Visible = this.viewModelPath.Checked;
 				this.resultTable.Columns[0].DefaultCellStyle.BackColor = Color.LightGoldenrodYellow;
 				for (int i = this.columnDataStart; i < this.resultTable.ColumnCount; i++)
 				{
@@ -295,7 +295,7 @@ namespace DraveTra.RenriMex
 					where !r.IsNewRow
 					group r by r.Cells[0].Value.ToString()).Select<IGrouping<string, DataGridViewRow>, KeyValuePair<string, DataGridViewRow[]>>((IGrouping<string, DataGridViewRow> g) => new KeyValuePair<string, DataGridViewRow[]>(g.Key, g.ToArray<DataGridViewRow>())).ToList<KeyValuePair<string, DataGridViewRow[]>>();
 				List<string> mergedKeys = new List<string>();
-				this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
+				this.resultTable.Columns[0].Visible = this.viewModelPath.Checked;
 				foreach (DataGridViewRow row in this.resultTable.Rows.Cast<DataGridViewRow>().ToList<DataGridViewRow>())
 				{
 					if (!row.IsNewRow)
@@ -340,9 +340,9 @@ namespace DraveTra.RenriMex
 			}
 		}
 
-		private void viewPartNumber_CheckedChanged(object sender, EventArgs e)
+		private void viewModelPath_CheckedChanged(object sender, EventArgs e)
 		{
-			this.resultTable.Columns[0].Visible = this.viewPartNumber.Checked;
+			this.resultTable.Columns[0].Visible = this.viewModelPath.Checked;
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
@@ -379,22 +379,22 @@ namespace DraveTra.RenriMex
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmCheckTableData));
 			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
 			this.resultTable = new DataGridView();
-			this.viewPartNumber = new CheckBox();
+			this.viewModelPath = new CheckBox();
 			this.mergeData = new CheckBox();
 			this.btnOK = new Button();
 			this.btnCancel = new Button();
 			this.headerPanel = new Panel();
 			this.titleLabel = new Label();
 			this.noteLabel = new Label();
-			this.labelPanel = new Panel();
+			this.separatorPanel = new Panel();
 			this.middlePanel = new Panel();
 			this.innerPanel = new Panel();
-			this.buttonPanel = new Panel();
+			this.bodyPanel = new Panel();
 			this.viewConfiguration = new CheckBox();
 			((ISupportInitialize)this.resultTable).BeginInit();
 			this.headerPanel.SuspendLayout();
 			this.middlePanel.SuspendLayout();
-			this.buttonPanel.SuspendLayout();
+			this.bodyPanel.SuspendLayout();
 			base.SuspendLayout();
 			this.resultTable.AllowUserToAddRows = false;
 			this.resultTable.AllowUserToOrderColumns = true;
@@ -416,11 +416,11 @@ namespace DraveTra.RenriMex
 			this.resultTable.Name = "resultTable";
 			this.resultTable.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 			this.resultTable.CellValueChanged += new DataGridViewCellEventHandler(this.resultTable_CellValueChanged);
-			componentResourceManager.ApplyResources(this.viewPartNumber, "viewPartNumber");
-			this.viewPartNumber.BackColor = Color.Transparent;
-			this.viewPartNumber.Name = "viewPartNumber";
-			this.viewPartNumber.UseVisualStyleBackColor = false;
-			this.viewPartNumber.CheckedChanged += new EventHandler(this.viewPartNumber_CheckedChanged);
+			componentResourceManager.ApplyResources(this.viewModelPath, "viewModelPath");
+			this.viewModelPath.BackColor = Color.Transparent;
+			this.viewModelPath.Name = "viewModelPath";
+			this.viewModelPath.UseVisualStyleBackColor = false;
+			this.viewModelPath.CheckedChanged += new EventHandler(this.viewModelPath_CheckedChanged);
 			componentResourceManager.ApplyResources(this.mergeData, "mergeData");
 			this.mergeData.BackColor = Color.Transparent;
 			this.mergeData.Name = "mergeData";
@@ -439,7 +439,7 @@ namespace DraveTra.RenriMex
 			componentResourceManager.ApplyResources(this.headerPanel, "headerPanel");
 			this.headerPanel.Controls.Add(this.titleLabel);
 			this.headerPanel.Controls.Add(this.noteLabel);
-			this.headerPanel.Controls.Add(this.labelPanel);
+			this.headerPanel.Controls.Add(this.separatorPanel);
 			this.headerPanel.Name = "headerPanel";
 			componentResourceManager.ApplyResources(this.titleLabel, "titleLabel");
 			this.titleLabel.BackColor = Color.Transparent;
@@ -450,22 +450,22 @@ namespace DraveTra.RenriMex
 			this.noteLabel.FlatStyle = FlatStyle.System;
 			this.noteLabel.ForeColor = Color.FromArgb(140, 140, 140);
 			this.noteLabel.Name = "noteLabel";
-			componentResourceManager.ApplyResources(this.labelPanel, "labelPanel");
-			this.labelPanel.Name = "labelPanel";
+			componentResourceManager.ApplyResources(this.separatorPanel, "separatorPanel");
+			this.separatorPanel.Name = "separatorPanel";
 			componentResourceManager.ApplyResources(this.middlePanel, "middlePanel");
 			this.middlePanel.Controls.Add(this.innerPanel);
 			this.middlePanel.Name = "middlePanel";
 			componentResourceManager.ApplyResources(this.innerPanel, "innerPanel");
 			this.innerPanel.Name = "innerPanel";
-			this.buttonPanel.BackColor = Color.WhiteSmoke;
-			componentResourceManager.ApplyResources(this.buttonPanel, "buttonPanel");
-			this.buttonPanel.Controls.Add(this.viewConfiguration);
-			this.buttonPanel.Controls.Add(this.btnCancel);
-			this.buttonPanel.Controls.Add(this.btnOK);
-			this.buttonPanel.Controls.Add(this.resultTable);
-			this.buttonPanel.Controls.Add(this.mergeData);
-			this.buttonPanel.Controls.Add(this.viewPartNumber);
-			this.buttonPanel.Name = "buttonPanel";
+			this.bodyPanel.BackColor = Color.WhiteSmoke;
+			componentResourceManager.ApplyResources(this.bodyPanel, "bodyPanel");
+			this.bodyPanel.Controls.Add(this.viewConfiguration);
+			this.bodyPanel.Controls.Add(this.btnCancel);
+			this.bodyPanel.Controls.Add(this.btnOK);
+			this.bodyPanel.Controls.Add(this.resultTable);
+			this.bodyPanel.Controls.Add(this.mergeData);
+			this.bodyPanel.Controls.Add(this.viewModelPath);
+			this.bodyPanel.Name = "bodyPanel";
 			componentResourceManager.ApplyResources(this.viewConfiguration, "viewConfiguration");
 			this.viewConfiguration.BackColor = Color.Transparent;
 			this.viewConfiguration.Checked = true;
@@ -476,7 +476,7 @@ namespace DraveTra.RenriMex
 			componentResourceManager.ApplyResources(this, "$this");
 			base.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = Color.WhiteSmoke;
-			base.Controls.Add(this.buttonPanel);
+			base.Controls.Add(this.bodyPanel);
 			base.Controls.Add(this.middlePanel);
 			base.Controls.Add(this.headerPanel);
 			base.Name = "frmCheckTableData";
@@ -487,8 +487,8 @@ namespace DraveTra.RenriMex
 			this.headerPanel.ResumeLayout(false);
 			this.headerPanel.PerformLayout();
 			this.middlePanel.ResumeLayout(false);
-			this.buttonPanel.ResumeLayout(false);
-			this.buttonPanel.PerformLayout();
+			this.bodyPanel.ResumeLayout(false);
+			this.bodyPanel.PerformLayout();
 			base.ResumeLayout(false);
 		}
 

@@ -29,7 +29,7 @@ namespace DraveTra.RenriMex
 
         private Button btnUnselectAll;
 
-        private GroupBox grpB_BuildOptions;
+        private GroupBox grpOutput;
 
         private CheckBox cb_ExportToFolder;
 
@@ -57,11 +57,11 @@ namespace DraveTra.RenriMex
 
         private NoClickTree tvConfigurations;
 
-        private Label lbPartName;
+        private Label lbModelPath;
 
         private TextBox tbModelPath;
 
-        private Label lbCustomConfigure;
+        private Label lbConfigurations;
 
         private CheckBox cbToggleInAllExports;
 
@@ -336,7 +336,7 @@ namespace DraveTra.RenriMex
             btnSave = new Button();
             btnSelectAll = new Button();
             btnUnselectAll = new Button();
-            grpB_BuildOptions = new GroupBox();
+            grpOutput = new GroupBox();
             cbMergeExcelSheets = new CheckBox();
             btnSelectExportFolder = new Button();
             cb_ExportToFolder = new CheckBox();
@@ -353,12 +353,12 @@ namespace DraveTra.RenriMex
             grpConfigurations = new GroupBox();
             cbEditTableData = new CheckBox();
             cbToggleInAllExports = new CheckBox();
-            lbCustomConfigure = new Label();
+            lbConfigurations = new Label();
             tbModelPath = new TextBox();
-            lbPartName = new Label();
+            lbModelPath = new Label();
             tvConfigurations = new NoClickTree();
             toolTip = new ToolTip(components);
-            grpB_BuildOptions.SuspendLayout();
+            grpOutput.SuspendLayout();
             ((ISupportInitialize)lnk_logo).BeginInit();
             bannerPanel.SuspendLayout();
             titlePanel.SuspendLayout();
@@ -385,15 +385,15 @@ namespace DraveTra.RenriMex
             btnUnselectAll.Name = "btnUnselectAll";
             btnUnselectAll.UseVisualStyleBackColor = false;
             btnUnselectAll.Click += new EventHandler(btnUnselectAll_Click);
-            grpB_BuildOptions.BackColor = Color.WhiteSmoke;
-            grpB_BuildOptions.Controls.Add(cbMergeExcelSheets);
-            grpB_BuildOptions.Controls.Add(btnSelectExportFolder);
-            grpB_BuildOptions.Controls.Add(cb_ExportToFolder);
-            grpB_BuildOptions.Controls.Add(tbExportFolder);
-            resources.ApplyResources(grpB_BuildOptions, "grpB_BuildOptions");
-            grpB_BuildOptions.FlatStyle = FlatStyle.System;
-            grpB_BuildOptions.Name = "grpB_BuildOptions";
-            grpB_BuildOptions.TabStop = false;
+            grpOutput.BackColor = Color.WhiteSmoke;
+            grpOutput.Controls.Add(cbMergeExcelSheets);
+            grpOutput.Controls.Add(btnSelectExportFolder);
+            grpOutput.Controls.Add(cb_ExportToFolder);
+            grpOutput.Controls.Add(tbExportFolder);
+            resources.ApplyResources(grpOutput, "grpOutput");
+            grpOutput.FlatStyle = FlatStyle.System;
+            grpOutput.Name = "grpOutput";
+            grpOutput.TabStop = false;
             resources.ApplyResources(cbMergeExcelSheets, "cbMergeExcelSheets");
             cbMergeExcelSheets.BackColor = Color.WhiteSmoke;
             cbMergeExcelSheets.Name = "cbMergeExcelSheets";
@@ -448,16 +448,16 @@ namespace DraveTra.RenriMex
             resources.ApplyResources(tableLayoutPanel1, "tableLayoutPanel1");
             tableLayoutPanel1.BackColor = Color.WhiteSmoke;
             tableLayoutPanel1.Controls.Add(grpConfigurations, 0, 0);
-            tableLayoutPanel1.Controls.Add(grpB_BuildOptions, 0, 1);
+            tableLayoutPanel1.Controls.Add(grpOutput, 0, 1);
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             grpConfigurations.BackColor = Color.WhiteSmoke;
             grpConfigurations.Controls.Add(cbEditTableData);
             grpConfigurations.Controls.Add(cbToggleInAllExports);
-            grpConfigurations.Controls.Add(lbCustomConfigure);
+            grpConfigurations.Controls.Add(lbConfigurations);
             grpConfigurations.Controls.Add(tbModelPath);
             grpConfigurations.Controls.Add(btnSelectAll);
             grpConfigurations.Controls.Add(btnUnselectAll);
-            grpConfigurations.Controls.Add(lbPartName);
+            grpConfigurations.Controls.Add(lbModelPath);
             grpConfigurations.Controls.Add(tvConfigurations);
             resources.ApplyResources(grpConfigurations, "grpConfigurations");
             grpConfigurations.FlatStyle = FlatStyle.System;
@@ -475,17 +475,17 @@ namespace DraveTra.RenriMex
             toolTip.SetToolTip(cbToggleInAllExports, resources.GetString("cbToggleInAllExports.ToolTip"));
             cbToggleInAllExports.UseVisualStyleBackColor = false;
             cbToggleInAllExports.CheckedChanged += new EventHandler(cbToggleInAllExports_CheckedChanged);
-            resources.ApplyResources(lbCustomConfigure, "lbCustomConfigure");
-            lbCustomConfigure.BackColor = Color.WhiteSmoke;
-            lbCustomConfigure.FlatStyle = FlatStyle.System;
-            lbCustomConfigure.Name = "lbCustomConfigure";
+            resources.ApplyResources(lbConfigurations, "lbConfigurations");
+            lbConfigurations.BackColor = Color.WhiteSmoke;
+            lbConfigurations.FlatStyle = FlatStyle.System;
+            lbConfigurations.Name = "lbConfigurations";
             resources.ApplyResources(tbModelPath, "tbModelPath");
             tbModelPath.Name = "tbModelPath";
             tbModelPath.ReadOnly = true;
-            resources.ApplyResources(lbPartName, "lbPartName");
-            lbPartName.BackColor = Color.WhiteSmoke;
-            lbPartName.FlatStyle = FlatStyle.System;
-            lbPartName.Name = "lbPartName";
+            resources.ApplyResources(lbModelPath, "lbModelPath");
+            lbModelPath.BackColor = Color.WhiteSmoke;
+            lbModelPath.FlatStyle = FlatStyle.System;
+            lbModelPath.Name = "lbModelPath";
             resources.ApplyResources(tvConfigurations, "tvConfigurations");
             tvConfigurations.CheckBoxes = true;
             tvConfigurations.Name = "tvConfigurations";
@@ -502,8 +502,8 @@ namespace DraveTra.RenriMex
             MinimizeBox = false;
             Name = "frmConfig";
             Load += new EventHandler(frmConfig_Load);
-            grpB_BuildOptions.ResumeLayout(false);
-            grpB_BuildOptions.PerformLayout();
+            grpOutput.ResumeLayout(false);
+            grpOutput.PerformLayout();
             ((ISupportInitialize)lnk_logo).EndInit();
             bannerPanel.ResumeLayout(false);
             titlePanel.ResumeLayout(false);
