@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using IniParser;
 using IniParser.Model;
 using DraveTraLibrary;
+using DraveTraLibrary.Interface;
 using App.Profiles;
 using StringLookup = StringTable.StringLookup;
 
@@ -46,7 +47,7 @@ namespace DraveTra.RenriMex
         int _OldExportIndex = 0;
         SetNameExtendForm _SetNameDlg;
         bool _filterCellEditing;
-        DraveTra.RenriMex.Kernel.BomExporter RenriMex;
+        DraveTra.RenriMex.Kernel.BomExporter bomExporter;
 
         FileIniDataParser parser = new FileIniDataParser();
         Encoding parserEncoding = System.Text.Encoding.GetEncoding("UTF-8");
@@ -158,7 +159,7 @@ namespace DraveTra.RenriMex
         public frmSettings(DraveTra.RenriMex.Kernel.BomExporter renriMex)
         {
             InitializeComponent();
-            RenriMex = renriMex;
+            bomExporter = renriMex;
         }
 
         private void FormSettings_Load(object sender, EventArgs e)
@@ -171,14 +172,14 @@ namespace DraveTra.RenriMex
             bool bEndProg = false;
             string sIni = "";
             string sFile = "";
-            RenriMex.DraveTraLib.GetDataPath("CPWBom", ref sFile);
+            bomExporter.DraveTraLib.GetDataPath(SharedConstants.RENRIMEX_CONST, ref sFile);
             Configurations = new List<UserProfile>();
 
             textBoxDataPath.Text = sFile;
 
             FillDirectoryIniFiles();
 
-            sIni = RenriMex.GetIniPath();
+            sIni = bomExporter.GetIniPath();
 
             try
             {
@@ -211,7 +212,7 @@ namespace DraveTra.RenriMex
 
                 if (!fInfo.Exists || sharedIni == null)
                 {
-                    if (RenriMex.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
+                    if (bomExporter.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
                     {
                         System.Windows.Forms.MessageBox.Show(
                         string.Format(StringLookup.Get(276), sIni),
@@ -235,7 +236,7 @@ namespace DraveTra.RenriMex
             }
             catch
             {
-                if (RenriMex.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
+                if (bomExporter.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
                 {
                     System.Windows.Forms.MessageBox.Show(
                     string.Format(@"Fehler in USBDrive: {0}.
@@ -249,10 +250,10 @@ Bitte {0} überprüfen!", sIni),
 
             if (!bEndProg)
             {
-                Config config = new Config(RenriMex, sIni);
+                Config config = new Config(bomExporter, sIni);
                 if (!config.Init())
                 {
-                    if (RenriMex.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
+                    if (bomExporter.Mode == Kernel.BomExporter.VisibilityMode.USERINTERFACE)
                     {
                         System.Windows.Forms.MessageBox.Show(
 
@@ -267,7 +268,7 @@ Bitte {0} überprüfen!", sIni),
                 }
                 else
                 {
-                    RenriMex.config = config;
+                    bomExporter.config = config;
                 }
             }
 
@@ -282,7 +283,7 @@ Bitte {0} überprüfen!", sIni),
                 }
                 catch (Exception ex)
                 {
-                    RenriMex.WriteLog(@"Error: " + ex.Message, true, true);
+                    bomExporter.WriteLog(@"Error: " + ex.Message, true, true);
                 }
                 groupBoxCfgs.Enabled = true;
             }
@@ -967,7 +968,7 @@ Bitte {0} überprüfen!", sIni),
             ckbConfigCut.Enabled = true;
             ButtonOk.Enabled = true;
 
-            if (RenriMex.SwApp == null)
+            if (bomExporter.SwApp == null)
             {
                 groupBoxPdmSettings.Enabled = true;
             }
@@ -1148,7 +1149,7 @@ Bitte {0} überprüfen!", sIni),
                         if (fsInfo.Extension.ToLower() == @".ini")
                         {
                             int index = comboBoxConfigFiles.Items.Add(sNameOnly);
-                            if (RenriMex.RVal.iniFile == sNameOnly)
+                            if (bomExporter.RVal.iniFile == sNameOnly)
                             {
                                 comboBoxConfigFiles.SelectedIndex = index;
                             }
@@ -1189,7 +1190,7 @@ Bitte {0} überprüfen!", sIni),
 
                 if (Directory.Exists(selPath))
                 {
-                    if (RenriMex.DraveTraLib.SetDataPath(@"CPWBom", selPath) == true)
+                    if (bomExporter.DraveTraLib.SetDataPath(SharedConstants.RENRIMEX_CONST, selPath) == true)
                     {
                         textBoxDataPath.Text = selPath;
                         FillDirectoryIniFiles();
@@ -1290,7 +1291,7 @@ Bitte {0} überprüfen!", sIni),
                 }
                 catch (Exception ex)
                 {
-                    RenriMex.WriteLog(ex.Message, true, true);
+                    bomExporter.WriteLog(ex.Message, true, true);
                 }
             }
 
@@ -1477,7 +1478,7 @@ Bitte {0} überprüfen!", sIni),
             var joinedSelectedConfigurations = string.Join(";", sharedIni.Sections.Where(section => section.SectionName != "Settings").Select(section => section.SectionName).ToArray());
             sharedIni.Sections["Settings"].GetKeyData(StringLookup.Get(804)).Value = joinedSelectedConfigurations;
 
-            parser.WriteFile(RenriMex.GetIniPath(), sharedIni, parserEncoding);
+            parser.WriteFile(bomExporter.GetIniPath(), sharedIni, parserEncoding);
         }
 
         private void ButtonOk_Click(object sender, EventArgs e)
@@ -1517,10 +1518,10 @@ Bitte {0} überprüfen!", sIni),
 
         private void comboBoxConfigFiles_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (comboBoxConfigFiles.GetItemText(comboBoxConfigFiles.Items[comboBoxConfigFiles.SelectedIndex]) != RenriMex.RVal.iniFile)
+            if (comboBoxConfigFiles.GetItemText(comboBoxConfigFiles.Items[comboBoxConfigFiles.SelectedIndex]) != bomExporter.RVal.iniFile)
             {
-                RenriMex.RVal.iniFile = comboBoxConfigFiles.GetItemText(comboBoxConfigFiles.Items[comboBoxConfigFiles.SelectedIndex]);
-                RenriMex.SaveRegValues();
+                bomExporter.RVal.iniFile = comboBoxConfigFiles.GetItemText(comboBoxConfigFiles.Items[comboBoxConfigFiles.SelectedIndex]);
+                bomExporter.SaveRegValues();
                 FormLoad();
             }
         }

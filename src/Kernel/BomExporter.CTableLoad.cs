@@ -236,7 +236,7 @@ namespace DraveTra.RenriMex.Kernel
             }
             #endregion
 
-            #region PrivateMethod: Load_TableData
+            #region PrivateMethod: AddTableDataRow
             /// <summary>
             /// finds the value of the export celler in the collection of rows, and save it as a TableDataRow in tableData2
             /// </summary>
@@ -320,7 +320,7 @@ namespace DraveTra.RenriMex.Kernel
 
             }
             #endregion
-            #region PrivateMethod: GetAssemblyData
+            #region PrivateMethod: OpenAssemblyDoc
             private void OpenAssemblyDoc(string path)
             {
                 if (renriMex.SwApp == null)
