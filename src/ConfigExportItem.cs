@@ -70,7 +70,7 @@ namespace DraveTra.RenriMex
             bool bOverwrite,
             bool bFileCheckIn,
             bool bDissolve,
-            bool bBallons,
+            bool bBalloon,
             bool bAutofit,
             string sColAmount,
             string sColBalloon,
@@ -100,7 +100,7 @@ namespace DraveTra.RenriMex
             m_iBomFilter = iBomFilter;
             m_bPDMFileCheckIn = bFileCheckIn;
             m_bDissolve = bDissolve;
-            m_bBalloon = bBallons;
+            m_bBalloon = bBalloon;
             m_bAutofit = bAutofit;
             m_sColAmount = sColAmount;
             m_sColBalloon = sColBalloon;

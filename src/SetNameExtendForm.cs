@@ -125,7 +125,7 @@ namespace DraveTra.RenriMex
         /// <summary>
         /// Sets Focus on txt control
         /// </summary>
-		public void DOFOCUSTHIS()
+		public void FocusValue()
 		{
 			edtValue.Focus();
 			edtValue.Select();

@@ -246,7 +246,7 @@ namespace DraveTra.RenriMex
         }
 
         /// <summary>
-        /// This funciton processes the given column name to get modified column name
+        /// This function processes the given column name to get modified column name
         /// </summary>
         /// <param name="columnName">The original column name</param>
         /// <returns>The modified column name</returns>
