@@ -526,7 +526,7 @@ namespace DraveTra.RenriMex
             catch
             {
             }
-            if (!File.Exists(text) || !(text != string.Empty))
+            if (!File.Exists(text) || text == string.Empty)
             {
                 lnk_logo.Visible = false;
             }

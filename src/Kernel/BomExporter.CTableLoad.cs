@@ -44,7 +44,7 @@ namespace DraveTra.RenriMex.Kernel
                         tableAnnotations = cutListFeature.GetTableAnnotations();
                     }
 
-                    if (tableAnnotations == default(object))
+                    if (tableAnnotations == null)
                     {
                         Errors.Add(StringTable.StringLookup.Get(29456));
                         return ;
@@ -140,7 +140,7 @@ namespace DraveTra.RenriMex.Kernel
                                         columnnames, filterIndexArr, ref Errors, feat, ta);
 
                             /////   indlaes efter filtering til CTable - _TableData2
-                            if (tableData2 != default(TableData2))
+                            if (tableData2 != null)
                             {
                                 dictTableData2.Add(oConfigExportItem.Name, tableData2);
                             }
@@ -226,7 +226,7 @@ namespace DraveTra.RenriMex.Kernel
                                     columnnames, filterIndexArr, ref Errors, null, null);
 
                         /////   indlaes efter filtering til CTable - _TableData2
-                        if (tableData2 != default(TableData2))
+                        if (tableData2 != null)
                         {
                             dictTableData2.Add(oConfigExportItem.Name, tableData2);
                         }
@@ -287,7 +287,7 @@ namespace DraveTra.RenriMex.Kernel
                 else
                 {
                     Component2 component = (Component2)components[0];
-                    if (component != default(Component2))
+                    if (component != null)
                     {
                         tableDataRow.ModelDocPath = component.GetPathName();
                         tableDataRow.ModelDocConfiguration = component.ReferencedConfiguration;
